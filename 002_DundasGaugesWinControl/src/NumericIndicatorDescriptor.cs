@@ -1,0 +1,17 @@
+namespace Dundas.Gauges.WinControl
+{
+    /// <summary>
+    /// Descriptor that ties itself to NumericIndicator through the base field.
+    /// </summary>
+    internal class NumericIndicatorDescriptor : DescriptorBase
+	{
+		#region Constructors
+
+		public NumericIndicatorDescriptor() : base()
+		{
+			a = typeof(NumericIndicator);
+		}
+
+		#endregion
+	}
+}

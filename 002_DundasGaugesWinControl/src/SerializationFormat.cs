@@ -1,0 +1,17 @@
+namespace Dundas.Gauges.WinControl
+{
+	/// <summary>
+	/// SerializationFormat values.
+	/// </summary>
+	public enum SerializationFormat
+	{
+		/// <summary>
+		/// Xml formatter.
+		/// </summary>
+		Xml,
+		/// <summary>
+		/// Binary Formatter.
+		/// </summary>
+		Binary
+	}
+}
