@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Demeanor;
+using Dundas.Gauges.WinControl;
 namespace Dundas.Gauges.Wizard
 {
 	internal class StateConverter: CollectionItemTypeConverter
@@ -66,7 +66,7 @@ namespace Dundas.Gauges.Wizard
 				}
 				else
 				{
-					throw new ArgumentException(StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ"));
+					throw new ArgumentException(StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ"));
 				}
 			}
 			set
@@ -81,17 +81,17 @@ namespace Dundas.Gauges.Wizard
 				}
 				else
 				{
-					throw new ArgumentException(StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ"));
+					throw new ArgumentException(StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ"));
 				}
 			}
 		}
 		internal override string GetDefaultElementName(NamedElement el)
 		{
-			return StringEncryptor.a("ᒼᓝᓊᓝᓎᒚ");
+			return StringLookup.DecodeString("ᒼᓝᓊᓝᓎᒚ");
 		}
 		internal override string GetElementNameFormat(NamedElement el)
 		{
-			return StringEncryptor.a("ᒼᓝᓊᓝᓎᓤᒙᓦ");
+			return StringLookup.DecodeString("ᒼᓝᓊᓝᓎᓤᒙᓦ");
 		}
 	}
 }

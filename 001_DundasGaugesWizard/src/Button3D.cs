@@ -7,7 +7,7 @@ namespace Dundas.Gauges.Wizard
 	using System.Windows.Forms;
 	using System.Drawing.Drawing2D;
 	using Microsoft.Win32;
-    using Demeanor;
+    using Dundas.Gauges.WinControl;
 
 
 	/// <summary>
@@ -40,7 +40,7 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
 		public bool selectedTabStyle = false;
 
-        public string param = StringEncryptor.a("");
+        public string param = StringLookup.DecodeString("");
 		#endregion
 		#region Constructor
 

@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -84,21 +85,21 @@ namespace Dundas.Gauges.Wizard
 				// ArgumentException.
 				if (obj is string) return this[(string)obj];
 				else if (obj is int) return this[(int)obj];
-				else throw new ArgumentException(Demeanor.StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ")); 
+				else throw new ArgumentException(StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ")); 
 			}
 			set
 			{	
 				if (obj is string) this[(string)obj] = value;
 				else if (obj is int) this[(int)obj] = value;
-				else throw new ArgumentException(Demeanor.StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ")); 
+				else throw new ArgumentException(StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ")); 
 			}
 		}
 
 
 		#region NamedCollection overrides
 
-		internal override string GetDefaultElementName(NamedElement el) { return Demeanor.StringEncryptor.a("ᒵᓊᓋᓎᓕᒚ"); }
-		internal override string GetElementNameFormat(NamedElement el) { return Demeanor.StringEncryptor.a("ᒵᓊᓋᓎᓕᓤᒙᓦ"); }
+		internal override string GetDefaultElementName(NamedElement el) { return StringLookup.DecodeString("ᒵᓊᓋᓎᓕᒚ"); }
+		internal override string GetElementNameFormat(NamedElement el) { return StringLookup.DecodeString("ᒵᓊᓋᓎᓕᓤᒙᓦ"); }
 		
 		protected override void OnInsertComplete (int index, object value)
 		{
@@ -117,9 +118,9 @@ namespace Dundas.Gauges.Wizard
 			// gauge; with neither it stays unattached.
 			if (label.CommonElements != null && label.Parent.Length == 0 && CommonElements != null)
 				if (CommonElements.Gauge.CircularGauges.Count > 0)
-                    label.Parent = Demeanor.StringEncryptor.a("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + CommonElements.Gauge.CircularGauges[0].Name;
+                    label.Parent = StringLookup.DecodeString("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + CommonElements.Gauge.CircularGauges[0].Name;
 				else if (CommonElements.Gauge.LinearGauges.Count > 0)
-                    label.Parent = Demeanor.StringEncryptor.a("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + CommonElements.Gauge.LinearGauges[0].Name;
+                    label.Parent = StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + CommonElements.Gauge.LinearGauges[0].Name;
 		}
 		#endregion
 	}

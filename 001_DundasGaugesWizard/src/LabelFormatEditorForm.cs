@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -100,7 +101,7 @@ namespace Dundas.Gauges.Wizard
                                                              generalTabPage,
                                                              formatVTabPage});
             tabControl.Location = new Point(8, 8);
-            tabControl.Name = Demeanor.StringEncryptor.a("ᓝᓊᓋᒬᓘᓗᓝᓛᓘᓕ");
+            tabControl.Name = StringLookup.DecodeString("ᓝᓊᓋᒬᓘᓗᓝᓛᓘᓕ");
             tabControl.SelectedIndex = 0;
             tabControl.Size = new Size(488, 216);
             tabControl.TabIndex = 0;
@@ -117,67 +118,67 @@ namespace Dundas.Gauges.Wizard
                                                              			           formatRDropDown,
                                                              			           numericFormatLabel});
             generalTabPage.Location = new Point(4, 22);
-            generalTabPage.Name = Demeanor.StringEncryptor.a("ᓝᓊᓋᒹᓊᓐᓎᒷᓞᓖᓎᓛᓒᓌ");
+            generalTabPage.Name = StringLookup.DecodeString("ᓝᓊᓋᒹᓊᓐᓎᒷᓞᓖᓎᓛᓒᓌ");
             generalTabPage.Size = new Size(480, 190);
             generalTabPage.TabIndex = 0;
-            generalTabPage.Text = Demeanor.StringEncryptor.a("ᒷᓞᓖᓎᓛᓒᓌ");
+            generalTabPage.Text = StringLookup.DecodeString("ᒷᓞᓖᓎᓛᓒᓌ");
             // 
             // textFormatEditRTextBox
             // 
             textFormatEditRTextBox.Location = new Point(112, 40);
             textFormatEditRTextBox.MaxLength = 2;
-            textFormatEditRTextBox.Name = Demeanor.StringEncryptor.a("ᓝᓎᓡᓝᒫᓘᓡᒹᓛᓎᓌᓒᓜᓒᓘᓗ");
+            textFormatEditRTextBox.Name = StringLookup.DecodeString("ᓝᓎᓡᓝᒫᓘᓡᒹᓛᓎᓌᓒᓜᓒᓘᓗ");
             textFormatEditRTextBox.Size = new Size(200, 20);
             textFormatEditRTextBox.TabIndex = 13;
-            textFormatEditRTextBox.Text = Demeanor.StringEncryptor.a("");
+            textFormatEditRTextBox.Text = StringLookup.DecodeString("");
             textFormatEditRTextBox.TextChanged += new EventHandler(textFormatEditRTextBox_TextChanged);
             // 
             // textFormatExampleRTextBox
             // 
             textFormatExampleRTextBox.Location = new Point(112, 64);
-            textFormatExampleRTextBox.Name = Demeanor.StringEncryptor.a("ᓝᓎᓡᓝᒫᓘᓡᒷᓞᓖᓎᓛᓒᓌᒼᓊᓖᓙᓕᓎ");
+            textFormatExampleRTextBox.Name = StringLookup.DecodeString("ᓝᓎᓡᓝᒫᓘᓡᒷᓞᓖᓎᓛᓒᓌᒼᓊᓖᓙᓕᓎ");
             textFormatExampleRTextBox.ReadOnly = true;
             textFormatExampleRTextBox.Size = new Size(200, 20);
             textFormatExampleRTextBox.TabIndex = 12;
-            textFormatExampleRTextBox.Text = Demeanor.StringEncryptor.a("");
+            textFormatExampleRTextBox.Text = StringLookup.DecodeString("");
             // 
             // sampleRLabel
             // 
             sampleRLabel.Location = new Point(8, 64);
-            sampleRLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒜ");
+            sampleRLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒜ");
             sampleRLabel.Size = new Size(104, 23);
             sampleRLabel.TabIndex = 6;
-            sampleRLabel.Text = Demeanor.StringEncryptor.a("ᒼᓊᓖᓙᓕᓎᒣ");
+            sampleRLabel.Text = StringLookup.DecodeString("ᒼᓊᓖᓙᓕᓎᒣ");
             sampleRLabel.TextAlign = ContentAlignment.MiddleRight;
             // 
             // generalFormatDescriptionLabel
             // 
             generalFormatDescriptionLabel.Location = new Point(8, 96);
-            generalFormatDescriptionLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒷᓞᓖᓎᓛᓒᓌᒯᓘᓛᓖᓊᓝᒭᓎᓜᓌᓛᓒᓙᓝᓒᓘᓗ");
+            generalFormatDescriptionLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒷᓞᓖᓎᓛᓒᓌᒯᓘᓛᓖᓊᓝᒭᓎᓜᓌᓛᓒᓙᓝᓒᓘᓗ");
             generalFormatDescriptionLabel.Size = new Size(464, 88);
             generalFormatDescriptionLabel.TabIndex = 5;
             // 
             // formatLabel
             // 
             formatLabel.Location = new Point(8, 40);
-            formatLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒛ");
+            formatLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒛ");
             formatLabel.Size = new Size(104, 23);
             formatLabel.TabIndex = 2;
-            formatLabel.Text = Demeanor.StringEncryptor.a("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒣ");
+            formatLabel.Text = StringLookup.DecodeString("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒣ");
             formatLabel.TextAlign = ContentAlignment.MiddleRight;
             // 
             // formatRDropDown
             // 
             formatRDropDown.DropDownStyle = ComboBoxStyle.DropDownList;
             formatRDropDown.Items.AddRange(new object[] {
-                                                          Demeanor.StringEncryptor.a("ᒯᓒᓡᓎᓍᒖᓙᓘᓒᓗᓝ"),
-                                                          Demeanor.StringEncryptor.a("ᒬᓞᓛᓛᓎᓗᓌᓢ"),
-                                                          Demeanor.StringEncryptor.a("ᒼᓌᓒᓎᓗᓝᓒᓏᓒᓌ"),
-                                                          Demeanor.StringEncryptor.a("ᒰᓎᓗᓎᓛᓊᓕ"),
-                                                          Demeanor.StringEncryptor.a("ᒷᓞᓖᓋᓎᓛ"),
-                                                          Demeanor.StringEncryptor.a("ᒹᓎᓛᓌᓎᓗᓝ")});
+                                                          StringLookup.DecodeString("ᒯᓒᓡᓎᓍᒖᓙᓘᓒᓗᓝ"),
+                                                          StringLookup.DecodeString("ᒬᓞᓛᓛᓎᓗᓌᓢ"),
+                                                          StringLookup.DecodeString("ᒼᓌᓒᓎᓗᓝᓒᓏᓒᓌ"),
+                                                          StringLookup.DecodeString("ᒰᓎᓗᓎᓛᓊᓕ"),
+                                                          StringLookup.DecodeString("ᒷᓞᓖᓋᓎᓛ"),
+                                                          StringLookup.DecodeString("ᒹᓎᓛᓌᓎᓗᓝ")});
             formatRDropDown.Location = new Point(112, 16);
-            formatRDropDown.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒯᓘᓛᓖᓊᓝᒽᓢᓙᓎ");
+            formatRDropDown.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒯᓘᓛᓖᓊᓝᒽᓢᓙᓎ");
             formatRDropDown.Size = new Size(200, 21);
             formatRDropDown.TabIndex = 10;
             formatRDropDown.SelectedIndexChanged += new EventHandler(rFormatDropDown_SelectedIndexChanged);
@@ -185,10 +186,10 @@ namespace Dundas.Gauges.Wizard
             // numericFormatLabel
             // 
             numericFormatLabel.Location = new Point(8, 16);
-            numericFormatLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒚ");
+            numericFormatLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒚ");
             numericFormatLabel.Size = new Size(104, 23);
             numericFormatLabel.TabIndex = 0;
-            numericFormatLabel.Text = Demeanor.StringEncryptor.a("ᒯᓘᓛᓖᓊᓝᒉᓝᓢᓙᓎᒣ");
+            numericFormatLabel.Text = StringLookup.DecodeString("ᒯᓘᓛᓖᓊᓝᒉᓝᓢᓙᓎᒣ");
             numericFormatLabel.TextAlign = ContentAlignment.MiddleRight;
             // 
             // formatVTabPage
@@ -200,71 +201,71 @@ namespace Dundas.Gauges.Wizard
                                                              sampleVLabel,
                                                              textFormatVLabel});
             formatVTabPage.Location = new Point(4, 22);
-            formatVTabPage.Name = Demeanor.StringEncryptor.a("ᓝᓊᓋᒹᓊᓐᓎᒬᓞᓜᓝᓘᓖ");
+            formatVTabPage.Name = StringLookup.DecodeString("ᓝᓊᓋᒹᓊᓐᓎᒬᓞᓜᓝᓘᓖ");
             formatVTabPage.Size = new Size(480, 190);
             formatVTabPage.TabIndex = 2;
-            formatVTabPage.Text = Demeanor.StringEncryptor.a("ᒬᓞᓜᓝᓘᓖ");
+            formatVTabPage.Text = StringLookup.DecodeString("ᒬᓞᓜᓝᓘᓖ");
             // 
             // errorLabel
             // 
             errorLabel.Location = new Point(8, 12);
-            errorLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒟ");
+            errorLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒟ");
             errorLabel.Size = new Size(104, 23);
             errorLabel.TabIndex = 8;
-            errorLabel.Text = Demeanor.StringEncryptor.a("ᒯᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐᒣ");
+            errorLabel.Text = StringLookup.DecodeString("ᒯᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐᒣ");
             errorLabel.TextAlign = ContentAlignment.MiddleRight;
             // 
             // textFormatEditVTextBox
             // 
             textFormatEditVTextBox.Location = new Point(112, 12);
-            textFormatEditVTextBox.Name = Demeanor.StringEncryptor.a("ᓝᓎᓡᓝᒫᓘᓡᒯᓘᓛᓖᓊᓝᒼᓝᓛᓒᓗᓐ");
+            textFormatEditVTextBox.Name = StringLookup.DecodeString("ᓝᓎᓡᓝᒫᓘᓡᒯᓘᓛᓖᓊᓝᒼᓝᓛᓒᓗᓐ");
             textFormatEditVTextBox.Size = new Size(200, 20);
             textFormatEditVTextBox.TabIndex = 31;
-            textFormatEditVTextBox.Text = Demeanor.StringEncryptor.a("");
+            textFormatEditVTextBox.Text = StringLookup.DecodeString("");
             textFormatEditVTextBox.TextChanged += new EventHandler(textFormatEditVTextBox_TextChanged);
             // 
             // textFormatExampleVTextBox
             // 
             textFormatExampleVTextBox.Location = new Point(112, 36);
-            textFormatExampleVTextBox.Name = Demeanor.StringEncryptor.a("ᓝᓎᓡᓝᒫᓘᓡᒬᓞᓜᓝᓘᓖᒼᓊᓖᓙᓕᓎ");
+            textFormatExampleVTextBox.Name = StringLookup.DecodeString("ᓝᓎᓡᓝᒫᓘᓡᒬᓞᓜᓝᓘᓖᒼᓊᓖᓙᓕᓎ");
             textFormatExampleVTextBox.ReadOnly = true;
             textFormatExampleVTextBox.Size = new Size(200, 20);
             textFormatExampleVTextBox.TabIndex = 32;
-            textFormatExampleVTextBox.Text = Demeanor.StringEncryptor.a("");
+            textFormatExampleVTextBox.Text = StringLookup.DecodeString("");
             // 
             // sampleVLabel
             // 
             sampleVLabel.Location = new Point(8, 36);
-            sampleVLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒝ");
+            sampleVLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒝ");
             sampleVLabel.Size = new Size(104, 23);
             sampleVLabel.TabIndex = 11;
-            sampleVLabel.Text = Demeanor.StringEncryptor.a("ᒼᓊᓖᓙᓕᓎᒣ");
+            sampleVLabel.Text = StringLookup.DecodeString("ᒼᓊᓖᓙᓕᓎᒣ");
             sampleVLabel.TextAlign = ContentAlignment.MiddleRight;
             // 
             // textFormatVLabel
             // 
             textFormatVLabel.Location = new Point(8, 72);
-            textFormatVLabel.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒬᓞᓜᓝᓘᓖᒭᓎᓜᓌᓛᓒᓙᓝᓒᓘᓗ");
+            textFormatVLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒬᓞᓜᓝᓘᓖᒭᓎᓜᓌᓛᓒᓙᓝᓒᓘᓗ");
             textFormatVLabel.Size = new Size(464, 112);
             textFormatVLabel.TabIndex = 10;
-            textFormatVLabel.Text = Demeanor.StringEncryptor.a("ᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜᒉᓝᓑᓊᓝᒉᓌᓊᓗᒉᓋᓎᒉᓞᓜᓎᓍᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓌᓞᓜᓝᓘᓖᒉᓗᓞᓖᓎᓛᓒᓌᒉᓏᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐᓜᒣᒉᒉᒐᒙᒐᒉᒖᒉᓃᓎᓛᓘᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒌᒐᒉᒖᒉᒭᓒᓐᓒᓝᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒗᒐᒉᒖᒉᒭᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒕᒉᒐᒕᒐᒉᒖᒉᒽᓑᓘᓞᓜᓊᓗᓍᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᒉᓊᓗᓍᒉᓗᓞᓖᓋᓎᓛᒉᓜᓌᓊᓕᓒᓗᓐᒕᒉᒐᒎᒐᒉᒖᒉᒹᓎᓛᓌᓎᓗᓝᓊᓐᓎᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒮᒙᒐᒉᒖᒉᒼᓌᓒᓎᓗᓝᓒᓏᓒᓌᒉᓗᓘᓝᓊᓝᓒᓘᓗᒕᒉᒐᓅᓅᒐᒉᒖᒉᒮᓜᓌᓊᓙᓎᒉᓌᓑᓊᓛᓊᓌᓝᓎᓛᒕᒉᒐᒤᒐᒉᒖᒉᒼᓎᓌᓝᓒᓘᓗᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᒗᓅᓛᓅᓗᓅᓛᓅᓗᒪᓕᓕᒉᓘᓝᓑᓎᓛᒉᓌᓑᓊᓛᓊᓌᓝᓎᓛᓜᒉᓊᓛᓎᒉᓌᓘᓙᓒᓎᓍᒉᓝᓘᒉᓝᓑᓎᒉᓘᓞᓝᓙᓞᓝᒉᓜᓝᓛᓒᓗᓐᒉᓊᓜᒉᓕᓒᓝᓎᓛᓊᓕᓜᒉᓒᓗᒉᓝᓑᓎᒉᓙᓘᓜᓒᓝᓒᓘᓗᒉᓝᓑᓎᓢᒉᓊᓙᓙᓎᓊᓛᒗ");
+            textFormatVLabel.Text = StringLookup.DecodeString("ᒬᓑᓊᓛᓊᓌᓝᓎᓛᓜᒉᓝᓑᓊᓝᒉᓌᓊᓗᒉᓋᓎᒉᓞᓜᓎᓍᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓌᓞᓜᓝᓘᓖᒉᓗᓞᓖᓎᓛᓒᓌᒉᓏᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐᓜᒣᒉᒉᒐᒙᒐᒉᒖᒉᓃᓎᓛᓘᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒌᒐᒉᒖᒉᒭᓒᓐᓒᓝᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒗᒐᒉᒖᒉᒭᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒕᒉᒐᒕᒐᒉᒖᒉᒽᓑᓘᓞᓜᓊᓗᓍᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᒉᓊᓗᓍᒉᓗᓞᓖᓋᓎᓛᒉᓜᓌᓊᓕᓒᓗᓐᒕᒉᒐᒎᒐᒉᒖᒉᒹᓎᓛᓌᓎᓗᓝᓊᓐᓎᒉᓙᓕᓊᓌᓎᓑᓘᓕᓍᓎᓛᒕᒉᒐᒮᒙᒐᒉᒖᒉᒼᓌᓒᓎᓗᓝᓒᓏᓒᓌᒉᓗᓘᓝᓊᓝᓒᓘᓗᒕᒉᒐᓅᓅᒐᒉᒖᒉᒮᓜᓌᓊᓙᓎᒉᓌᓑᓊᓛᓊᓌᓝᓎᓛᒕᒉᒐᒤᒐᒉᒖᒉᒼᓎᓌᓝᓒᓘᓗᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᒗᓅᓛᓅᓗᓅᓛᓅᓗᒪᓕᓕᒉᓘᓝᓑᓎᓛᒉᓌᓑᓊᓛᓊᓌᓝᓎᓛᓜᒉᓊᓛᓎᒉᓌᓘᓙᓒᓎᓍᒉᓝᓘᒉᓝᓑᓎᒉᓘᓞᓝᓙᓞᓝᒉᓜᓝᓛᓒᓗᓐᒉᓊᓜᒉᓕᓒᓝᓎᓛᓊᓕᓜᒉᓒᓗᒉᓝᓑᓎᒉᓙᓘᓜᓒᓝᓒᓘᓗᒉᓝᓑᓎᓢᒉᓊᓙᓙᓎᓊᓛᒗ");
             // 
             // okButton
             // 
             okButton.DialogResult = DialogResult.OK;
             okButton.Location = new Point(504, 40);
-            okButton.Name = Demeanor.StringEncryptor.a("ᓋᓞᓝᓝᓘᓗᒸᓔ");
+            okButton.Name = StringLookup.DecodeString("ᓋᓞᓝᓝᓘᓗᒸᓔ");
             okButton.TabIndex = 40;
-            okButton.Text = Demeanor.StringEncryptor.a("ᒸᓔ");
+            okButton.Text = StringLookup.DecodeString("ᒸᓔ");
             okButton.Click += new EventHandler(okButton_Click);
             // 
             // cancelButton
             // 
             cancelButton.DialogResult = DialogResult.Cancel;
             cancelButton.Location = new Point(504, 80);
-            cancelButton.Name = Demeanor.StringEncryptor.a("ᓋᓞᓝᓝᓘᓗᒬᓊᓗᓌᓎᓕ");
+            cancelButton.Name = StringLookup.DecodeString("ᓋᓞᓝᓝᓘᓗᒬᓊᓗᓌᓎᓕ");
             cancelButton.TabIndex = 41;
-            cancelButton.Text = Demeanor.StringEncryptor.a("ᒬᓊᓗᓌᓎᓕ");
+            cancelButton.Text = StringLookup.DecodeString("ᒬᓊᓗᓌᓎᓕ");
             cancelButton.Click += new EventHandler(cancelButton_Click);
             // 
             // LabelFormatEditorForm
@@ -277,9 +278,9 @@ namespace Dundas.Gauges.Wizard
                                              okButton,
                                              tabControl});
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            Name = Demeanor.StringEncryptor.a("ᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝᒮᓍᓒᓝᓘᓛᒯᓘᓛᓖ");
+            Name = StringLookup.DecodeString("ᒵᓊᓋᓎᓕᒯᓘᓛᓖᓊᓝᒮᓍᓒᓝᓘᓛᒯᓘᓛᓖ");
             StartPosition = FormStartPosition.CenterScreen;
-            Text = Demeanor.StringEncryptor.a("ᒯᓘᓛᓖᓊᓝᒉᒮᓍᓒᓝᓘᓛ");
+            Text = StringLookup.DecodeString("ᒯᓘᓛᓖᓊᓝᒉᒮᓍᓒᓝᓘᓛ");
             Load += new EventHandler(generalFormatEditForm_Load);
             tabControl.ResumeLayout(false);
             generalTabPage.ResumeLayout(false);
@@ -293,14 +294,14 @@ namespace Dundas.Gauges.Wizard
 		private void rFormatDropDown_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			
-			string[] genericTypes		= {Demeanor.StringEncryptor.a("ᒯ"),Demeanor.StringEncryptor.a("ᒬ"),Demeanor.StringEncryptor.a("ᒮ"),Demeanor.StringEncryptor.a("ᒰ"),Demeanor.StringEncryptor.a("ᒷ"),Demeanor.StringEncryptor.a("ᒹ")};
+			string[] genericTypes		= {StringLookup.DecodeString("ᒯ"),StringLookup.DecodeString("ᒬ"),StringLookup.DecodeString("ᒮ"),StringLookup.DecodeString("ᒰ"),StringLookup.DecodeString("ᒷ"),StringLookup.DecodeString("ᒹ")};
 			string[] descriptionStrings = {
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓝᓑᓎᒉᓖᓘᓜᓝᒉᓌᓘᓖᓙᓊᓌᓝᒉᓍᓎᓌᓒᓖᓊᓕᒉᓏᓘᓛᓖᒕᒉᓞᓜᓒᓗᓐᒉᓏᓒᓡᓎᓍᒉᓘᓛᒉᓜᓌᓒᓎᓗᓝᓒᓏᓒᓌᒉᓗᓘᓝᓊᓝᓒᓘᓗᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓍᓎᓝᓎᓛᓖᓒᓗᓎᓜᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓒᓐᓗᓒᓏᓒᓌᓊᓗᓝᒉᓍᓒᓐᓒᓝᓜᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓜᓞᓕᓝᓒᓗᓐᒉᓜᓝᓛᓒᓗᓐᒗ"),
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓝᓑᓊᓝᒉᓛᓎᓙᓛᓎᓜᓎᓗᓝᓜᒉᓊᒉᓌᓞᓛᓛᓎᓗᓌᓢᒉᓊᓖᓘᓞᓗᓝᒗᒉᒽᓑᓎᒉᓌᓘᓗᓟᓎᓛᓜᓒᓘᓗᒉᓒᓜᒉᓌᓘᓗᓝᓛᓘᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓜᓢᓜᓝᓎᓖᒉᓌᓞᓛᓛᓎᓗᓌᓢᒉᓏᓘᓛᓖᓊᓝᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᒗᓍᓍᓍ㒏ᒮᒔᓍᓍᓍᒋᒉᓘᓛᒉᒋᒖᓍᒗᓍᓍᓍ㒏ᓎᒔᓍᓍᓍᒋᒕᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒸᓗᓎᒉᓍᓒᓐᓒᓝᒉᓊᓕᓠᓊᓢᓜᒉᓙᓛᓎᓌᓎᓍᓎᓜᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓒᓐᓒᓝᓜᒉᓊᓏᓝᓎᓛᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗ"),
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᓍᓍᒗᓍᓍᓍ㒏ᒋᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᒕᓍᓍᓍᒕᓍᓍᓍᒗᓍᓍᓍ㒏ᒋᒕᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒽᓑᓘᓞᓜᓊᓗᓍᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᓜᒉᓊᓛᓎᒉᓒᓗᓜᓎᓛᓝᓎᓍᒉᓋᓎᓝᓠᓎᓎᓗᒉᓎᓊᓌᓑᒉᓐᓛᓘᓞᓙᒉᓘᓏᒉᓝᓑᓛᓎᓎᒉᓍᓒᓐᓒᓝᓜᒉᓝᓘᒉᓝᓑᓎᒉᓕᓎᓏᓝᒉᓘᓏᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
-				Demeanor.StringEncryptor.a("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓝᓑᓊᓝᒉᓛᓎᓙᓛᓎᓜᓎᓗᓝᓜᒉᓊᒉᓙᓎᓛᓌᓎᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ")};
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓝᓑᓎᒉᓖᓘᓜᓝᒉᓌᓘᓖᓙᓊᓌᓝᒉᓍᓎᓌᓒᓖᓊᓕᒉᓏᓘᓛᓖᒕᒉᓞᓜᓒᓗᓐᒉᓏᓒᓡᓎᓍᒉᓘᓛᒉᓜᓌᓒᓎᓗᓝᓒᓏᓒᓌᒉᓗᓘᓝᓊᓝᓒᓘᓗᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓍᓎᓝᓎᓛᓖᓒᓗᓎᓜᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓒᓐᓗᓒᓏᓒᓌᓊᓗᓝᒉᓍᓒᓐᓒᓝᓜᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓜᓞᓕᓝᓒᓗᓐᒉᓜᓝᓛᓒᓗᓐᒗ"),
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓝᓑᓊᓝᒉᓛᓎᓙᓛᓎᓜᓎᓗᓝᓜᒉᓊᒉᓌᓞᓛᓛᓎᓗᓌᓢᒉᓊᓖᓘᓞᓗᓝᒗᒉᒽᓑᓎᒉᓌᓘᓗᓟᓎᓛᓜᓒᓘᓗᒉᓒᓜᒉᓌᓘᓗᓝᓛᓘᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓜᓢᓜᓝᓎᓖᒉᓌᓞᓛᓛᓎᓗᓌᓢᒉᓏᓘᓛᓖᓊᓝᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᒗᓍᓍᓍ㒏ᒮᒔᓍᓍᓍᒋᒉᓘᓛᒉᒋᒖᓍᒗᓍᓍᓍ㒏ᓎᒔᓍᓍᓍᒋᒕᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒸᓗᓎᒉᓍᓒᓐᓒᓝᒉᓊᓕᓠᓊᓢᓜᒉᓙᓛᓎᓌᓎᓍᓎᓜᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓒᓐᓒᓝᓜᒉᓊᓏᓝᓎᓛᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗ"),
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᓍᓍᒗᓍᓍᓍ㒏ᒋᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓘᓏᒉᓝᓑᓎᒉᓏᓘᓛᓖᒉᒋᒖᓍᒕᓍᓍᓍᒕᓍᓍᓍᒗᓍᓍᓍ㒏ᒋᒕᒉᓠᓑᓎᓛᓎᒉᓎᓊᓌᓑᒉᒐᓍᒐᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓊᒉᓍᓒᓐᓒᓝᒉᒑᒙᒖᒢᒒᒗᒉᒽᓑᓎᒉᓜᓝᓛᓒᓗᓐᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᓖᓒᓗᓞᓜᒉᓜᓒᓐᓗᒉᓒᓏᒉᓝᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓗᓎᓐᓊᓝᓒᓟᓎᒗᒉᒽᓑᓘᓞᓜᓊᓗᓍᒉᓜᓎᓙᓊᓛᓊᓝᓘᓛᓜᒉᓊᓛᓎᒉᓒᓗᓜᓎᓛᓝᓎᓍᒉᓋᓎᓝᓠᓎᓎᓗᒉᓎᓊᓌᓑᒉᓐᓛᓘᓞᓙᒉᓘᓏᒉᓝᓑᓛᓎᓎᒉᓍᓒᓐᓒᓝᓜᒉᓝᓘᒉᓝᓑᓎᒉᓕᓎᓏᓝᒉᓘᓏᒉᓝᓑᓎᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓘᓒᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ"),
+				StringLookup.DecodeString("ᒽᓑᓎᒉᓗᓞᓖᓋᓎᓛᒉᓒᓜᒉᓌᓘᓗᓟᓎᓛᓝᓎᓍᒉᓝᓘᒉᓊᒉᓜᓝᓛᓒᓗᓐᒉᓝᓑᓊᓝᒉᓛᓎᓙᓛᓎᓜᓎᓗᓝᓜᒉᓊᒉᓙᓎᓛᓌᓎᓗᓝᒗᒉᒽᓑᓎᒉᓙᓛᓎᓌᓒᓜᓒᓘᓗᒉᓜᓙᓎᓌᓒᓏᓒᓎᓛᒉᓒᓗᓍᓒᓌᓊᓝᓎᓜᒉᓝᓑᓎᒉᓍᓎᓜᓒᓛᓎᓍᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓍᓎᓌᓒᓖᓊᓕᒉᓙᓕᓊᓌᓎᓜᒗ")};
 
 			// genericTypes and descriptionStrings are indexed by the drop-down position. Both
 			// arrays must stay in the same order as the drop-down items and match their count.
@@ -331,14 +332,14 @@ namespace Dundas.Gauges.Wizard
 			// TextChanged again with empty text, which passes both checks.
 			if(textFormatEditRTextBox.Text.Length>=1 && !char.IsDigit(textFormatEditRTextBox.Text[0]))
 			{
-				MessageBox.Show(this, Demeanor.StringEncryptor.a("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓌᓊᓗᒉᓋᓎᒉᓎᓖᓙᓝᓢᒉᓘᓛᒉᓒᓗᒉᓛᓊᓗᓐᓎᒉᓏᓛᓘᓖᒉᒙᒉᓝᓘᒉᒢᒢᒗ"), Demeanor.StringEncryptor.a("ᒮᓛᓛᓘᓛᒗ"));
+				MessageBox.Show(this, StringLookup.DecodeString("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓌᓊᓗᒉᓋᓎᒉᓎᓖᓙᓝᓢᒉᓘᓛᒉᓒᓗᒉᓛᓊᓗᓐᓎᒉᓏᓛᓘᓖᒉᒙᒉᓝᓘᒉᒢᒢᒗ"), StringLookup.DecodeString("ᒮᓛᓛᓘᓛᒗ"));
 				textFormatEditRTextBox.Text = "";
 			}
 			else if(textFormatEditRTextBox.Text.Length>=2)
 			{
 				if(!char.IsDigit(textFormatEditRTextBox.Text[0]) || !char.IsDigit(textFormatEditRTextBox.Text[1]))
 				{
-					MessageBox.Show(this, Demeanor.StringEncryptor.a("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓌᓊᓗᒉᓋᓎᒉᓎᓖᓙᓝᓢᒉᓘᓛᒉᓒᓗᒉᓛᓊᓗᓐᓎᒉᓏᓛᓘᓖᒉᒙᒉᓝᓘᒉᒢᒢᒗ"), Demeanor.StringEncryptor.a("ᒮᓛᓛᓘᓛᒗ"));
+					MessageBox.Show(this, StringLookup.DecodeString("ᒹᓛᓎᓌᓒᓜᓒᓘᓗᒉᓌᓊᓗᒉᓋᓎᒉᓎᓖᓙᓝᓢᒉᓘᓛᒉᓒᓗᒉᓛᓊᓗᓐᓎᒉᓏᓛᓘᓖᒉᒙᒉᓝᓘᒉᒢᒢᒗ"), StringLookup.DecodeString("ᒮᓛᓛᓘᓛᒗ"));
 					textFormatEditRTextBox.Text = ""; 
 				}
 			}
@@ -358,14 +359,14 @@ namespace Dundas.Gauges.Wizard
 				{
 					// Tries a fractional sample first. If string.Format throws, it retries with an
 					// integer sample before reporting the pattern as invalid.
-					textFormatExampleVTextBox.Text = string.Format(Demeanor.StringEncryptor.a("ᓤᒙᒣ") + textFormatEditVTextBox.Text + Demeanor.StringEncryptor.a("ᓦ"),12345.6789);
+					textFormatExampleVTextBox.Text = string.Format(StringLookup.DecodeString("ᓤᒙᒣ") + textFormatEditVTextBox.Text + StringLookup.DecodeString("ᓦ"),12345.6789);
 					validationSucceded = true;
 				}
 				catch(Exception)
 				{
 					try
 					{
-						textFormatExampleVTextBox.Text = string.Format(Demeanor.StringEncryptor.a("ᓤᒙᒣ") + textFormatEditVTextBox.Text + Demeanor.StringEncryptor.a("ᓦ"),12345);
+						textFormatExampleVTextBox.Text = string.Format(StringLookup.DecodeString("ᓤᒙᒣ") + textFormatEditVTextBox.Text + StringLookup.DecodeString("ᓦ"),12345);
 						validationSucceded = true;
 					}
 					catch(Exception)
@@ -374,7 +375,7 @@ namespace Dundas.Gauges.Wizard
 				}
 			}
 			if(!validationSucceded)
-				textFormatExampleVTextBox.Text = Demeanor.StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓌᓞᓜᓝᓘᓖᒉᓏᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐ");
+				textFormatExampleVTextBox.Text = StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓌᓞᓜᓝᓘᓖᒉᓏᓘᓛᓖᓊᓝᒉᓜᓝᓛᓒᓗᓐ");
 		}
 
 		private void UpdateExampleR()
@@ -385,12 +386,12 @@ namespace Dundas.Gauges.Wizard
 
 			// The sample value depends on the type prefix: 12345 for one prefix, 0.126 for
 			// another, and 12345.6789 for all the rest.
-			if(fullFormat.StartsWith(Demeanor.StringEncryptor.a("ᒭ")))
-				textFormatExampleRTextBox.Text = string.Format(Demeanor.StringEncryptor.a("ᓤᒙᒣ") + fullFormat + Demeanor.StringEncryptor.a("ᓦ"),12345);
-			else if(fullFormat.StartsWith(Demeanor.StringEncryptor.a("ᒹ")))
-				textFormatExampleRTextBox.Text = string.Format(Demeanor.StringEncryptor.a("ᓤᒙᒣ") + fullFormat + Demeanor.StringEncryptor.a("ᓦ"),0.126);
+			if(fullFormat.StartsWith(StringLookup.DecodeString("ᒭ")))
+				textFormatExampleRTextBox.Text = string.Format(StringLookup.DecodeString("ᓤᒙᒣ") + fullFormat + StringLookup.DecodeString("ᓦ"),12345);
+			else if(fullFormat.StartsWith(StringLookup.DecodeString("ᒹ")))
+				textFormatExampleRTextBox.Text = string.Format(StringLookup.DecodeString("ᓤᒙᒣ") + fullFormat + StringLookup.DecodeString("ᓦ"),0.126);
 			else
-				textFormatExampleRTextBox.Text = string.Format(Demeanor.StringEncryptor.a("ᓤᒙᒣ") + fullFormat + Demeanor.StringEncryptor.a("ᓦ"),12345.6789);
+				textFormatExampleRTextBox.Text = string.Format(StringLookup.DecodeString("ᓤᒙᒣ") + fullFormat + StringLookup.DecodeString("ᓦ"),12345.6789);
 		}
 
 		private void tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -407,7 +408,7 @@ namespace Dundas.Gauges.Wizard
 			{
 				// Drops the first tab's pattern. OK then returns empty until text is typed here,
 				// because only TextChanged refills fullFormat.
-				fullFormat = Demeanor.StringEncryptor.a("");
+				fullFormat = StringLookup.DecodeString("");
 				textFormatEditVTextBox.Focus();
 			}
 		}

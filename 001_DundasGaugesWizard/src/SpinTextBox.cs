@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 
 namespace Dundas.Gauges.Wizard
@@ -44,13 +45,13 @@ namespace Dundas.Gauges.Wizard
             this.textBoxValue.BackColor = System.Drawing.Color.AliceBlue;
             this.textBoxValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.textBoxValue.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.textBoxValue.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxValue.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxValue.ForeColor = System.Drawing.Color.MidnightBlue;
             this.textBoxValue.Location = new System.Drawing.Point(0, 0);
-            this.textBoxValue.Name = Demeanor.StringEncryptor.a("ᓝᓎᓡᓝᒫᓘᓡ");
+            this.textBoxValue.Name = StringLookup.DecodeString("ᓝᓎᓡᓝᒫᓘᓡ");
             this.textBoxValue.Size = new System.Drawing.Size(188, 20);
             this.textBoxValue.TabIndex = 14;
-            this.textBoxValue.Text = Demeanor.StringEncryptor.a("ᒚ");
+            this.textBoxValue.Text = StringLookup.DecodeString("ᒚ");
             this.textBoxValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.textBoxValue.TextChanged += new System.EventHandler(this.textBoxValue_TextChanged);
             // 
@@ -60,7 +61,7 @@ namespace Dundas.Gauges.Wizard
             this.vScrollBarSpin.LargeChange = 1;
             this.vScrollBarSpin.Location = new System.Drawing.Point(188, 0);
             this.vScrollBarSpin.Maximum = 10;
-            this.vScrollBarSpin.Name = Demeanor.StringEncryptor.a("ᓟᒼᓌᓛᓘᓕᓕᒫᓊᓛ");
+            this.vScrollBarSpin.Name = StringLookup.DecodeString("ᓟᒼᓌᓛᓘᓕᓕᒫᓊᓛ");
             this.vScrollBarSpin.Size = new System.Drawing.Size(12, 20);
             this.vScrollBarSpin.TabIndex = 15;
             this.vScrollBarSpin.Value = 9;
@@ -70,7 +71,7 @@ namespace Dundas.Gauges.Wizard
             // 
             this.Controls.Add(this.textBoxValue);
             this.Controls.Add(this.vScrollBarSpin);
-            this.Name = Demeanor.StringEncryptor.a("ᒼᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡ");
+            this.Name = StringLookup.DecodeString("ᒼᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡ");
             this.Size = new System.Drawing.Size(200, 20);
             this.ResumeLayout(false);
 
@@ -169,11 +170,11 @@ namespace Dundas.Gauges.Wizard
 		{
 			string value;
 			if(System.Double.IsNaN(m_value))
-				value = Demeanor.StringEncryptor.a("ᒪᓞᓝᓘ");
+				value = StringLookup.DecodeString("ᒪᓞᓝᓘ");
 			else if(System.Double.IsNegativeInfinity(m_value))
-				value = Demeanor.StringEncryptor.a("ᒖᒲᓗᓏᓒᓗᓒᓝᓢ");
+				value = StringLookup.DecodeString("ᒖᒲᓗᓏᓒᓗᓒᓝᓢ");
 			else if(System.Double.IsPositiveInfinity(m_value))
-				value = Demeanor.StringEncryptor.a("ᒲᓗᓏᓒᓗᓒᓝᓢ");
+				value = StringLookup.DecodeString("ᒲᓗᓏᓒᓗᓒᓝᓢ");
 			else
 				value = m_value.ToString();
 
@@ -237,7 +238,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			bool wasCorrected = false;
 
-			if(System.String.Compare(textBoxValue.Text.Trim(), Demeanor.StringEncryptor.a("ᒪᒾᒽᒸ"), true) == 0)
+			if(System.String.Compare(textBoxValue.Text.Trim(), StringLookup.DecodeString("ᒪᒾᒽᒸ"), true) == 0)
 				m_value = System.Double.NaN;
 			else
 			{
@@ -250,7 +251,7 @@ namespace Dundas.Gauges.Wizard
 				{
 					// An empty box or a lone sign character is left as typed so the user can keep
 					// entering a number; the previous value stays in place and is still reported.
-					if(textBoxValue.Text.Length == 0 || textBoxValue.Text == Demeanor.StringEncryptor.a("ᒖ"))
+					if(textBoxValue.Text.Length == 0 || textBoxValue.Text == StringLookup.DecodeString("ᒖ"))
 						wasCorrected = false;
 					else 
 					{

@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -120,15 +121,15 @@ namespace Dundas.Gauges.Wizard
 				buttonDelete,
 				buttonAdd,
 				listViewCalculatedValues});
-			groupBoxCalculatedValues.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			groupBoxCalculatedValues.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			groupBoxCalculatedValues.ForeColor = System.Drawing.Color.MidnightBlue;
 			groupBoxCalculatedValues.Location = new System.Drawing.Point(0, 8);
-			groupBoxCalculatedValues.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒿᓊᓕᓞᓎᓜ");
+			groupBoxCalculatedValues.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒿᓊᓕᓞᓎᓜ");
 			groupBoxCalculatedValues.ParentBackColor = Color.FromArgb(207, 223, 250);
 			groupBoxCalculatedValues.Size = new System.Drawing.Size(280, 93);
 			groupBoxCalculatedValues.TabIndex = 0;
 			groupBoxCalculatedValues.TabStop = false;
-			groupBoxCalculatedValues.Text = Demeanor.StringEncryptor.a("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣ");
+			groupBoxCalculatedValues.Text = StringLookup.DecodeString("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣ");
 			// 
 			// buttonRename
 			// 
@@ -136,10 +137,10 @@ namespace Dundas.Gauges.Wizard
 			buttonRename.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			buttonRename.ForeColor = System.Drawing.Color.MidnightBlue;
 			buttonRename.Location = new System.Drawing.Point(207, 68);
-			buttonRename.Name = Demeanor.StringEncryptor.a("ᓋᓞᓝᓝᓘᓗᒻᓎᓗᓊᓖᓎ");
+			buttonRename.Name = StringLookup.DecodeString("ᓋᓞᓝᓝᓘᓗᒻᓎᓗᓊᓖᓎ");
 			buttonRename.Size = new System.Drawing.Size(64, 19);
 			buttonRename.TabIndex = 3;
-			buttonRename.Text = Demeanor.StringEncryptor.a("ᒏᒻᓎᓗᓊᓖᓎ");
+			buttonRename.Text = StringLookup.DecodeString("ᒏᒻᓎᓗᓊᓖᓎ");
 			buttonRename.Click += new EventHandler(buttonRename_Click);
 			// 
 			// buttonDelete
@@ -148,10 +149,10 @@ namespace Dundas.Gauges.Wizard
 			buttonDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			buttonDelete.ForeColor = System.Drawing.Color.MidnightBlue;
 			buttonDelete.Location = new System.Drawing.Point(207, 45);
-			buttonDelete.Name = Demeanor.StringEncryptor.a("ᓋᓞᓝᓝᓘᓗᒭᓎᓕᓎᓝᓎᒼᓝᓊᓝᓎ");
+			buttonDelete.Name = StringLookup.DecodeString("ᓋᓞᓝᓝᓘᓗᒭᓎᓕᓎᓝᓎᒼᓝᓊᓝᓎ");
 			buttonDelete.Size = new System.Drawing.Size(64, 19);
 			buttonDelete.TabIndex = 2;
-			buttonDelete.Text = Demeanor.StringEncryptor.a("ᒏᒭᓎᓕᓎᓝᓎ");
+			buttonDelete.Text = StringLookup.DecodeString("ᒏᒭᓎᓕᓎᓝᓎ");
 			buttonDelete.Click += new EventHandler(buttonDelete_Click);
 			// 
 			// buttonAdd
@@ -160,10 +161,10 @@ namespace Dundas.Gauges.Wizard
 			buttonAdd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			buttonAdd.ForeColor = System.Drawing.Color.MidnightBlue;
 			buttonAdd.Location = new System.Drawing.Point(207, 22);
-			buttonAdd.Name = Demeanor.StringEncryptor.a("ᓋᓞᓝᓝᓘᓗᒪᓍᓍᒼᓝᓊᓝᓎ");
+			buttonAdd.Name = StringLookup.DecodeString("ᓋᓞᓝᓝᓘᓗᒪᓍᓍᒼᓝᓊᓝᓎ");
 			buttonAdd.Size = new System.Drawing.Size(64, 19);
 			buttonAdd.TabIndex = 1;
-			buttonAdd.Text = Demeanor.StringEncryptor.a("ᒏᒪᓍᓍ");
+			buttonAdd.Text = StringLookup.DecodeString("ᒏᒪᓍᓍ");
 			buttonAdd.Click += new EventHandler(buttonAdd_Click);
 			// 
 			// listViewCalculatedValues
@@ -179,7 +180,7 @@ namespace Dundas.Gauges.Wizard
 			listViewCalculatedValues.LabelEdit = true;
 			listViewCalculatedValues.Location = new System.Drawing.Point(6, 22);
 			listViewCalculatedValues.MultiSelect = false;
-			listViewCalculatedValues.Name = Demeanor.StringEncryptor.a("ᓕᓒᓜᓝᒿᓒᓎᓠᒬᓊᓕᓌᓞᓕᓊᓝᓎᒿᓊᓕᓞᓎᓜ");
+			listViewCalculatedValues.Name = StringLookup.DecodeString("ᓕᓒᓜᓝᒿᓒᓎᓠᒬᓊᓕᓌᓞᓕᓊᓝᓎᒿᓊᓕᓞᓎᓜ");
 			listViewCalculatedValues.Size = new System.Drawing.Size(194, 64);
 			listViewCalculatedValues.TabIndex = 0;
 			listViewCalculatedValues.View = System.Windows.Forms.View.List;
@@ -197,27 +198,27 @@ namespace Dundas.Gauges.Wizard
 				labelRefreshRate,
 				comboBoxRefreshRateType,
 				labelRefreshRateType});
-			groupBoxRefreshRate.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			groupBoxRefreshRate.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			groupBoxRefreshRate.ForeColor = System.Drawing.Color.MidnightBlue;
 			groupBoxRefreshRate.Location = new System.Drawing.Point(0, 106);
-			groupBoxRefreshRate.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
+			groupBoxRefreshRate.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
 			groupBoxRefreshRate.ParentBackColor = Color.FromArgb(207, 223, 250);
 			groupBoxRefreshRate.Size = new System.Drawing.Size(280, 51);
 			groupBoxRefreshRate.TabIndex = 2;
 			groupBoxRefreshRate.TabStop = false;
-			groupBoxRefreshRate.Text = Demeanor.StringEncryptor.a("ᒻᓎᓏᓛᓎᓜᓑᒉᒻᓊᓝᓎᒣ");
+			groupBoxRefreshRate.Text = StringLookup.DecodeString("ᒻᓎᓏᓛᓎᓜᓑᒉᒻᓊᓝᓎᒣ");
 			// 
 			// spinTextBoxRefreshRate
 			// 
 			spinTextBoxRefreshRate.BackColor = System.Drawing.Color.AliceBlue;
-			spinTextBoxRefreshRate.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			spinTextBoxRefreshRate.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			spinTextBoxRefreshRate.ForeColor = System.Drawing.Color.MidnightBlue;
 			spinTextBoxRefreshRate.Increment = 5d;
 			spinTextBoxRefreshRate.Location = new System.Drawing.Point(80, 24);
 			spinTextBoxRefreshRate.LoopValues = false;
 			spinTextBoxRefreshRate.Maximum = 360d;
 			spinTextBoxRefreshRate.Minimum = 0d;
-			spinTextBoxRefreshRate.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
+			spinTextBoxRefreshRate.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
 			spinTextBoxRefreshRate.Size = new System.Drawing.Size(56, 20);
 			spinTextBoxRefreshRate.TabIndex = 2;
 			spinTextBoxRefreshRate.Value = 0d;
@@ -225,29 +226,29 @@ namespace Dundas.Gauges.Wizard
 			// 
 			// labelRefreshRate
 			// 
-			labelRefreshRate.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelRefreshRate.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelRefreshRate.Location = new System.Drawing.Point(1, 26);
-			labelRefreshRate.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
+			labelRefreshRate.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎ");
 			labelRefreshRate.Size = new System.Drawing.Size(80, 16);
 			labelRefreshRate.TabIndex = 1;
-			labelRefreshRate.Text = Demeanor.StringEncryptor.a("ᒏᒻᓎᓏᓛᓎᓜᓑᒉᒻᓊᓝᓎᒣ");
+			labelRefreshRate.Text = StringLookup.DecodeString("ᒏᒻᓎᓏᓛᓎᓜᓑᒉᒻᓊᓝᓎᒣ");
 			labelRefreshRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxRefreshRateType
 			// 
 			comboBoxRefreshRateType.BackColor = System.Drawing.Color.AliceBlue;
 			comboBoxRefreshRateType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			comboBoxRefreshRateType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			comboBoxRefreshRateType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			comboBoxRefreshRateType.ForeColor = System.Drawing.Color.MidnightBlue;
 			comboBoxRefreshRateType.Items.AddRange(new object[] {
-				Demeanor.StringEncryptor.a("ᒷᓘᓗᓎ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒼᓘᓕᓒᓍ")});
+				StringLookup.DecodeString("ᒷᓘᓗᓎ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒼᓘᓕᓒᓍ")});
 			comboBoxRefreshRateType.Location = new System.Drawing.Point(200, 24);
-			comboBoxRefreshRateType.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎᒽᓢᓙᓎ");
+			comboBoxRefreshRateType.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒻᓎᓏᓛᓎᓜᓑᒻᓊᓝᓎᒽᓢᓙᓎ");
 			comboBoxRefreshRateType.Size = new System.Drawing.Size(72, 21);
 			comboBoxRefreshRateType.TabIndex = 4;
 			comboBoxRefreshRateType.SelectedIndexChanged += new EventHandler(comboBoxRefreshRateType_SelectedIndexChanged);
@@ -255,13 +256,13 @@ namespace Dundas.Gauges.Wizard
 			// labelRefreshRateType
 			// 
 			labelRefreshRateType.BackColor = System.Drawing.Color.FromArgb(207, 223, 250);
-			labelRefreshRateType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelRefreshRateType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelRefreshRateType.ForeColor = System.Drawing.Color.MidnightBlue;
 			labelRefreshRateType.Location = new System.Drawing.Point(136, 26);
-			labelRefreshRateType.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒻᓎᓏᓛᓎᓜᓑᒾᓗᓒᓝᒽᓢᓙᓎ");
+			labelRefreshRateType.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒻᓎᓏᓛᓎᓜᓑᒾᓗᓒᓝᒽᓢᓙᓎ");
 			labelRefreshRateType.Size = new System.Drawing.Size(64, 16);
 			labelRefreshRateType.TabIndex = 3;
-			labelRefreshRateType.Text = Demeanor.StringEncryptor.a("ᒏᒾᓗᓒᓝᒉᒽᓢᓙᓎᒣ");
+			labelRefreshRateType.Text = StringLookup.DecodeString("ᒏᒾᓗᓒᓝᒉᒽᓢᓙᓎᒣ");
 			labelRefreshRateType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// groupBoxPeriod
@@ -271,27 +272,27 @@ namespace Dundas.Gauges.Wizard
 				labelPeriod,
 				comboBoxPeriodType,
 				labelPeriodType});
-			groupBoxPeriod.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			groupBoxPeriod.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			groupBoxPeriod.ForeColor = System.Drawing.Color.MidnightBlue;
 			groupBoxPeriod.Location = new System.Drawing.Point(0, 162);
-			groupBoxPeriod.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓎᓛᓒᓘᓍ");
+			groupBoxPeriod.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓎᓛᓒᓘᓍ");
 			groupBoxPeriod.ParentBackColor = Color.FromArgb(207, 223, 250);
 			groupBoxPeriod.Size = new System.Drawing.Size(280, 51);
 			groupBoxPeriod.TabIndex = 3;
 			groupBoxPeriod.TabStop = false;
-			groupBoxPeriod.Text = Demeanor.StringEncryptor.a("ᒬᓊᓕᓌᓞᓕᓊᓝᓒᓘᓗᒉᒹᓎᓛᓒᓘᓍᒣ");
+			groupBoxPeriod.Text = StringLookup.DecodeString("ᒬᓊᓕᓌᓞᓕᓊᓝᓒᓘᓗᒉᒹᓎᓛᓒᓘᓍᒣ");
 			// 
 			// spinTextBoxPeriod
 			// 
 			spinTextBoxPeriod.BackColor = System.Drawing.Color.AliceBlue;
-			spinTextBoxPeriod.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			spinTextBoxPeriod.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			spinTextBoxPeriod.ForeColor = System.Drawing.Color.MidnightBlue;
 			spinTextBoxPeriod.Increment = 5d;
 			spinTextBoxPeriod.Location = new System.Drawing.Point(80, 24);
 			spinTextBoxPeriod.LoopValues = false;
 			spinTextBoxPeriod.Maximum = 360d;
 			spinTextBoxPeriod.Minimum = 0d;
-			spinTextBoxPeriod.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒹᓎᓛᓒᓘᓍ");
+			spinTextBoxPeriod.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒹᓎᓛᓒᓘᓍ");
 			spinTextBoxPeriod.Size = new System.Drawing.Size(56, 20);
 			spinTextBoxPeriod.TabIndex = 1;
 			spinTextBoxPeriod.Value = 0d;
@@ -299,29 +300,29 @@ namespace Dundas.Gauges.Wizard
 			// 
 			// labelPeriod
 			// 
-			labelPeriod.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelPeriod.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelPeriod.Location = new System.Drawing.Point(1, 26);
-			labelPeriod.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒞ");
+			labelPeriod.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒞ");
 			labelPeriod.Size = new System.Drawing.Size(80, 16);
 			labelPeriod.TabIndex = 0;
-			labelPeriod.Text = Demeanor.StringEncryptor.a("ᒏᒹᓎᓛᓒᓘᓍᒣ");
+			labelPeriod.Text = StringLookup.DecodeString("ᒏᒹᓎᓛᓒᓘᓍᒣ");
 			labelPeriod.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxPeriodType
 			// 
 			comboBoxPeriodType.BackColor = System.Drawing.Color.AliceBlue;
 			comboBoxPeriodType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			comboBoxPeriodType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			comboBoxPeriodType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			comboBoxPeriodType.ForeColor = System.Drawing.Color.MidnightBlue;
 			comboBoxPeriodType.Items.AddRange(new object[] {
-				Demeanor.StringEncryptor.a("ᒷᓘᓗᓎ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒼᓘᓕᓒᓍ")});
+				StringLookup.DecodeString("ᒷᓘᓗᓎ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒼᓘᓕᓒᓍ")});
 			comboBoxPeriodType.Location = new System.Drawing.Point(200, 24);
-			comboBoxPeriodType.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒹᓎᓛᓒᓘᓍᒽᓢᓙᓎ");
+			comboBoxPeriodType.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒹᓎᓛᓒᓘᓍᒽᓢᓙᓎ");
 			comboBoxPeriodType.Size = new System.Drawing.Size(72, 21);
 			comboBoxPeriodType.TabIndex = 3;
 			comboBoxPeriodType.SelectedIndexChanged += new EventHandler(comboBoxPeriodType_SelectedIndexChanged);
@@ -329,13 +330,13 @@ namespace Dundas.Gauges.Wizard
 			// labelPeriodType
 			// 
 			labelPeriodType.BackColor = System.Drawing.Color.FromArgb(207, 223, 250);
-			labelPeriodType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelPeriodType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelPeriodType.ForeColor = System.Drawing.Color.MidnightBlue;
 			labelPeriodType.Location = new System.Drawing.Point(136, 26);
-			labelPeriodType.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒟ");
+			labelPeriodType.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒟ");
 			labelPeriodType.Size = new System.Drawing.Size(64, 16);
 			labelPeriodType.TabIndex = 2;
-			labelPeriodType.Text = Demeanor.StringEncryptor.a("ᒾᓗᓒᓝᒉᒏᒽᓢᓙᓎᒣ");
+			labelPeriodType.Text = StringLookup.DecodeString("ᒾᓗᓒᓝᒉᒏᒽᓢᓙᓎᒣ");
 			labelPeriodType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// groupBoxLinear
@@ -345,27 +346,27 @@ namespace Dundas.Gauges.Wizard
 				spinTextBoxMultiplier,
 				labelMultiplier,
 				labelAdder});
-			groupBoxLinear.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			groupBoxLinear.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			groupBoxLinear.ForeColor = System.Drawing.Color.MidnightBlue;
 			groupBoxLinear.Location = new System.Drawing.Point(0, 218);
-			groupBoxLinear.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒵᓒᓗᓎᓊᓛ");
+			groupBoxLinear.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒵᓒᓗᓎᓊᓛ");
 			groupBoxLinear.ParentBackColor = Color.FromArgb(207, 223, 250);
 			groupBoxLinear.Size = new System.Drawing.Size(280, 51);
 			groupBoxLinear.TabIndex = 4;
 			groupBoxLinear.TabStop = false;
-			groupBoxLinear.Text = Demeanor.StringEncryptor.a("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊᒣ");
+			groupBoxLinear.Text = StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊᒣ");
 			// 
 			// spinTextBoxAdder
 			// 
 			spinTextBoxAdder.BackColor = System.Drawing.Color.AliceBlue;
-			spinTextBoxAdder.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			spinTextBoxAdder.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			spinTextBoxAdder.ForeColor = System.Drawing.Color.MidnightBlue;
 			spinTextBoxAdder.Increment = 5d;
 			spinTextBoxAdder.Location = new System.Drawing.Point(216, 24);
 			spinTextBoxAdder.LoopValues = false;
 			spinTextBoxAdder.Maximum = 360d;
 			spinTextBoxAdder.Minimum = 0d;
-			spinTextBoxAdder.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒪᓍᓍᓎᓗᓍ");
+			spinTextBoxAdder.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒪᓍᓍᓎᓗᓍ");
 			spinTextBoxAdder.Size = new System.Drawing.Size(56, 20);
 			spinTextBoxAdder.TabIndex = 3;
 			spinTextBoxAdder.Value = 0d;
@@ -374,14 +375,14 @@ namespace Dundas.Gauges.Wizard
 			// spinTextBoxMultiplier
 			// 
 			spinTextBoxMultiplier.BackColor = System.Drawing.Color.AliceBlue;
-			spinTextBoxMultiplier.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			spinTextBoxMultiplier.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			spinTextBoxMultiplier.ForeColor = System.Drawing.Color.MidnightBlue;
 			spinTextBoxMultiplier.Increment = 5d;
 			spinTextBoxMultiplier.Location = new System.Drawing.Point(80, 24);
 			spinTextBoxMultiplier.LoopValues = false;
 			spinTextBoxMultiplier.Maximum = 360d;
 			spinTextBoxMultiplier.Minimum = 0d;
-			spinTextBoxMultiplier.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓞᓕᓝᓒᓙᓕᓒᓎᓛ");
+			spinTextBoxMultiplier.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓞᓕᓝᓒᓙᓕᓒᓎᓛ");
 			spinTextBoxMultiplier.Size = new System.Drawing.Size(56, 20);
 			spinTextBoxMultiplier.TabIndex = 1;
 			spinTextBoxMultiplier.Value = 0d;
@@ -389,22 +390,22 @@ namespace Dundas.Gauges.Wizard
 			// 
 			// labelMultiplier
 			// 
-			labelMultiplier.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelMultiplier.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelMultiplier.Location = new System.Drawing.Point(1, 26);
-			labelMultiplier.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒚ");
+			labelMultiplier.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒚ");
 			labelMultiplier.Size = new System.Drawing.Size(80, 16);
 			labelMultiplier.TabIndex = 0;
-			labelMultiplier.Text = Demeanor.StringEncryptor.a("ᒏᒶᓞᓕᓝᓒᓙᓕᓒᓎᓛᒣ");
+			labelMultiplier.Text = StringLookup.DecodeString("ᒏᒶᓞᓕᓝᓒᓙᓕᓒᓎᓛᒣ");
 			labelMultiplier.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// labelAdder
 			// 
-			labelAdder.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelAdder.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelAdder.Location = new System.Drawing.Point(136, 26);
-			labelAdder.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒛ");
+			labelAdder.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒛ");
 			labelAdder.Size = new System.Drawing.Size(80, 16);
 			labelAdder.TabIndex = 2;
-			labelAdder.Text = Demeanor.StringEncryptor.a("ᒪᒏᓍᓍᓎᓗᓍᒣ");
+			labelAdder.Text = StringLookup.DecodeString("ᒪᒏᓍᓍᓎᓗᓍᒣ");
 			labelAdder.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// groupBoxRateOfChange
@@ -414,27 +415,27 @@ namespace Dundas.Gauges.Wizard
 				labelRateOfChangePeriod,
 				comboBoxRateOfChangeType,
 				labelRateOfChangeType});
-			groupBoxRateOfChange.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			groupBoxRateOfChange.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			groupBoxRateOfChange.ForeColor = System.Drawing.Color.MidnightBlue;
 			groupBoxRateOfChange.Location = new System.Drawing.Point(0, 274);
-			groupBoxRateOfChange.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎ");
+			groupBoxRateOfChange.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎ");
 			groupBoxRateOfChange.ParentBackColor = Color.FromArgb(207, 223, 250);
 			groupBoxRateOfChange.Size = new System.Drawing.Size(280, 51);
 			groupBoxRateOfChange.TabIndex = 4;
 			groupBoxRateOfChange.TabStop = false;
-			groupBoxRateOfChange.Text = Demeanor.StringEncryptor.a("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎᒣ");
+			groupBoxRateOfChange.Text = StringLookup.DecodeString("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎᒣ");
 			// 
 			// spinTextBoxRateOfChangePeriod
 			// 
 			spinTextBoxRateOfChangePeriod.BackColor = System.Drawing.Color.AliceBlue;
-			spinTextBoxRateOfChangePeriod.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			spinTextBoxRateOfChangePeriod.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			spinTextBoxRateOfChangePeriod.ForeColor = System.Drawing.Color.MidnightBlue;
 			spinTextBoxRateOfChangePeriod.Increment = 5d;
 			spinTextBoxRateOfChangePeriod.Location = new System.Drawing.Point(80, 24);
 			spinTextBoxRateOfChangePeriod.LoopValues = false;
 			spinTextBoxRateOfChangePeriod.Maximum = 360d;
 			spinTextBoxRateOfChangePeriod.Minimum = 0d;
-			spinTextBoxRateOfChangePeriod.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎᒹᓎᓛᓒᓘᓍ");
+			spinTextBoxRateOfChangePeriod.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎᒹᓎᓛᓒᓘᓍ");
 			spinTextBoxRateOfChangePeriod.Size = new System.Drawing.Size(56, 20);
 			spinTextBoxRateOfChangePeriod.TabIndex = 1;
 			spinTextBoxRateOfChangePeriod.Value = 0d;
@@ -442,29 +443,29 @@ namespace Dundas.Gauges.Wizard
 			// 
 			// labelRateOfChangePeriod
 			// 
-			labelRateOfChangePeriod.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelRateOfChangePeriod.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelRateOfChangePeriod.Location = new System.Drawing.Point(1, 26);
-			labelRateOfChangePeriod.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒜ");
+			labelRateOfChangePeriod.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒜ");
 			labelRateOfChangePeriod.Size = new System.Drawing.Size(80, 16);
 			labelRateOfChangePeriod.TabIndex = 0;
-			labelRateOfChangePeriod.Text = Demeanor.StringEncryptor.a("ᒏᒹᓎᓛᓒᓘᓍᒣ");
+			labelRateOfChangePeriod.Text = StringLookup.DecodeString("ᒏᒹᓎᓛᓒᓘᓍᒣ");
 			labelRateOfChangePeriod.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// comboBoxRateOfChangeType
 			// 
 			comboBoxRateOfChangeType.BackColor = System.Drawing.Color.AliceBlue;
 			comboBoxRateOfChangeType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			comboBoxRateOfChangeType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			comboBoxRateOfChangeType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			comboBoxRateOfChangeType.ForeColor = System.Drawing.Color.MidnightBlue;
 			comboBoxRateOfChangeType.Items.AddRange(new object[] {
-				Demeanor.StringEncryptor.a("ᒷᓘᓗᓎ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒭᓘᓝ"),
-				Demeanor.StringEncryptor.a("ᒼᓘᓕᓒᓍ")});
+				StringLookup.DecodeString("ᒷᓘᓗᓎ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓊᓜᓑᒭᓘᓝᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒭᓘᓝ"),
+				StringLookup.DecodeString("ᒼᓘᓕᓒᓍ")});
 			comboBoxRateOfChangeType.Location = new System.Drawing.Point(200, 24);
-			comboBoxRateOfChangeType.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎᒾᓗᓒᓝᒽᓢᓙᓎ");
+			comboBoxRateOfChangeType.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒻᓊᓝᓎᒸᓏᒬᓑᓊᓗᓐᓎᒾᓗᓒᓝᒽᓢᓙᓎ");
 			comboBoxRateOfChangeType.Size = new System.Drawing.Size(72, 21);
 			comboBoxRateOfChangeType.TabIndex = 3;
 			comboBoxRateOfChangeType.SelectedIndexChanged += new EventHandler(comboBoxRateOfChangeType_SelectedIndexChanged);
@@ -472,13 +473,13 @@ namespace Dundas.Gauges.Wizard
 			// labelRateOfChangeType
 			// 
 			labelRateOfChangeType.BackColor = System.Drawing.Color.FromArgb(207, 223, 250);
-			labelRateOfChangeType.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			labelRateOfChangeType.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			labelRateOfChangeType.ForeColor = System.Drawing.Color.MidnightBlue;
 			labelRateOfChangeType.Location = new System.Drawing.Point(136, 26);
-			labelRateOfChangeType.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒝ");
+			labelRateOfChangeType.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒝ");
 			labelRateOfChangeType.Size = new System.Drawing.Size(64, 16);
 			labelRateOfChangeType.TabIndex = 2;
-			labelRateOfChangeType.Text = Demeanor.StringEncryptor.a("ᒾᓗᓒᓝᒉᒏᒽᓢᓙᓎᒣ");
+			labelRateOfChangeType.Text = StringLookup.DecodeString("ᒾᓗᓒᓝᒉᒏᒽᓢᓙᓎᒣ");
 			labelRateOfChangeType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// listBoxFormulaSelector
@@ -487,13 +488,13 @@ namespace Dundas.Gauges.Wizard
 			listBoxFormulaSelector.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			listBoxFormulaSelector.ForeColor = System.Drawing.Color.MidnightBlue;
 			listBoxFormulaSelector.Items.AddRange(new object[] {
-				Demeanor.StringEncryptor.a("ᒪᓟᓎᓛᓊᓐᓎ"),
-				Demeanor.StringEncryptor.a("ᒶᓒᓗᓒᓖᓞᓖ"),
-				Demeanor.StringEncryptor.a("ᒶᓊᓡᓒᓖᓞᓖ"),
-				Demeanor.StringEncryptor.a("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊ"),
-				Demeanor.StringEncryptor.a("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎ")});
+				StringLookup.DecodeString("ᒪᓟᓎᓛᓊᓐᓎ"),
+				StringLookup.DecodeString("ᒶᓒᓗᓒᓖᓞᓖ"),
+				StringLookup.DecodeString("ᒶᓊᓡᓒᓖᓞᓖ"),
+				StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊ"),
+				StringLookup.DecodeString("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎ")});
 			listBoxFormulaSelector.Location = new System.Drawing.Point(167, 48);
-			listBoxFormulaSelector.Name = Demeanor.StringEncryptor.a("ᓕᓒᓜᓝᒫᓘᓡᒯᓘᓛᓖᓞᓕᓊᒼᓎᓕᓎᓌᓝᓘᓛ");
+			listBoxFormulaSelector.Name = StringLookup.DecodeString("ᓕᓒᓜᓝᒫᓘᓡᒯᓘᓛᓖᓞᓕᓊᒼᓎᓕᓎᓌᓝᓘᓛ");
 			listBoxFormulaSelector.Size = new System.Drawing.Size(104, 80);
 			listBoxFormulaSelector.TabIndex = 1;
 			listBoxFormulaSelector.Visible = false;
@@ -511,7 +512,7 @@ namespace Dundas.Gauges.Wizard
 				groupBoxLinear,
 				groupBoxRateOfChange});
 			this.ForeColor = Color.MidnightBlue;
-			this.Name = Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍ");
+			this.Name = StringLookup.DecodeString("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍ");
 			this.Size = new Size(488, 368);
 			groupBoxCalculatedValues.ResumeLayout(false);
 			groupBoxRefreshRate.ResumeLayout(false);
@@ -608,7 +609,7 @@ namespace Dundas.Gauges.Wizard
 					// select. UpdateSettingsVisibility and the add handler recognise the
 					// placeholder by its text.
 					if(listViewCalculatedValues.Items.Count == 0)
-						listViewCalculatedValues.Items.Add(Demeanor.StringEncryptor.a("ᒑᓗᓘᓗᓎᒒ"));
+						listViewCalculatedValues.Items.Add(StringLookup.DecodeString("ᒑᓗᓘᓗᓎᒒ"));
 					// Selecting item 0 raises SelectedIndexChanged, which shows that value's
 					// settings. The placeholder has no matching calculated value, so nothing is
 					// shown for it.
@@ -676,7 +677,7 @@ namespace Dundas.Gauges.Wizard
 			bool edit = true;
 			// Editing is off when nothing is selected or when the selection is the placeholder
 			// item.
-			if(listViewCalculatedValues.SelectedItems == null || listViewCalculatedValues.SelectedItems.Count == 0 || listViewCalculatedValues.SelectedItems[0].Text == Demeanor.StringEncryptor.a("ᒑᓗᓘᓗᓎᒒ")) // Nothing text
+			if(listViewCalculatedValues.SelectedItems == null || listViewCalculatedValues.SelectedItems.Count == 0 || listViewCalculatedValues.SelectedItems[0].Text == StringLookup.DecodeString("ᒑᓗᓘᓗᓎᒒ")) // Nothing text
 				edit = false;
 
 			buttonDelete.Enabled = edit;
@@ -759,7 +760,7 @@ namespace Dundas.Gauges.Wizard
 
 					if(listViewCalculatedValues.Items.Count == 0)
 					{
-						listViewCalculatedValues.Items.Add(Demeanor.StringEncryptor.a("ᒑᓗᓘᓗᓎᒒ")); // Nothing text
+						listViewCalculatedValues.Items.Add(StringLookup.DecodeString("ᒑᓗᓘᓗᓎᒒ")); // Nothing text
 					}
 
 					if(selIndex < 0)
@@ -771,7 +772,7 @@ namespace Dundas.Gauges.Wizard
 
 					UpdateSettingsVisibility();
 
-					groupBoxCalculatedValues.Text = Demeanor.StringEncryptor.a("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + listViewCalculatedValues.Items[selIndex].Text;
+					groupBoxCalculatedValues.Text = StringLookup.DecodeString("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + listViewCalculatedValues.Items[selIndex].Text;
 				}
 
 			}		
@@ -798,15 +799,15 @@ namespace Dundas.Gauges.Wizard
 						{
 							inputValue.CalculatedValues[listViewCalculatedValues.SelectedIndices[0]].Name = e.Label;
 
-							groupBoxCalculatedValues.Text = Demeanor.StringEncryptor.a("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + e.Label;
+							groupBoxCalculatedValues.Text = StringLookup.DecodeString("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + e.Label;
 						}					
 					}
 					catch
 					{
 						e.CancelEdit = true;
 						MessageBox.Show(
-							Demeanor.StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓌᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᓟᓊᓕᓞᓎᒉᓗᓊᓖᓎᒗ"), 
-							Demeanor.StringEncryptor.a("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᓎᓝ"), 
+							StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓌᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᓟᓊᓕᓞᓎᒉᓗᓊᓖᓎᒗ"), 
+							StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᓎᓝ"), 
 							MessageBoxButtons.OK, 
 							MessageBoxIcon.Hand);
 					}
@@ -826,7 +827,7 @@ namespace Dundas.Gauges.Wizard
 				if(inputValue != null && listViewCalculatedValues.SelectedIndices.Count > 0 && listViewCalculatedValues.SelectedIndices[0] >= 0 
 					&& listViewCalculatedValues.SelectedIndices[0] < inputValue.CalculatedValues.Count)
 				{
-					groupBoxCalculatedValues.Text = Demeanor.StringEncryptor.a("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + listViewCalculatedValues.SelectedItems[0].Text;
+					groupBoxCalculatedValues.Text = StringLookup.DecodeString("ᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᒿᓊᓕᓞᓎᓜᒣᒉ") + listViewCalculatedValues.SelectedItems[0].Text;
 					ShowCalculatedValue(inputValue.CalculatedValues[listViewCalculatedValues.SelectedIndices[0]]);
 					UpdateSettingsVisibility();
 				}
@@ -867,24 +868,24 @@ namespace Dundas.Gauges.Wizard
 						string calculation = (string)listBoxFormulaSelector.Items[listBoxFormulaSelector.SelectedIndex];
 						// These strings must stay identical to the items added to
 						// listBoxFormulaSelector, or the add throws.
-						if(calculation == Demeanor.StringEncryptor.a("ᒪᓟᓎᓛᓊᓐᓎ"))
+						if(calculation == StringLookup.DecodeString("ᒪᓟᓎᓛᓊᓐᓎ"))
 							cv = new CalculatedValueAverage();
-						else if(calculation == Demeanor.StringEncryptor.a("ᒶᓒᓗᓒᓖᓞᓖ"))
+						else if(calculation == StringLookup.DecodeString("ᒶᓒᓗᓒᓖᓞᓖ"))
 							cv = new CalculatedValueMin();
-						else if(calculation == Demeanor.StringEncryptor.a("ᒶᓊᓡᓒᓖᓞᓖ"))
+						else if(calculation == StringLookup.DecodeString("ᒶᓊᓡᓒᓖᓞᓖ"))
 							cv = new CalculatedValueMax();
-						else if(calculation == Demeanor.StringEncryptor.a("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊ"))
+						else if(calculation == StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒉᒯᓘᓛᓖᓞᓕᓊ"))
 							cv = new CalculatedValueLinear();
-						else if(calculation == Demeanor.StringEncryptor.a("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎ"))
+						else if(calculation == StringLookup.DecodeString("ᒻᓊᓝᓎᒉᒸᓏᒉᒬᓑᓊᓗᓐᓎ"))
 							cv = new CalculatedValueRateOfChange();
 						else
-							throw new InvalidOperationException(Demeanor.StringEncryptor.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓘᓛᓖᓞᓕᓊᒉᓗᓊᓖᓎᒗ"));
+							throw new InvalidOperationException(StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓘᓛᓖᓞᓕᓊᒉᓗᓊᓖᓎᒗ"));
 
 						// Add new value to the list
 						inputValue.CalculatedValues.Add(cv);
 
 						// Update the list
-						if(listViewCalculatedValues.Items.Count > 0 && listViewCalculatedValues.Items[0].Text == Demeanor.StringEncryptor.a("ᒑᓗᓘᓗᓎᒒ")) // Nothing text
+						if(listViewCalculatedValues.Items.Count > 0 && listViewCalculatedValues.Items[0].Text == StringLookup.DecodeString("ᒑᓗᓘᓗᓎᒒ")) // Nothing text
 							listViewCalculatedValues.Items.RemoveAt(0);
 						
 						ListViewItem item = listViewCalculatedValues.Items.Add(cv.Name);
@@ -1008,7 +1009,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return Demeanor.StringEncryptor.a("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒿᓊᓕᓞᓎᒣ");
+				return StringLookup.DecodeString("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒿᓊᓕᓞᓎᒣ");
 			}
 		}
 
@@ -1030,7 +1031,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return Demeanor.StringEncryptor.a("ᒼᓎᓝᒉᓐᓊᓞᓐᓎᒉᓌᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᓟᓊᓕᓞᓎᓜᒉᓊᓝᓝᓛᓒᓋᓞᓝᓎᓜᒗ");
+				return StringLookup.DecodeString("ᒼᓎᓝᒉᓐᓊᓞᓐᓎᒉᓌᓊᓕᓌᓞᓕᓊᓝᓎᓍᒉᓟᓊᓕᓞᓎᓜᒉᓊᓝᓝᓛᓒᓋᓞᓝᓎᓜᒗ");
 			}
 		}
 
@@ -1041,7 +1042,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return new string[]{Demeanor.StringEncryptor.a("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᓜ"), Demeanor.StringEncryptor.a("ᒯᓘᓛᓖᓞᓕᓊᓜ")};
+				return new string[]{StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᓜ"), StringLookup.DecodeString("ᒯᓘᓛᓖᓞᓕᓊᓜ")};
 			}
 		}
 
@@ -1052,7 +1053,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return new string[]{Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜ"), Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍ")};
+				return new string[]{StringLookup.DecodeString("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜ"), StringLookup.DecodeString("ᒼᓝᓎᓙᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᓜᒬᓊᓕᓌᓞᓕᓊᓝᓎᓍ")};
 			}
 		}
 		

@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -96,24 +97,24 @@ namespace Dundas.Gauges.Wizard
             // m_groupValue
             // 
             this.m_groupValue.Controls.AddRange(new System.Windows.Forms.Control[] { this.m_comboValueSource, this.m_labelValueSource });
-            this.m_groupValue.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_groupValue.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_groupValue.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_groupValue.Location = new System.Drawing.Point(0, 8);
-            this.m_groupValue.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒴᓗᓘᓋᒲᓗᓙᓞᓝ");
+            this.m_groupValue.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒴᓗᓘᓋᒲᓗᓙᓞᓝ");
             this.m_groupValue.ParentBackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
             this.m_groupValue.Size = new System.Drawing.Size(280, 53);
             this.m_groupValue.TabIndex = 0;
             this.m_groupValue.TabStop = false;
-            this.m_groupValue.Text = Demeanor.StringEncryptor.a("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒼᓘᓞᓛᓌᓎᒣ");
+            this.m_groupValue.Text = StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒼᓘᓞᓛᓌᓎᒣ");
             // 
             // m_comboValueSource
             //
             this.m_comboValueSource.BackColor = System.Drawing.Color.AliceBlue;
             this.m_comboValueSource.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.m_comboValueSource.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_comboValueSource.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_comboValueSource.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_comboValueSource.Location = new System.Drawing.Point(80, 24);
-            this.m_comboValueSource.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒲᓗᓙᓞᓝᒷᓊᓖᓎ");
+            this.m_comboValueSource.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒲᓗᓙᓞᓝᒷᓊᓖᓎ");
             this.m_comboValueSource.Size = new System.Drawing.Size(192, 21);
             this.m_comboValueSource.TabIndex = 1;
             this.m_comboValueSource.SelectedIndexChanged += new EventHandler(OnComboValueSource_SelectedIndexChanged);
@@ -121,13 +122,13 @@ namespace Dundas.Gauges.Wizard
             // m_labelValueSource
             // 
             this.m_labelValueSource.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
-            this.m_labelValueSource.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_labelValueSource.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_labelValueSource.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_labelValueSource.Location = new System.Drawing.Point(8, 26);
-            this.m_labelValueSource.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒝ");
+            this.m_labelValueSource.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒝ");
             this.m_labelValueSource.Size = new System.Drawing.Size(72, 16);
             this.m_labelValueSource.TabIndex = 0;
-            this.m_labelValueSource.Text = Demeanor.StringEncryptor.a("ᒏᒲᓗᓙᓞᓝᒉᒼᓘᓞᓛᓌᓎᒣ");
+            this.m_labelValueSource.Text = StringLookup.DecodeString("ᒏᒲᓗᓙᓞᓝᒉᒼᓘᓞᓛᓌᓎᒣ");
             this.m_labelValueSource.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_groupSnapping
@@ -140,40 +141,40 @@ namespace Dundas.Gauges.Wizard
                                                                                            this.m_labelDampeningSweepTime,
                                                                                            this.m_checkSnapping,
                                                                                            this.m_checkDampening});
-            this.m_groupSnapping.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_groupSnapping.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_groupSnapping.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_groupSnapping.Location = new System.Drawing.Point(0, 66);
-            this.m_groupSnapping.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒫᓎᓑᓊᓟᓒᓘᓛ");
+            this.m_groupSnapping.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒫᓎᓑᓊᓟᓒᓘᓛ");
             this.m_groupSnapping.ParentBackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
             this.m_groupSnapping.Size = new System.Drawing.Size(280, 96);
             this.m_groupSnapping.TabIndex = 1;
             this.m_groupSnapping.TabStop = false;
-            this.m_groupSnapping.Text = Demeanor.StringEncryptor.a("ᒫᓎᓑᓊᓟᓒᓘᓛᒣ");
+            this.m_groupSnapping.Text = StringLookup.DecodeString("ᒫᓎᓑᓊᓟᓒᓘᓛᒣ");
             // 
             // m_checkInteract
             // 
             this.m_checkInteract.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkInteract.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.m_checkInteract.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_checkInteract.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_checkInteract.Location = new System.Drawing.Point(1, 70);
-            this.m_checkInteract.Name = Demeanor.StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒲᓗᓝᓎᓛᓊᓌᓝᓒᓟᓎ");
+            this.m_checkInteract.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒲᓗᓝᓎᓛᓊᓌᓝᓒᓟᓎ");
             this.m_checkInteract.Size = new System.Drawing.Size(90, 16);
             this.m_checkInteract.TabIndex = 6;
-            this.m_checkInteract.Text = Demeanor.StringEncryptor.a("ᒏᒲᓗᓝᓎᓛᓊᓌᓝᓒᓟᓎᒣ");
+            this.m_checkInteract.Text = StringLookup.DecodeString("ᒏᒲᓗᓝᓎᓛᓊᓌᓝᓒᓟᓎᒣ");
             this.m_checkInteract.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkInteract.CheckedChanged += new EventHandler(OnCheckInteractCheckedChanged);
             // 
             // m_spinSnappingInterval
             //
             this.m_spinSnappingInterval.BackColor = System.Drawing.Color.AliceBlue;
-            this.m_spinSnappingInterval.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_spinSnappingInterval.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_spinSnappingInterval.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_spinSnappingInterval.Increment = 10;
             this.m_spinSnappingInterval.Location = new System.Drawing.Point(216, 48);
             this.m_spinSnappingInterval.LoopValues = false;
             this.m_spinSnappingInterval.Maximum = 1000000;
             this.m_spinSnappingInterval.Minimum = 0;
-            this.m_spinSnappingInterval.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒲᓗᓝᓎᓛᓟᓊᓕ");
+            this.m_spinSnappingInterval.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒲᓗᓝᓎᓛᓟᓊᓕ");
             this.m_spinSnappingInterval.Size = new System.Drawing.Size(56, 20);
             this.m_spinSnappingInterval.TabIndex = 5;
             this.m_spinSnappingInterval.Value = 0;
@@ -182,26 +183,26 @@ namespace Dundas.Gauges.Wizard
             // m_labelSnappingInterval
             // 
             this.m_labelSnappingInterval.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
-            this.m_labelSnappingInterval.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_labelSnappingInterval.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_labelSnappingInterval.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_labelSnappingInterval.Location = new System.Drawing.Point(115, 50);
-            this.m_labelSnappingInterval.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒲᓗᓝᓎᓛᓟᓊᓕ");
+            this.m_labelSnappingInterval.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒲᓗᓝᓎᓛᓟᓊᓕ");
             this.m_labelSnappingInterval.Size = new System.Drawing.Size(96, 16);
             this.m_labelSnappingInterval.TabIndex = 4;
-            this.m_labelSnappingInterval.Text = Demeanor.StringEncryptor.a("ᒲᒏᓗᓝᓎᓛᓟᓊᓕᒣ");
+            this.m_labelSnappingInterval.Text = StringLookup.DecodeString("ᒲᒏᓗᓝᓎᓛᓟᓊᓕᒣ");
             this.m_labelSnappingInterval.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_spinDampeningSweepTime
             //
             this.m_spinDampeningSweepTime.BackColor = System.Drawing.Color.AliceBlue;
-            this.m_spinDampeningSweepTime.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_spinDampeningSweepTime.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_spinDampeningSweepTime.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_spinDampeningSweepTime.Increment = 1;
             this.m_spinDampeningSweepTime.Location = new System.Drawing.Point(216, 24);
             this.m_spinDampeningSweepTime.LoopValues = false;
             this.m_spinDampeningSweepTime.Maximum = 100;
             this.m_spinDampeningSweepTime.Minimum = 0;
-            this.m_spinDampeningSweepTime.Name = Demeanor.StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
+            this.m_spinDampeningSweepTime.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
             this.m_spinDampeningSweepTime.Size = new System.Drawing.Size(56, 20);
             this.m_spinDampeningSweepTime.TabIndex = 2;
             this.m_spinDampeningSweepTime.Value = 0;
@@ -210,25 +211,25 @@ namespace Dundas.Gauges.Wizard
             // m_labelDampeningSweepTime
             // 
             this.m_labelDampeningSweepTime.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
-            this.m_labelDampeningSweepTime.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_labelDampeningSweepTime.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_labelDampeningSweepTime.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_labelDampeningSweepTime.Location = new System.Drawing.Point(117, 26);
-            this.m_labelDampeningSweepTime.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
+            this.m_labelDampeningSweepTime.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
             this.m_labelDampeningSweepTime.Size = new System.Drawing.Size(96, 16);
             this.m_labelDampeningSweepTime.TabIndex = 1;
-            this.m_labelDampeningSweepTime.Text = Demeanor.StringEncryptor.a("ᒼᓠᓎᓎᓙᒉᒏᒽᓒᓖᓎᒣ");
+            this.m_labelDampeningSweepTime.Text = StringLookup.DecodeString("ᒼᓠᓎᓎᓙᒉᒏᒽᓒᓖᓎᒣ");
             this.m_labelDampeningSweepTime.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_checkSnapping
             // 
             this.m_checkSnapping.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkSnapping.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.m_checkSnapping.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_checkSnapping.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_checkSnapping.Location = new System.Drawing.Point(1, 48);
-            this.m_checkSnapping.Name = Demeanor.StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒼᓗᓊᓙᓙᓒᓗᓐ");
+            this.m_checkSnapping.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒼᓗᓊᓙᓙᓒᓗᓐ");
             this.m_checkSnapping.Size = new System.Drawing.Size(90, 16);
             this.m_checkSnapping.TabIndex = 3;
-            this.m_checkSnapping.Text = Demeanor.StringEncryptor.a("ᒏᒼᓗᓊᓙᓙᓒᓗᓐᒣ");
+            this.m_checkSnapping.Text = StringLookup.DecodeString("ᒏᒼᓗᓊᓙᓙᓒᓗᓐᒣ");
             this.m_checkSnapping.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkSnapping.CheckedChanged += new EventHandler(OnCheckSnappingCheckedChanged);
             // 
@@ -236,12 +237,12 @@ namespace Dundas.Gauges.Wizard
             // 
             this.m_checkDampening.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkDampening.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.m_checkDampening.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_checkDampening.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_checkDampening.Location = new System.Drawing.Point(1, 26);
-            this.m_checkDampening.Name = Demeanor.StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒭᓊᓖᓙᓎᓗᓗᓒᓗᓐ");
+            this.m_checkDampening.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒭᓊᓖᓙᓎᓗᓗᓒᓗᓐ");
             this.m_checkDampening.Size = new System.Drawing.Size(90, 16);
             this.m_checkDampening.TabIndex = 0;
-            this.m_checkDampening.Text = Demeanor.StringEncryptor.a("ᒏᒭᓊᓖᓙᓎᓗᓒᓗᓐᒣ");
+            this.m_checkDampening.Text = StringLookup.DecodeString("ᒏᒭᓊᓖᓙᓎᓗᓒᓗᓐᒣ");
             this.m_checkDampening.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_checkDampening.CheckedChanged += new EventHandler(OnCheckDampeningCheckedChanged);
             // 
@@ -250,24 +251,24 @@ namespace Dundas.Gauges.Wizard
             this.m_groupScaleName.Controls.AddRange(new System.Windows.Forms.Control[] { 
                                                                                             this.m_comboScaleName,
                                                                                             this.m_labelScaleName});
-            this.m_groupScaleName.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_groupScaleName.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_groupScaleName.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_groupScaleName.Location = new System.Drawing.Point(0, 168);
-            this.m_groupScaleName.Name = Demeanor.StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓘᓒᓗᓝᓎᓛᒼᓌᓊᓕᓎ");
+            this.m_groupScaleName.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓘᓒᓗᓝᓎᓛᒼᓌᓊᓕᓎ");
             this.m_groupScaleName.ParentBackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
             this.m_groupScaleName.Size = new System.Drawing.Size(280, 56);
             this.m_groupScaleName.TabIndex = 2;
             this.m_groupScaleName.TabStop = false;
-            this.m_groupScaleName.Text = Demeanor.StringEncryptor.a("ᒴᓗᓘᓋᒉᒼᓌᓊᓕᓎᒣ");
+            this.m_groupScaleName.Text = StringLookup.DecodeString("ᒴᓗᓘᓋᒉᒼᓌᓊᓕᓎᒣ");
             // 
             // m_comboScaleName
             //
             this.m_comboScaleName.BackColor = System.Drawing.Color.AliceBlue;
             this.m_comboScaleName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.m_comboScaleName.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_comboScaleName.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_comboScaleName.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_comboScaleName.Location = new System.Drawing.Point(80, 24);
-            this.m_comboScaleName.Name = Demeanor.StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒼᓌᓊᓕᓎᒷᓊᓖᓎ");
+            this.m_comboScaleName.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒼᓌᓊᓕᓎᒷᓊᓖᓎ");
             this.m_comboScaleName.Size = new System.Drawing.Size(121, 21);
             this.m_comboScaleName.TabIndex = 1;
             this.m_comboScaleName.SelectedIndexChanged += new EventHandler(this.OnComboScaleName_SelectedIndexChanged);
@@ -275,13 +276,13 @@ namespace Dundas.Gauges.Wizard
             // m_labelScaleName
             // 
             this.m_labelScaleName.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(207)), ((System.Byte)(223)), ((System.Byte)(250)));
-            this.m_labelScaleName.Font = new System.Drawing.Font(Demeanor.StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
+            this.m_labelScaleName.Font = new System.Drawing.Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25f, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Regular)), ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), ((System.Byte)(0)));
             this.m_labelScaleName.ForeColor = System.Drawing.Color.MidnightBlue;
             this.m_labelScaleName.Location = new System.Drawing.Point(13, 26);
-            this.m_labelScaleName.Name = Demeanor.StringEncryptor.a("ᓕᓊᓋᓎᓕᒚ");
+            this.m_labelScaleName.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒚ");
             this.m_labelScaleName.Size = new System.Drawing.Size(64, 16);
             this.m_labelScaleName.TabIndex = 0;
-            this.m_labelScaleName.Text = Demeanor.StringEncryptor.a("ᒼᒏᓌᓊᓕᓎᒣ");
+            this.m_labelScaleName.Text = StringLookup.DecodeString("ᒼᒏᓌᓊᓕᓎᒣ");
             this.m_labelScaleName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // StepKnobsInputBehavior
@@ -292,7 +293,7 @@ namespace Dundas.Gauges.Wizard
                                                                            this.m_groupValue,
                                                                            this.m_groupSnapping});
             this.ForeColor = System.Drawing.Color.MidnightBlue;
-            this.Name = Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ");
+            this.Name = StringLookup.DecodeString("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ");
             this.Size = new System.Drawing.Size(488, 368);
             this.m_groupValue.ResumeLayout(false);
             this.m_groupSnapping.ResumeLayout(false);
@@ -351,7 +352,7 @@ namespace Dundas.Gauges.Wizard
                     m_comboValueSource.Items.Clear();
                     // Index 0 is a placeholder meaning no value source; the value source handler
                     // maps index 0 to an empty ValueSource, so it must stay first.
-                    m_comboValueSource.Items.Add(Demeanor.StringEncryptor.a("ᒷᓘᓗᓎ"));
+                    m_comboValueSource.Items.Add(StringLookup.DecodeString("ᒷᓘᓗᓎ"));
 
                     // index receives the position of each input value's entry but is never read;
                     // the combo order is: "None" placeholder at 0, then each input value followed
@@ -365,7 +366,7 @@ namespace Dundas.Gauges.Wizard
                         index = m_comboValueSource.Items.Add(value.Name);
 
                         foreach (CalculatedValue calValue in value.CalculatedValues)
-                            m_comboValueSource.Items.Add(value.Name + Demeanor.StringEncryptor.a("ᒗ") + calValue.Name);
+                            m_comboValueSource.Items.Add(value.Name + StringLookup.DecodeString("ᒗ") + calValue.Name);
                     }
 
                     // Loads data -> Scale Name
@@ -394,7 +395,7 @@ namespace Dundas.Gauges.Wizard
                             // joined to their own, so the provider's bare name must be prefixed
                             // the same way or IndexOf would miss it.
                             if (provider is CalculatedValue)
-                            valueName = ((CalculatedValue)provider).ParentElement.Name + Demeanor.StringEncryptor.a("ᒗ") + valueName;
+                            valueName = ((CalculatedValue)provider).ParentElement.Name + StringLookup.DecodeString("ᒗ") + valueName;
 
                             int valueIndex = m_comboValueSource.Items.IndexOf(valueName);
                             // When the knob's provider has no matching entry, the selection stays
@@ -681,7 +682,7 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                return Demeanor.StringEncryptor.a("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒴᓗᓘᓋᒣ");
+                return StringLookup.DecodeString("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒴᓗᓘᓋᒣ");
             }
         }
 
@@ -706,7 +707,7 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                return Demeanor.StringEncryptor.a("ᒼᓎᓝᒉᓔᓗᓘᓋᒉᓒᓗᓙᓞᓝᒉᓟᓊᓕᓞᓎᒉᓜᓘᓞᓛᓌᓎᒉᓊᓗᓍᒉᓋᓎᓑᓊᓟᓒᓘᓛᒉᓕᓒᓔᓎᒉᓜᓗᓊᓙᓙᓒᓗᓐᒉᓊᓗᓍᒉᓍᓊᓖᓙᓎᓗᓒᓗᓐᒗ");
+                return StringLookup.DecodeString("ᒼᓎᓝᒉᓔᓗᓘᓋᒉᓒᓗᓙᓞᓝᒉᓟᓊᓕᓞᓎᒉᓜᓘᓞᓛᓌᓎᒉᓊᓗᓍᒉᓋᓎᓑᓊᓟᓒᓘᓛᒉᓕᓒᓔᓎᒉᓜᓗᓊᓙᓙᓒᓗᓐᒉᓊᓗᓍᒉᓍᓊᓖᓙᓎᓗᓒᓗᓐᒗ");
             }
         }
 
@@ -720,9 +721,9 @@ namespace Dundas.Gauges.Wizard
                 // The button names pair by position with SubStepButtonControlNames, so both arrays
                 // must keep the same length and order.
                 string[] substepNames = {
-                                             Demeanor.StringEncryptor.a("ᒽᓢᓙᓎᒘᒼᓌᓊᓕᓎ"), 
-                                             Demeanor.StringEncryptor.a("ᒲᓗᓙᓞᓝᒘᒫᓎᓑᓊᓟᓒᓘᓛ"), 
-                                             Demeanor.StringEncryptor.a("ᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ")
+                                             StringLookup.DecodeString("ᒽᓢᓙᓎᒘᒼᓌᓊᓕᓎ"), 
+                                             StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒘᒫᓎᓑᓊᓟᓒᓘᓛ"), 
+                                             StringLookup.DecodeString("ᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ")
                                          };
                 return substepNames;
             }
@@ -736,9 +737,9 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 string[] substepNames = {
-                                             Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒴᓗᓘᓋᓜ"), 
-                                             Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ"), 
-                                             Demeanor.StringEncryptor.a("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ")
+                                             StringLookup.DecodeString("ᒼᓝᓎᓙᒴᓗᓘᓋᓜ"), 
+                                             StringLookup.DecodeString("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ"), 
+                                             StringLookup.DecodeString("ᒼᓝᓎᓙᒴᓗᓘᓋᓜᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ")
                                          };
                 return substepNames;
             }

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Demeanor;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
@@ -28,7 +28,7 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		public string SelectableElementTitle
 		{
-			get { return StringEncryptor.a("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒲᓗᓍᓒᓌᓊᓝᓘᓛᒣ"); }
+			get { return StringLookup.DecodeString("ᒼᓎᓕᓎᓌᓝᓎᓍᒉᒲᓗᓍᓒᓌᓊᓝᓘᓛᒣ"); }
 		}
 
 		/// <summary>
@@ -44,7 +44,7 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		public virtual string StepDescription
 		{
-			get { return StringEncryptor.a("ᒼᓎᓝᒉᓗᓞᓖᓎᓛᓒᓌᒉᓒᓗᓍᓒᓌᓊᓝᓘᓛᒉᓒᓗᓙᓞᓝᒉᓟᓊᓕᓞᓎᒉᓜᓘᓞᓛᓌᓎᒉᓊᓗᓍᒉᓋᓎᓑᓊᓟᓒᓘᓛᒉᓊᓝᓝᓛᓒᓋᓞᓝᓎᓜᒗ"); }
+			get { return StringLookup.DecodeString("ᒼᓎᓝᒉᓗᓞᓖᓎᓛᓒᓌᒉᓒᓗᓍᓒᓌᓊᓝᓘᓛᒉᓒᓗᓙᓞᓝᒉᓟᓊᓕᓞᓎᒉᓜᓘᓞᓛᓌᓎᒉᓊᓗᓍᒉᓋᓎᓑᓊᓟᓒᓘᓛᒉᓊᓝᓝᓛᓒᓋᓞᓝᓎᓜᒗ"); }
 		}
 
 		/// <summary>
@@ -55,9 +55,9 @@ namespace Dundas.Gauges.Wizard
 			get
 			{
 				return new string[] { 
-									StringEncryptor.a("ᒼᓝᓢᓕᓎᒘᒹᓘᓜᓒᓝᓒᓘᓗ"),
-									StringEncryptor.a("ᒲᓗᓙᓞᓝᒘᒫᓎᓑᓊᓟᓒᓘᓛ"),
-									StringEncryptor.a("ᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ") };
+									StringLookup.DecodeString("ᒼᓝᓢᓕᓎᒘᒹᓘᓜᓒᓝᓒᓘᓗ"),
+									StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒘᒫᓎᓑᓊᓟᓒᓘᓛ"),
+									StringLookup.DecodeString("ᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ") };
 			}
 		}
 
@@ -69,9 +69,9 @@ namespace Dundas.Gauges.Wizard
 			get
 			{
 				return new string[] { 
-									StringEncryptor.a("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜ"),
-									StringEncryptor.a("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ"),
-									StringEncryptor.a("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ") };
+									StringLookup.DecodeString("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜ"),
+									StringLookup.DecodeString("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ"),
+									StringLookup.DecodeString("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎ") };
 			}
 		}
 
@@ -171,24 +171,24 @@ namespace Dundas.Gauges.Wizard
 			// 
 			this.dataGroup.Controls.Add(this.valueComboBox);
 			this.dataGroup.Controls.Add(this.valueLabel);
-			this.dataGroup.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.dataGroup.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.dataGroup.ForeColor = Color.MidnightBlue;
 			this.dataGroup.Location = new Point(0, 8);
-			this.dataGroup.Name = StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓘᓒᓗᓝᓎᓛᒲᓗᓙᓞᓝ");
+			this.dataGroup.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒹᓘᓒᓗᓝᓎᓛᒲᓗᓙᓞᓝ");
 			this.dataGroup.ParentBackColor = Color.FromArgb(207, 223, 250);
 			this.dataGroup.Size = new Size(280, 53);
 			this.dataGroup.TabIndex = 0;
 			this.dataGroup.TabStop = false;
-			this.dataGroup.Text = StringEncryptor.a("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒼᓘᓞᓛᓌᓎᒣ");
+			this.dataGroup.Text = StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒼᓘᓞᓛᓌᓎᒣ");
 			// 
 			// valueComboBox
 			// 
 			this.valueComboBox.BackColor = Color.AliceBlue;
 			this.valueComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.valueComboBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.valueComboBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.valueComboBox.ForeColor = Color.MidnightBlue;
 			this.valueComboBox.Location = new Point(80, 24);
-			this.valueComboBox.Name = StringEncryptor.a("ᓌᓘᓖᓋᓘᒫᓘᓡᒲᓗᓙᓞᓝᒷᓊᓖᓎ");
+			this.valueComboBox.Name = StringLookup.DecodeString("ᓌᓘᓖᓋᓘᒫᓘᓡᒲᓗᓙᓞᓝᒷᓊᓖᓎ");
 			this.valueComboBox.Size = new Size(192, 21);
 			this.valueComboBox.TabIndex = 1;
 			this.valueComboBox.SelectedIndexChanged += new EventHandler(this.valueComboBox_SelectedIndexChanged);
@@ -196,13 +196,13 @@ namespace Dundas.Gauges.Wizard
 			// valueLabel
 			// 
 			this.valueLabel.BackColor = Color.FromArgb(207, 223, 250);
-			this.valueLabel.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.valueLabel.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.valueLabel.ForeColor = Color.MidnightBlue;
 			this.valueLabel.Location = new Point(8, 26);
-			this.valueLabel.Name = StringEncryptor.a("ᓕᓊᓋᓎᓕᒝ");
+			this.valueLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒝ");
 			this.valueLabel.Size = new Size(72, 16);
 			this.valueLabel.TabIndex = 0;
-			this.valueLabel.Text = StringEncryptor.a("ᒏᒲᓗᓙᓞᓝᒉᒼᓘᓞᓛᓌᓎᒣ");
+			this.valueLabel.Text = StringLookup.DecodeString("ᒏᒲᓗᓙᓞᓝᒉᒼᓘᓞᓛᓌᓎᒣ");
 			this.valueLabel.TextAlign = ContentAlignment.MiddleRight;
 			// 
 			// snappingGroup
@@ -213,27 +213,27 @@ namespace Dundas.Gauges.Wizard
 			this.snappingGroup.Controls.Add(this.dampeningTimeLabel);
 			this.snappingGroup.Controls.Add(this.snappingCheckBox);
 			this.snappingGroup.Controls.Add(this.dampeningCheckBox);
-			this.snappingGroup.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.snappingGroup.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.snappingGroup.ForeColor = Color.MidnightBlue;
 			this.snappingGroup.Location = new Point(0, 66);
-			this.snappingGroup.Name = StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒫᓎᓑᓊᓟᓒᓘᓛ");
+			this.snappingGroup.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒫᓎᓑᓊᓟᓒᓘᓛ");
 			this.snappingGroup.ParentBackColor = Color.FromArgb(207, 223, 250);
 			this.snappingGroup.Size = new Size(280, 76);
 			this.snappingGroup.TabIndex = 1;
 			this.snappingGroup.TabStop = false;
-			this.snappingGroup.Text = StringEncryptor.a("ᒫᓎᓑᓊᓟᓒᓘᓛᒣ");
+			this.snappingGroup.Text = StringLookup.DecodeString("ᒫᓎᓑᓊᓟᓒᓘᓛᒣ");
 			// 
 			// snappingIntervalTextBox
 			// 
 			this.snappingIntervalTextBox.BackColor = Color.AliceBlue;
-			this.snappingIntervalTextBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.snappingIntervalTextBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.snappingIntervalTextBox.ForeColor = Color.MidnightBlue;
 			this.snappingIntervalTextBox.Increment = 10;
 			this.snappingIntervalTextBox.Location = new Point(216, 48);
 			this.snappingIntervalTextBox.LoopValues = false;
 			this.snappingIntervalTextBox.Maximum = 1000000;
 			this.snappingIntervalTextBox.Minimum = 0;
-			this.snappingIntervalTextBox.Name = StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒲᓗᓝᓎᓛᓟᓊᓕ");
+			this.snappingIntervalTextBox.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒲᓗᓝᓎᓛᓟᓊᓕ");
 			this.snappingIntervalTextBox.Size = new Size(56, 20);
 			this.snappingIntervalTextBox.TabIndex = 5;
 			this.snappingIntervalTextBox.Value = 0;
@@ -242,26 +242,26 @@ namespace Dundas.Gauges.Wizard
 			// snappingIntervalLabel
 			// 
 			this.snappingIntervalLabel.BackColor = Color.FromArgb(207, 223, 250);
-			this.snappingIntervalLabel.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.snappingIntervalLabel.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.snappingIntervalLabel.ForeColor = Color.MidnightBlue;
 			this.snappingIntervalLabel.Location = new Point(115, 50);
-			this.snappingIntervalLabel.Name = StringEncryptor.a("ᓕᓊᓋᓎᓕᒲᓗᓝᓎᓛᓟᓊᓕ");
+			this.snappingIntervalLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒲᓗᓝᓎᓛᓟᓊᓕ");
 			this.snappingIntervalLabel.Size = new Size(96, 16);
 			this.snappingIntervalLabel.TabIndex = 4;
-			this.snappingIntervalLabel.Text = StringEncryptor.a("ᒲᒏᓗᓝᓎᓛᓟᓊᓕᒣ");
+			this.snappingIntervalLabel.Text = StringLookup.DecodeString("ᒲᒏᓗᓝᓎᓛᓟᓊᓕᒣ");
 			this.snappingIntervalLabel.TextAlign = ContentAlignment.MiddleRight;
 			// 
 			// dampeningTimeTextBox
 			// 
 			this.dampeningTimeTextBox.BackColor = Color.AliceBlue;
-			this.dampeningTimeTextBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.dampeningTimeTextBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.dampeningTimeTextBox.ForeColor = Color.MidnightBlue;
 			this.dampeningTimeTextBox.Increment = 1;
 			this.dampeningTimeTextBox.Location = new Point(216, 24);
 			this.dampeningTimeTextBox.LoopValues = false;
 			this.dampeningTimeTextBox.Maximum = 100;
 			this.dampeningTimeTextBox.Minimum = 0;
-			this.dampeningTimeTextBox.Name = StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
+			this.dampeningTimeTextBox.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
 			this.dampeningTimeTextBox.Size = new Size(56, 20);
 			this.dampeningTimeTextBox.TabIndex = 2;
 			this.dampeningTimeTextBox.Value = 0;
@@ -270,25 +270,25 @@ namespace Dundas.Gauges.Wizard
 			// dampeningTimeLabel
 			// 
 			this.dampeningTimeLabel.BackColor = Color.FromArgb(207, 223, 250);
-			this.dampeningTimeLabel.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.dampeningTimeLabel.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.dampeningTimeLabel.ForeColor = Color.MidnightBlue;
 			this.dampeningTimeLabel.Location = new Point(117, 26);
-			this.dampeningTimeLabel.Name = StringEncryptor.a("ᓕᓊᓋᓎᓕᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
+			this.dampeningTimeLabel.Name = StringLookup.DecodeString("ᓕᓊᓋᓎᓕᒼᓠᓎᓎᓙᒽᓒᓖᓎ");
 			this.dampeningTimeLabel.Size = new Size(96, 16);
 			this.dampeningTimeLabel.TabIndex = 1;
-			this.dampeningTimeLabel.Text = StringEncryptor.a("ᒼᓠᓎᓎᓙᒉᒏᒽᓒᓖᓎᒣ");
+			this.dampeningTimeLabel.Text = StringLookup.DecodeString("ᒼᓠᓎᓎᓙᒉᒏᒽᓒᓖᓎᒣ");
 			this.dampeningTimeLabel.TextAlign = ContentAlignment.MiddleRight;
 			// 
 			// snappingCheckBox
 			// 
 			this.snappingCheckBox.CheckAlign = ContentAlignment.MiddleRight;
 			this.snappingCheckBox.FlatStyle = FlatStyle.Flat;
-			this.snappingCheckBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.snappingCheckBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.snappingCheckBox.Location = new Point(1, 48);
-			this.snappingCheckBox.Name = StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒼᓗᓊᓙᓙᓒᓗᓐ");
+			this.snappingCheckBox.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒼᓗᓊᓙᓙᓒᓗᓐ");
 			this.snappingCheckBox.Size = new Size(90, 16);
 			this.snappingCheckBox.TabIndex = 3;
-			this.snappingCheckBox.Text = StringEncryptor.a("ᒏᒼᓗᓊᓙᓙᓒᓗᓐᒣ");
+			this.snappingCheckBox.Text = StringLookup.DecodeString("ᒏᒼᓗᓊᓙᓙᓒᓗᓐᒣ");
 			this.snappingCheckBox.TextAlign = ContentAlignment.MiddleRight;
 			this.snappingCheckBox.CheckedChanged += new EventHandler(this.snappingCheckBox_CheckedChanged);
 			// 
@@ -296,12 +296,12 @@ namespace Dundas.Gauges.Wizard
 			// 
 			this.dampeningCheckBox.CheckAlign = ContentAlignment.MiddleRight;
 			this.dampeningCheckBox.FlatStyle = FlatStyle.Flat;
-			this.dampeningCheckBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.dampeningCheckBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.dampeningCheckBox.Location = new Point(1, 26);
-			this.dampeningCheckBox.Name = StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒭᓊᓖᓙᓎᓗᓗᓒᓗᓐ");
+			this.dampeningCheckBox.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒭᓊᓖᓙᓎᓗᓗᓒᓗᓐ");
 			this.dampeningCheckBox.Size = new Size(90, 16);
 			this.dampeningCheckBox.TabIndex = 0;
-			this.dampeningCheckBox.Text = StringEncryptor.a("ᒏᒭᓊᓖᓙᓎᓗᓒᓗᓐᒣ");
+			this.dampeningCheckBox.Text = StringLookup.DecodeString("ᒏᒭᓊᓖᓙᓎᓗᓒᓗᓐᒣ");
 			this.dampeningCheckBox.TextAlign = ContentAlignment.MiddleRight;
 			this.dampeningCheckBox.CheckedChanged += new EventHandler(this.dampeningCheckBox_CheckedChanged);
 			// 
@@ -311,27 +311,27 @@ namespace Dundas.Gauges.Wizard
 			this.maximumGroup.Controls.Add(this.maximumTextBox);
 			this.maximumGroup.Controls.Add(this.minimumCheckBox);
 			this.maximumGroup.Controls.Add(this.maximumCheckBox);
-			this.maximumGroup.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			this.maximumGroup.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.maximumGroup.ForeColor = Color.MidnightBlue;
 			this.maximumGroup.Location = new Point(0, 147);
-			this.maximumGroup.Name = StringEncryptor.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᒵᓒᓖᓒᓝᓊᓝᓒᓘᓗ");
+			this.maximumGroup.Name = StringLookup.DecodeString("ᓐᓛᓘᓞᓙᒫᓘᓡᒲᓗᓙᓞᓝᒿᓊᓕᓞᓎᒵᓒᓖᓒᓝᓊᓝᓒᓘᓗ");
 			this.maximumGroup.ParentBackColor = Color.FromArgb(207, 223, 250);
 			this.maximumGroup.Size = new Size(280, 77);
 			this.maximumGroup.TabIndex = 2;
 			this.maximumGroup.TabStop = false;
-			this.maximumGroup.Text = StringEncryptor.a("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒵᓒᓖᓒᓝᓊᓝᓒᓘᓗᓜᒣ");
+			this.maximumGroup.Text = StringLookup.DecodeString("ᒲᓗᓙᓞᓝᒉᒿᓊᓕᓞᓎᒉᒵᓒᓖᓒᓝᓊᓝᓒᓘᓗᓜᒣ");
 			// 
 			// minimumTextBox
 			// 
 			this.minimumTextBox.BackColor = Color.AliceBlue;
-			this.minimumTextBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.minimumTextBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.minimumTextBox.ForeColor = Color.MidnightBlue;
 			this.minimumTextBox.Increment = 10;
 			this.minimumTextBox.Location = new Point(184, 48);
 			this.minimumTextBox.LoopValues = false;
 			this.minimumTextBox.Maximum = 100;
 			this.minimumTextBox.Minimum = 0;
-			this.minimumTextBox.Name = StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓒᓗᒵᓒᓖᓒᓝ");
+			this.minimumTextBox.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓒᓗᒵᓒᓖᓒᓝ");
 			this.minimumTextBox.Size = new Size(88, 20);
 			this.minimumTextBox.TabIndex = 3;
 			this.minimumTextBox.Value = 0;
@@ -340,14 +340,14 @@ namespace Dundas.Gauges.Wizard
 			// maximumTextBox
 			// 
 			this.maximumTextBox.BackColor = Color.AliceBlue;
-			this.maximumTextBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.maximumTextBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.maximumTextBox.ForeColor = Color.MidnightBlue;
 			this.maximumTextBox.Increment = 10;
 			this.maximumTextBox.Location = new Point(184, 24);
 			this.maximumTextBox.LoopValues = false;
 			this.maximumTextBox.Maximum = 100;
 			this.maximumTextBox.Minimum = 0;
-			this.maximumTextBox.Name = StringEncryptor.a("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓊᓡᒵᓒᓖᓒᓝ");
+			this.maximumTextBox.Name = StringLookup.DecodeString("ᓜᓙᓒᓗᒽᓎᓡᓝᒫᓘᓡᒶᓊᓡᒵᓒᓖᓒᓝ");
 			this.maximumTextBox.Size = new Size(88, 20);
 			this.maximumTextBox.TabIndex = 1;
 			this.maximumTextBox.Value = 0;
@@ -356,23 +356,23 @@ namespace Dundas.Gauges.Wizard
 			// minimumCheckBox
 			// 
 			this.minimumCheckBox.FlatStyle = FlatStyle.Flat;
-			this.minimumCheckBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.minimumCheckBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.minimumCheckBox.Location = new Point(16, 50);
-			this.minimumCheckBox.Name = StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒵᓒᓖᓒᓝᒶᓒᓗ");
+			this.minimumCheckBox.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒵᓒᓖᓒᓝᒶᓒᓗ");
 			this.minimumCheckBox.Size = new Size(168, 16);
 			this.minimumCheckBox.TabIndex = 2;
-			this.minimumCheckBox.Text = StringEncryptor.a("ᒏᒵᓒᓖᓒᓝᒉᒶᓒᓗᓒᓖᓞᓖᒉᒲᓗᓙᓞᓝᒉᒉᒿᓊᓕᓞᓎᒣ");
+			this.minimumCheckBox.Text = StringLookup.DecodeString("ᒏᒵᓒᓖᓒᓝᒉᒶᓒᓗᓒᓖᓞᓖᒉᒲᓗᓙᓞᓝᒉᒉᒿᓊᓕᓞᓎᒣ");
 			this.minimumCheckBox.CheckedChanged += new EventHandler(this.minimumCheckBox_CheckedChanged);
 			// 
 			// maximumCheckBox
 			// 
 			this.maximumCheckBox.FlatStyle = FlatStyle.Flat;
-			this.maximumCheckBox.Font = new Font(StringEncryptor.a("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			this.maximumCheckBox.Font = new Font(StringLookup.DecodeString("ᒶᓒᓌᓛᓘᓜᓘᓏᓝᒉᒼᓊᓗᓜᒉᒼᓎᓛᓒᓏ"), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.maximumCheckBox.Location = new Point(16, 26);
-			this.maximumCheckBox.Name = StringEncryptor.a("ᓌᓑᓎᓌᓔᒫᓘᓡᒵᓒᓖᓒᓝᒶᓊᓡ");
+			this.maximumCheckBox.Name = StringLookup.DecodeString("ᓌᓑᓎᓌᓔᒫᓘᓡᒵᓒᓖᓒᓝᒶᓊᓡ");
 			this.maximumCheckBox.Size = new Size(168, 16);
 			this.maximumCheckBox.TabIndex = 0;
-			this.maximumCheckBox.Text = StringEncryptor.a("ᒵᓒᓖᓒᓝᒉᒏᒶᓊᓡᓒᓖᓞᓖᒉᒲᓗᓙᓞᓝᒉᒉᒿᓊᓕᓞᓎᒣ");
+			this.maximumCheckBox.Text = StringLookup.DecodeString("ᒵᓒᓖᓒᓝᒉᒏᒶᓊᓡᓒᓖᓞᓖᒉᒲᓗᓙᓞᓝᒉᒉᒿᓊᓕᓞᓎᒣ");
 			this.maximumCheckBox.CheckedChanged += new EventHandler(this.maximumCheckBox_CheckedChanged);
 			// 
 			// StepNumericIndicatorsInputBehavior
@@ -382,7 +382,7 @@ namespace Dundas.Gauges.Wizard
 			this.Controls.Add(this.snappingGroup);
 			this.Controls.Add(this.maximumGroup);
 			this.ForeColor = Color.MidnightBlue;
-			this.Name = StringEncryptor.a("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ");
+			this.Name = StringLookup.DecodeString("ᒼᓝᓎᓙᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓜᒲᓗᓙᓞᓝᒫᓎᓑᓊᓟᓒᓘᓛ");
 			this.Size = new Size(488, 368);
 			this.dataGroup.ResumeLayout(false);
 			this.snappingGroup.ResumeLayout(false);
@@ -441,12 +441,12 @@ namespace Dundas.Gauges.Wizard
 					valueComboBox.Items.Clear();
 					// Index 0 is the entry for no source; valueComboBox_SelectedIndexChanged
 					// relies on this position to clear ValueSource.
-					valueComboBox.Items.Add(StringEncryptor.a("ᒷᓘᓗᓎ"));
+					valueComboBox.Items.Add(StringLookup.DecodeString("ᒷᓘᓗᓎ"));
 					foreach(InputValue inputValue in gaugeContainer_.Values)
 					{
 						int valueIndex = valueComboBox.Items.Add(inputValue.Name);
 						foreach(CalculatedValue calcValue in inputValue.CalculatedValues)
-							valueComboBox.Items.Add(inputValue.Name + StringEncryptor.a("ᒗ") + calcValue.Name);
+							valueComboBox.Items.Add(inputValue.Name + StringLookup.DecodeString("ᒗ") + calcValue.Name);
 					}
 					// Defaults to the no-source entry; it stays selected when the element has no
 					// source, no provider, or a provider name not found in the list.
@@ -459,7 +459,7 @@ namespace Dundas.Gauges.Wizard
 							// Check if we have calculated data source value
 							string valueProviderName = valueProvider.GetValueProviderName();
 							if(valueProvider is CalculatedValue)
-								valueProviderName = ((CalculatedValue)valueProvider).ParentElement.Name + StringEncryptor.a("ᒗ") + valueProviderName;
+								valueProviderName = ((CalculatedValue)valueProvider).ParentElement.Name + StringLookup.DecodeString("ᒗ") + valueProviderName;
 				
 							// Select item
 							int itemIndex = valueComboBox.Items.IndexOf(valueProviderName);

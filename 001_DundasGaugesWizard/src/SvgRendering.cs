@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -33,8 +34,8 @@ namespace Dundas.Gauges.Wizard
         private bool toolTipsEnabled = false;
         private bool hasClipRegion = false; // HasClipRegion
         private bool resizable = false; // Resizable
-        private string toolTipScript = Demeanor.StringEncryptor.a("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᓀᓒᓗᓍᓘᓠᑶᑳᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒉᒦᒉᓝᓑᓒᓜᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᒪᓝᓝᓛᓒᓋᓞᓝᓎᓜᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒉᒦᒉᒚᒙᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒼᓌᓊᓕᓎᒑᒒᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓛᓊᓗᓜᓕᓊᓝᓎᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒲᓗᓒᓝᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᒬᓛᓎᓊᓝᓎᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᒤᑶᑳᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑶᑳᑲᑲᑲᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒗᒙᒉᒘᒝᒗᒙᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓠᓒᓍᓝᓑᒉᒦᒉᒚᒗᒙᒤᑶᑳᑲᑲᑲᓑᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓛᓎᓌᓝᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓡᒌᒌᒕᒉᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓢᒌᒌᒕᒉᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓍᓝᓑᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒕᒉᓑᓎᓒᓐᓑᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓜᓝᓛᓘᓔᓎᒣᓋᓕᓊᓌᓔᒤᓏᓒᓕᓕᒣᒌᓎᓍᓎᓏᓌᒛᒤᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓙᓛᓘᓝᓘᓝᓢᓙᓎᒗᒬᓛᓎᓊᓝᓎᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᒉᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒽᓎᓡᓝᒷᓘᓍᓎᒑᒉᒌᒌᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓝᓎᓡᓝᒌᒌᒉᒒᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢᒣᒪᓛᓒᓊᓕᒤᒉᓏᓘᓗᓝᒖᓜᓒᓣᓎᒣᒌᒌᒉᒔᒉᒚᒙᒉᒔᒉᒌᒌᒤᓏᓒᓕᓕᒣᓋᓕᓊᓌᓔᒤᒌᒌᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓐᒌᒌᒉᒒᒕᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒪᓌᓝᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓟᓊᓛᒉᒉᓡᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓁᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓁᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒔᒉᒉᒙᒗᒛᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒕᑶᑳᑲᑲᑲᑲᓢᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓂᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓂᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓍᓘᓌᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᒼᒿᒰᒻᓘᓘᓝᒉᒦᒉᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᓀᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᒱᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓊᓛᓐᓎᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓗᓘᓍᓎᒗᓜᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒽᓎᓡᓝᒸᓏᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒒᒒᒒᒤᑶᑳᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒦᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᓀᒉᒥᒉᓡᒉᒔᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᓜᓟᓐᓀᒉᒖᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᒱᒉᒥᒉᓢᒉᒔᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᓜᓟᓐᒱᒉᒖᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓢᒉᒥᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᒝᒉᒓᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓡᒉᒥᒉᒙᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᒙᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓝᓛᓊᓗᓜᓏᓘᓛᓖᒌᒌᒕᒉᒌᒌᓝᓛᓊᓗᓜᓕᓊᓝᓎᒑᒌᒌᒉᒔᒉᓡᒉᒔᒉᒌᒌᒕᒌᒌᒉᒔᒉᓢᒉᒔᒉᒌᒌᒒᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓟᓒᓜᓒᓋᓕᓎᒌᒌᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒹᓊᓜᓜᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓑᓒᓍᓍᓎᓗᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓗᓞᓕᓕᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒻᓎᓐᓒᓜᓝᓎᓛᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒻᓎᓐᓒᓜᓝᓎᓛᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑲᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒦᒉᒙᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒥᒉᓎᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒔᒔᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒉᒏᒏᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒷᓊᓖᓎᒑᒒᒉᒦᒦᒉᒌᒌᓝᓒᓝᓕᓎᒌᒌᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓎᓡᓝᒸᓏᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒉᒨᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒉᒣᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓌᓑᓒᓕᓍᓜᒉᒏᒏᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒜᒒᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒒᒤᑶᑳᒉᒉᒉᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᒌᒌᒌᒌᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓒᓏᒉᒑᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒉᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒉᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓗᓎᓠᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓎᓟᓎᓗᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
-        private string defaultScript = Demeanor.StringEncryptor.a("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
+        private string toolTipScript = StringLookup.DecodeString("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᓀᓒᓗᓍᓘᓠᑶᑳᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒉᒦᒉᓝᓑᓒᓜᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᒪᓝᓝᓛᓒᓋᓞᓝᓎᓜᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒉᒦᒉᒚᒙᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒼᓌᓊᓕᓎᒑᒒᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓛᓊᓗᓜᓕᓊᓝᓎᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒲᓗᓒᓝᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᒬᓛᓎᓊᓝᓎᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᒤᑶᑳᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑶᑳᑲᑲᑲᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒗᒙᒉᒘᒝᒗᒙᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓠᓒᓍᓝᓑᒉᒦᒉᒚᒗᒙᒤᑶᑳᑲᑲᑲᓑᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓛᓎᓌᓝᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓡᒌᒌᒕᒉᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓢᒌᒌᒕᒉᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓍᓝᓑᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒕᒉᓑᓎᓒᓐᓑᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓜᓝᓛᓘᓔᓎᒣᓋᓕᓊᓌᓔᒤᓏᓒᓕᓕᒣᒌᓎᓍᓎᓏᓌᒛᒤᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓙᓛᓘᓝᓘᓝᓢᓙᓎᒗᒬᓛᓎᓊᓝᓎᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᒉᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒽᓎᓡᓝᒷᓘᓍᓎᒑᒉᒌᒌᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓝᓎᓡᓝᒌᒌᒉᒒᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢᒣᒪᓛᓒᓊᓕᒤᒉᓏᓘᓗᓝᒖᓜᓒᓣᓎᒣᒌᒌᒉᒔᒉᒚᒙᒉᒔᒉᒌᒌᒤᓏᓒᓕᓕᒣᓋᓕᓊᓌᓔᒤᒌᒌᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓐᒌᒌᒉᒒᒕᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒪᓌᓝᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓟᓊᓛᒉᒉᓡᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓁᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓁᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒔᒉᒉᒙᒗᒛᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒕᑶᑳᑲᑲᑲᑲᓢᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓂᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓂᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓍᓘᓌᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᒼᒿᒰᒻᓘᓘᓝᒉᒦᒉᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᓀᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᒱᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓊᓛᓐᓎᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓗᓘᓍᓎᒗᓜᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒽᓎᓡᓝᒸᓏᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒒᒒᒒᒤᑶᑳᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒦᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᓀᒉᒥᒉᓡᒉᒔᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᓜᓟᓐᓀᒉᒖᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᒱᒉᒥᒉᓢᒉᒔᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᓜᓟᓐᒱᒉᒖᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓢᒉᒥᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᒝᒉᒓᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓡᒉᒥᒉᒙᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᒙᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓝᓛᓊᓗᓜᓏᓘᓛᓖᒌᒌᒕᒉᒌᒌᓝᓛᓊᓗᓜᓕᓊᓝᓎᒑᒌᒌᒉᒔᒉᓡᒉᒔᒉᒌᒌᒕᒌᒌᒉᒔᒉᓢᒉᒔᒉᒌᒌᒒᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓟᓒᓜᓒᓋᓕᓎᒌᒌᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒹᓊᓜᓜᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓑᓒᓍᓍᓎᓗᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓗᓞᓕᓕᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒻᓎᓐᓒᓜᓝᓎᓛᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒻᓎᓐᓒᓜᓝᓎᓛᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑲᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒦᒉᒙᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒥᒉᓎᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒔᒔᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒉᒏᒏᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒷᓊᓖᓎᒑᒒᒉᒦᒦᒉᒌᒌᓝᓒᓝᓕᓎᒌᒌᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓎᓡᓝᒸᓏᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒉᒨᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒉᒣᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓌᓑᓒᓕᓍᓜᒉᒏᒏᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒜᒒᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒒᒤᑶᑳᒉᒉᒉᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᒌᒌᒌᒌᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓒᓏᒉᒑᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒉᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒉᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓗᓎᓠᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓎᓟᓎᓗᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
+        private string defaultScript = StringLookup.DecodeString("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
 
         #endregion
 
@@ -79,14 +80,14 @@ namespace Dundas.Gauges.Wizard
             // rejected call leaves the writer untouched.
             if (svgWriter == null)
                 throw new ArgumentException(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒽᓎᓡᓝᒉᓀᓛᓒᓝᓎᓛᒗ"),
-                    Demeanor.StringEncryptor.a("ᓜᓟᓐᓀᓛᓒᓝᓎᓛ"));
+                    StringLookup.DecodeString("ᓜᓟᓐᓀᓛᓒᓝᓎᓛ"));
             if (pictureSize.IsEmpty || pictureSize.Width <= 0 || pictureSize.Height <= 0)
                 throw new ArgumentException(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒼᒿᒰᒉᒹᓒᓌᓝᓞᓛᓎᒉᒼᓒᓣᓎᒗ"),
-                    Demeanor.StringEncryptor.a("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
+                    StringLookup.DecodeString("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
 
 
             // Set Parameters
@@ -97,9 +98,9 @@ namespace Dundas.Gauges.Wizard
             // Formatting is set after WriteStartDocument and before the first element, so the
             // whole body is indented.
             xmlWriter.Formatting = Formatting.Indented;
-            xmlWriter.WriteComment(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteComment(StringLookup.DecodeString(
             "ᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᒉᒼᒿᒰᒉᓌᓘᓗᓟᓎᓛᓝᓎᓛ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓜᓟᓐ"));
             
             // A resizable picture gets a view box instead of a fixed width and height. The view
@@ -111,19 +112,19 @@ namespace Dundas.Gauges.Wizard
                 // view box may then stretch on each axis on its own.
                 if (!extraParameters.preserveAspectRatio)
                     xmlWriter.WriteAttributeString(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓙᓛᓎᓜᓎᓛᓟᓎᒪᓜᓙᓎᓌᓝᒻᓊᓝᓒᓘ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓗᓘᓗᓎ"));
                 xmlWriter.WriteAttributeString(
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓟᓒᓎᓠᒫᓘᓡ"),
-                Demeanor.StringEncryptor.a(
-                "ᒙᒉᒙᒉ") + PictureSize.Width.ToString() + Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
+                "ᒙᒉᒙᒉ") + PictureSize.Width.ToString() + StringLookup.DecodeString(
                 "ᒉ") + PictureSize.Height.ToString());
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓡᓖᓕᒣᓜᓙᓊᓌᓎ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓙᓛᓎᓜᓎᓛᓟᓎ"));
                 // Resizable output turns tooltips off. BeginSvgSelection checks this flag and then
                 // never turns them back on.
@@ -134,15 +135,15 @@ namespace Dundas.Gauges.Wizard
             {
                 // With a fixed size, the width and height are written as whole numbers from
                 // PictureSize.
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓠᓒᓍᓝᓑ"), PictureSize.Width.ToString());
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓑᓎᓒᓐᓑᓝ"), PictureSize.Height.ToString());
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓠᓒᓍᓝᓑ"), PictureSize.Width.ToString());
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓑᓎᓒᓐᓑᓝ"), PictureSize.Height.ToString());
             }
             // The root element always gets this event attribute. Close always writes a script
             // block, with or without tooltips, and that block defines the handler.
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓘᓗᓕᓘᓊᓍ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᓎᓟᓝᒒ"));
 
 
@@ -150,7 +151,7 @@ namespace Dundas.Gauges.Wizard
             // The title is written only if SetTitle gave a non-empty string before Open.
             if (documentTitle.Length > 0)
             {
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓝᓒᓝᓕᓎ"));
+                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓝᓒᓝᓕᓎ"));
                 xmlWriter.WriteString(documentTitle);
                 xmlWriter.WriteEndElement();
 
@@ -165,7 +166,7 @@ namespace Dundas.Gauges.Wizard
         {
             if (xmlWriter == null)
                 throw new InvalidOperationException(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒼᓟᓐᒉᒸᓞᓝᓙᓞᓝᒉᓀᓛᓒᓝᓎᓛᒉᓒᓜᒉᓗᓞᓕᓕᒗ"));
             // These are the same rules Open applies. Each nested check must pass in turn before
             // the method returns normally.
@@ -175,9 +176,9 @@ namespace Dundas.Gauges.Wizard
                         return;
 
             throw new ArgumentException(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒼᒿᒰᒉᒹᓒᓌᓝᓞᓛᓎᒉᒼᓒᓣᓎᒗ"),
-                    Demeanor.StringEncryptor.a("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
+                    StringLookup.DecodeString("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
 
         }
 
@@ -195,16 +196,16 @@ namespace Dundas.Gauges.Wizard
                 // The script is stored with a two-character placeholder that is swapped for a
                 // single character before it is written. The result is assigned back to the field,
                 // so a second Close would find nothing to replace.
-                toolTipScript = toolTipScript.Replace(Demeanor.StringEncryptor.a("ᒌᒌ"), Demeanor.StringEncryptor.a("ᒋ"));
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓌᓛᓒᓙᓝ"));
+                toolTipScript = toolTipScript.Replace(StringLookup.DecodeString("ᒌᒌ"), StringLookup.DecodeString("ᒋ"));
+                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓌᓛᓒᓙᓝ"));
                 // The script is written as CDATA so its characters are not escaped as XML text.
                 xmlWriter.WriteCData(toolTipScript);
                 xmlWriter.WriteEndElement();
             }
             else
             {
-                defaultScript = defaultScript.Replace(Demeanor.StringEncryptor.a("ᒌᒌ"), Demeanor.StringEncryptor.a("ᒋ"));
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓌᓛᓒᓙᓝ"));
+                defaultScript = defaultScript.Replace(StringLookup.DecodeString("ᒌᒌ"), StringLookup.DecodeString("ᒋ"));
+                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓌᓛᓒᓙᓝ"));
                 xmlWriter.WriteCData(defaultScript);
                 xmlWriter.WriteEndElement();
             }
@@ -229,22 +230,22 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓕᓒᓗᓎ"));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᒚ"),
             GetX(point1));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢᒚ"),
             GetY(point1));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᒛ"),
             GetX(point2));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢᒛ"),
             GetY(point2));
             // The extra rendering hint goes only on lines that are exactly horizontal or vertical,
@@ -253,9 +254,9 @@ namespace Dundas.Gauges.Wizard
             if ((point1.X == point2.X) || (point1.Y == point2.Y))
                 if (IsTransformIdentity())
                 xmlWriter.WriteAttributeString(
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓜᓑᓊᓙᓎᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             // The title child must come before the element is ended, so that the title belongs to
             // this element.
@@ -273,19 +274,19 @@ namespace Dundas.Gauges.Wizard
             CheckOpen();			
         
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓘᓕᓢᓕᓒᓗᓎ"));
             // Each point adds "x,y" followed by a separator. Two points therefore give four
             // numbers and two separators, including one trailing separator after the last point.
             string p = string.Empty;
             foreach (PointF point in points)
             {
-                p += GetX(point) + Demeanor.StringEncryptor.a(
-                    "ᒕ") + GetY(point) + Demeanor.StringEncryptor.a(
+                p += GetX(point) + StringLookup.DecodeString(
+                    "ᒕ") + GetY(point) + StringLookup.DecodeString(
                     "ᒉ");
             }
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓙᓘᓒᓗᓝᓜ"),
             p);
             WriteSelectionTitle();
@@ -311,20 +312,20 @@ namespace Dundas.Gauges.Wizard
         private void WriteRectangle(RectangleF rect)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓛᓎᓌᓝ"));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡ"),
             GetX(rect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢ"),
             GetY(rect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(rect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(rect));
             WriteSelectionTitle();
@@ -348,17 +349,17 @@ namespace Dundas.Gauges.Wizard
         private void WritePolygon(PointF[] points)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓘᓕᓢᓐᓘᓗ"));
             string p = string.Empty;
             foreach (PointF point in points)
             {
-                p += GetX(point) + Demeanor.StringEncryptor.a(
-                    "ᒕ") + GetY(point) + Demeanor.StringEncryptor.a(
+                p += GetX(point) + StringLookup.DecodeString(
+                    "ᒕ") + GetY(point) + StringLookup.DecodeString(
                     "ᒉ");
             }
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓙᓘᓒᓗᓝᓜ"),
             p);
             WriteSelectionTitle();
@@ -373,7 +374,7 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓊᓝᓑ"));	
             
             // The path is used only to find the end points. An empty path would make index zero
@@ -389,22 +390,22 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty; 
-            d = Demeanor.StringEncryptor.a(
-                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
+            d = StringLookup.DecodeString(
+                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt1);
             // The radii are half the rectangle's size. A 100 x 60 rectangle gives radii 50 and 30.
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
                 "ᒕᒚᒉ");
             // The end point is written as an offset from the start, so the arc command must be the
             // relative form.
-            d += GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
+            d += GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt2.Y - pt1.Y);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍ"),d);
             WriteSelectionTitle();
             xmlWriter.WriteEndElement();
@@ -430,7 +431,7 @@ namespace Dundas.Gauges.Wizard
         private void WritePie(RectangleF rect, float startAngle, float sweepAngle)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓊᓝᓑ"));
             
 
@@ -449,21 +450,21 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty;
-            d = Demeanor.StringEncryptor.a(
-                "ᒶ") + GetX(ptCenter) + Demeanor.StringEncryptor.a(
-                "ᒕ") + GetY(ptCenter) + Demeanor.StringEncryptor.a(
-                "ᒉᓕ") +  GetX(relPt1)  + Demeanor.StringEncryptor.a(
-                "ᒕ") + GetY(relPt1)  + Demeanor.StringEncryptor.a(
-                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
+            d = StringLookup.DecodeString(
+                "ᒶ") + GetX(ptCenter) + StringLookup.DecodeString(
+                "ᒕ") + GetY(ptCenter) + StringLookup.DecodeString(
+                "ᒉᓕ") +  GetX(relPt1)  + StringLookup.DecodeString(
+                "ᒕ") + GetY(relPt1)  + StringLookup.DecodeString(
+                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
-                "ᒕᒚᒉ") + GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
-                "ᒕ") + (pt2.Y - pt1.Y) + Demeanor.StringEncryptor.a(
-                "ᒉᓕ") + GetX(relPt2) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
+                "ᒕᒚᒉ") + GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
+                "ᒕ") + (pt2.Y - pt1.Y) + StringLookup.DecodeString(
+                "ᒉᓕ") + GetX(relPt2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(relPt2);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍ"),
             d);
             WriteSelectionTitle();
@@ -488,22 +489,22 @@ namespace Dundas.Gauges.Wizard
         private void WriteEllipse(RectangleF rect)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓎᓕᓕᓒᓙᓜᓎ"));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓌᓡ"),
             GetX(rect.X + rect.Width / 2));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓌᓢ"),
             GetY(rect.Y + rect.Height / 2));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓛᓡ"),
             GetX(rect.Width / 2));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓛᓢ"),
             GetY(rect.Height / 2));
             WriteSelectionTitle();
@@ -518,23 +519,23 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓊᓝᓑ"));
             string d = string.Empty;
-            d = Demeanor.StringEncryptor.a(
-                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
+            d = StringLookup.DecodeString(
+                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt1);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᒬ") + GetX(pt2) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᒬ") + GetX(pt2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt2);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉ") + GetX(pt3) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉ") + GetX(pt3) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt3);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉ") + GetX(pt4) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉ") + GetX(pt4) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt4);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍ"),
             d);
 
@@ -673,29 +674,29 @@ namespace Dundas.Gauges.Wizard
             graphic.DrawImage(image, new Rectangle(0, 0, destRect.Width, destRect.Height), srcX, srcY, srcWidth,
                               srcHeight, srcUnit, imageAttr);
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓒᓖᓊᓐᓎ"));
             // The image is encoded as a string before the element's other attributes are written.
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢ"),
             GetY(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             // The image element gets no group or transform, and no selection title.
@@ -714,26 +715,26 @@ namespace Dundas.Gauges.Wizard
             Image img = new Bitmap(image, (int)destRect.Width, (int)destRect.Height);
             Graphics graphic = Graphics.FromImage(img);
             graphic.DrawImage(image, new RectangleF(0, 0, destRect.Width, destRect.Height));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -753,26 +754,26 @@ namespace Dundas.Gauges.Wizard
             graphic.DrawImage(image, new Rectangle(0, 0, destRect.Width, destRect.Height), srcX, srcY, srcWidth,
                               srcHeight, srcUnit, imageAttrs);
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -793,26 +794,26 @@ namespace Dundas.Gauges.Wizard
             Graphics graphic = Graphics.FromImage(img);
             graphic.FillRectangle(textureBrush, destRect);
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -839,7 +840,7 @@ namespace Dundas.Gauges.Wizard
             catch
             {
                 throw new InvalidOperationException(
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᒼᓟᓐᒉᒻᓎᓗᓍᓎᓛᓒᓗᓐᒉᒖᒉᓀᓛᓊᓙᒉᒼᓝᓛᓒᓗᓐᒉᒮᓛᓛᓘᓛᒗ"));
             }
 
@@ -890,57 +891,57 @@ namespace Dundas.Gauges.Wizard
                 else
                     verticalAlignPoint += layoutRect.Height;
 
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteStartElement(StringLookup.DecodeString(
                 "ᓝᓎᓡᓝ"));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓡ"), ToUSString(xPoint));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓢ"), ToUSString(yPoint + verticalAlignPoint + estimateHeight));
 
                 WriteTextAlignment(StringFormat);
 
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢ"), Font.FontFamily.Name);
                 // The font size is written in points with a units suffix, using US number
                 // formatting.
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
-                "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + StringLookup.DecodeString(
                 "ᓙᓝ"));
                 // Text opacity comes from the alpha of the text colour: A / 255.
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(TextColor));
                 if (Font.Italic)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓏᓘᓗᓝᒖᓜᓝᓢᓕᓎ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓒᓝᓊᓕᓒᓌ"));
                 if (Font.Bold)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓏᓘᓗᓝᒖᓠᓎᓒᓐᓑᓝ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓋᓘᓕᓍ"));
                 // Underline and strikeout cannot both be written: underline wins.
                 if (Font.Underline)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓞᓗᓍᓎᓛᓕᓒᓗᓎ"));
                 else if (Font.Strikeout)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓕᓒᓗᓎᒖᓝᓑᓛᓘᓞᓐᓑ"));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓏᓒᓕᓕ"), GetColorString(TextColor));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓜᓝᓛᓘᓔᓎ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓗᓘᓗᓎ"));
                 // The text rendering hint is added only when text anti-aliasing is off.
                 if (!textAntiAlias)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                     "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
                 // WriteString escapes markup characters in the line.
                 xmlWriter.WriteString(stringLine);
@@ -959,52 +960,52 @@ namespace Dundas.Gauges.Wizard
         public void DrawString(string text, PointF point)
         {
             WriteTransform();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓝᓎᓡᓝ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓡ"), ToUSString(point.X));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓢ"), ToUSString(point.Y));
 
             WriteTextAlignment(StringFormat);
 
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢ"), Font.FontFamily.Name);
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
-            "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + StringLookup.DecodeString(
             "ᓙᓝ"));
             if (Font.Italic)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓏᓘᓗᓝᒖᓜᓝᓢᓕᓎ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓒᓝᓊᓕᓒᓌ"));
             if (Font.Bold)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓏᓘᓗᓝᒖᓠᓎᓒᓐᓑᓝ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓋᓘᓕᓍ"));
             if (Font.Underline)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓞᓗᓍᓎᓛᓕᓒᓗᓎ"));
             else if (Font.Strikeout)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓕᓒᓗᓎᒖᓝᓑᓛᓘᓞᓐᓑ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(TextColor));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓏᓒᓕᓕ"), GetColorString(TextColor));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓜᓝᓛᓘᓔᓎ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓗᓘᓗᓎ"));
             if (!textAntiAlias)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓝᓎᓡᓝᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             xmlWriter.WriteString(text);
             WriteSelectionTitle();
@@ -1080,30 +1081,30 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(true, false);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓊᓝᓑ"));
             string d = string.Empty;
-            d = Demeanor.StringEncryptor.a(
-                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
+            d = StringLookup.DecodeString(
+                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt1);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᒬ") + GetX(pt2) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᒬ") + GetX(pt2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt2);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉ") + GetX(pt3) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉ") + GetX(pt3) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt3);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉ") + GetX(pt4) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉ") + GetX(pt4) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt4);
             // When the first two points differ, a closing segment to pt4 is added.
             if (!pt1.Equals(pt2))
             {
-                d += Demeanor.StringEncryptor.a(
-                    "ᒉᒉᒵ") + GetX(pt4) + Demeanor.StringEncryptor.a(
+                d += StringLookup.DecodeString(
+                    "ᒉᒉᒵ") + GetX(pt4) + StringLookup.DecodeString(
                     "ᒕ") + GetY(pt4);
             }
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍ"),
             d);
 
@@ -1130,7 +1131,7 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(true, false);
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓙᓊᓝᓑ"));
 
             
@@ -1142,27 +1143,27 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty; 
-            d = Demeanor.StringEncryptor.a(
-                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
+            d = StringLookup.DecodeString(
+                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt1);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += Demeanor.StringEncryptor.a(
-                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
+            d += StringLookup.DecodeString(
+                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
                 "ᒕᒚᒉ");
-            d += GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
+            d += GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
                 "ᒕ") + GetY(pt2.Y - pt1.Y);
             // The closing line is written only if the start and end points differ. A full circle
             // has no separate line.
             if(!pt1.Equals(pt2))
             {
-                d += Demeanor.StringEncryptor.a(
-                    "ᒉᒉᒵ") + GetX(pt1) + Demeanor.StringEncryptor.a(
+                d += StringLookup.DecodeString(
+                    "ᒉᒉᒵ") + GetX(pt1) + StringLookup.DecodeString(
                     "ᒕ") + GetY(pt1);
             }
             xmlWriter.WriteAttributeString(
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓍ"),
             d);
             WriteSelectionTitle();
@@ -1234,7 +1235,7 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private string[] SplitWords(string h)
         {
-            h = h.Replace(Demeanor.StringEncryptor.a("ᑳ"), Demeanor.StringEncryptor.a("ᒉᑳ"));
+            h = h.Replace(StringLookup.DecodeString("ᑳ"), StringLookup.DecodeString("ᒉᑳ"));
             return h.Split(
             ' ');
         }
@@ -1267,62 +1268,62 @@ namespace Dundas.Gauges.Wizard
             switch (dashStyle)
             {
                 case SvgParameters.SvgDashStyle.DashDashDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒡᒕᒜᒕᒡᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashHalfdashDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒝᒕᒜᒕᒝᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DashDotDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒡᒕᒜᒕᒛᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DashDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒡᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashDotDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒝᒕᒜᒕᒛᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashDot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒝᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Doubledash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒚᒟᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashDoubledashHalfdash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒚᒟᒕᒜᒕᒚᒟᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashHalfdashHalfdash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒚᒟᒕᒜᒕᒝᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashHalfdash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒚᒟᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Halfdash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Dash:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒡᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Dot:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Solid:
-                    str = Demeanor.StringEncryptor.a("");
+                    str = StringLookup.DecodeString("");
                     break;
                 default:
-                    str = Demeanor.StringEncryptor.a(
+                    str = StringLookup.DecodeString(
                         "ᒝᒕᒞ");
                     break;
             }
@@ -1346,12 +1347,12 @@ namespace Dundas.Gauges.Wizard
         internal string GetColorString(Color color)
         {
             string red = color.R.ToString(
-                Demeanor.StringEncryptor.a("ᓡᒛ"));
+                StringLookup.DecodeString("ᓡᒛ"));
             string green = color.G.ToString(
-                Demeanor.StringEncryptor.a("ᓡᒛ"));
+                StringLookup.DecodeString("ᓡᒛ"));
             string blue = color.B.ToString(
-                Demeanor.StringEncryptor.a("ᓡᒛ"));
-            return Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString("ᓡᒛ"));
+            return StringLookup.DecodeString(
                 "ᒌ") + red + green + blue;
         }
 
@@ -1364,26 +1365,26 @@ namespace Dundas.Gauges.Wizard
                 verticalText = true;
 
             if (verticalText)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                 "ᓠᓛᓒᓝᓒᓗᓐᒖᓖᓘᓍᓎ"),
-                Demeanor.StringEncryptor.a(
+                StringLookup.DecodeString(
                 "ᓝᓋ"));
 
             // Draw Align
             if (stringFormat.Alignment == StringAlignment.Center)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , Demeanor.StringEncryptor.a(
+                    , StringLookup.DecodeString(
                         "ᓖᓒᓍᓍᓕᓎ"));
             else if (stringFormat.Alignment == StringAlignment.Near)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , Demeanor.StringEncryptor.a(
+                    , StringLookup.DecodeString(
                         "ᓜᓝᓊᓛᓝ"));
             else
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , Demeanor.StringEncryptor.a(
+                    , StringLookup.DecodeString(
                         "ᓎᓗᓍ"));
         }
 
@@ -1402,13 +1403,13 @@ namespace Dundas.Gauges.Wizard
                 // Passing true saves the written matrix, so the next IsTransformChanged compares
                 // against it.
                 string strTransform = GetMatrixString(Transform, true);
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteStartElement(StringLookup.DecodeString(
                     "ᓐ"));
                 transformGroupOpen = true;
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓝᓛᓊᓗᓜᓏᓘᓛᓖ"),
-                    Demeanor.StringEncryptor.a(
-                        "ᓖᓊᓝᓛᓒᓡᒑ") + strTransform + Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
+                        "ᓖᓊᓝᓛᓒᓡᒑ") + strTransform + StringLookup.DecodeString(
                         "ᒒ"));
             }
         }
@@ -1435,7 +1436,7 @@ namespace Dundas.Gauges.Wizard
             {
                 if (save)
                     savedTransform[i] = Transform.Elements[i];
-                strTransform += ToUSString(matrix.Elements[i]) + Demeanor.StringEncryptor.a("ᒉ");
+                strTransform += ToUSString(matrix.Elements[i]) + StringLookup.DecodeString("ᒉ");
             }
             return strTransform;
         }
@@ -1474,19 +1475,19 @@ namespace Dundas.Gauges.Wizard
 
                 // An hRef without one of the two accepted scheme prefixes gets a default prefix.
                 // The check ignores case.
-                if (!hRef.ToLower().StartsWith(Demeanor.StringEncryptor.a("ᓑᓝᓝᓙ")) && !hRef.ToLower().StartsWith(Demeanor.StringEncryptor.a("ᓓᓊᓟᓊᓜᓌᓛᓒᓙᓝ")))
-                    hRef = Demeanor.StringEncryptor.a("ᓑᓝᓝᓙᒣᒘᒘ") + hRef;
+                if (!hRef.ToLower().StartsWith(StringLookup.DecodeString("ᓑᓝᓝᓙ")) && !hRef.ToLower().StartsWith(StringLookup.DecodeString("ᓓᓊᓟᓊᓜᓌᓛᓒᓙᓝ")))
+                    hRef = StringLookup.DecodeString("ᓑᓝᓝᓙᒣᒘᒘ") + hRef;
 
 
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteStartElement(StringLookup.DecodeString(
                     "ᓊ"));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"), hRef);
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓡᓕᓒᓗᓔᒣᓜᓑᓘᓠ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᓗᓎᓠ"));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓡᓕᓒᓗᓔᒣᓝᓒᓝᓕᓎ"), title);
                 // The link stays open until EndSvgSelection.
                 selectionOpen = true;
@@ -1519,7 +1520,7 @@ namespace Dundas.Gauges.Wizard
         {
             if (selectionTitle.Length > 0)
             {
-                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteStartElement(StringLookup.DecodeString(
                     "ᓝᓒᓝᓕᓎ"));
                 xmlWriter.WriteString(selectionTitle);
                 xmlWriter.WriteEndElement();
@@ -1535,20 +1536,20 @@ namespace Dundas.Gauges.Wizard
         {
             PrepareFill(drawFill, drawBorder);
             WriteTransform();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
                 "ᓐ"));
             if (!shapeAntiAlias)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓜᓑᓊᓙᓎᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             
             // The clip reference uses the current clipCount, so it points to the latest SetClip.
             if (hasClipRegion)
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓌᓕᓒᓙᒖᓙᓊᓝᓑ"),
-                    Demeanor.StringEncryptor.a(
-                        "ᓞᓛᓕᒑᒌᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount + Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
+                        "ᓞᓛᓕᒑᒌᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount + StringLookup.DecodeString(
                         "ᒒ"));
 
             if (drawFill)
@@ -1556,60 +1557,60 @@ namespace Dundas.Gauges.Wizard
                 // Winding fill mode maps to the rule given here. Alternate writes no rule and
                 // keeps the default.
                 if (FillMode == System.Drawing.Drawing2D.FillMode.Winding)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓏᓒᓕᓕᒖᓛᓞᓕᓎ"),
-                        Demeanor.StringEncryptor.a(
+                        StringLookup.DecodeString(
                             "ᓎᓟᓎᓗᓘᓍᓍ"));
                 // Fill types other than Gradient and Solid write no fill attribute.
                 if (FillType == SvgParameters.SvgFillType.Gradient)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓏᓒᓕᓕ"),
-                        Demeanor.StringEncryptor.a(
-                            "ᓞᓛᓕᒑᒌ") + gradientId + Demeanor.StringEncryptor.a(
+                        StringLookup.DecodeString(
+                            "ᓞᓛᓕᒑᒌ") + gradientId + StringLookup.DecodeString(
                             "ᒒ"));
                 else if (FillType == SvgParameters.SvgFillType.Solid)
                 {
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(BrushColor));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓏᓒᓕᓕ"), GetColorString(BrushColor));
                 }
             }
             else
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓏᓒᓕᓕ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᓗᓘᓗᓎ"));
 
             if (drawBorder)
             {
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓜᓝᓛᓘᓔᓎᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(PenColor));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓜᓝᓛᓘᓔᓎ"), GetColorString(PenColor));
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓜᓝᓛᓘᓔᓎᒖᓠᓒᓍᓝᓑ"), ToUSString(PenWidth));
 
                 // The pattern is looked up twice. An empty result leaves the dash attribute off.
                 if (GetDashArray(DashStyle).Length!=0)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓜᓝᓛᓘᓔᓎᒖᓍᓊᓜᓑᓊᓛᓛᓊᓢ"), GetDashArray(DashStyle));
 
                 if (SvgLineCap == SvgParameters.SvgLineCapStyle.Square)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓜᓝᓛᓘᓔᓎᒖᓕᓒᓗᓎᓌᓊᓙ"),
-                        Demeanor.StringEncryptor.a(
+                        StringLookup.DecodeString(
                             "ᓜᓚᓞᓊᓛᓎ"));
                 else if (SvgLineCap == SvgParameters.SvgLineCapStyle.Round)
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                         "ᓜᓝᓛᓘᓔᓎᒖᓕᓒᓗᓎᓌᓊᓙ"),
-                        Demeanor.StringEncryptor.a(
+                        StringLookup.DecodeString(
                             "ᓛᓘᓞᓗᓍ"));
             }
             else
-                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
                     "ᓜᓝᓛᓘᓔᓎ"),
-                    Demeanor.StringEncryptor.a(
+                    StringLookup.DecodeString(
                         "ᓗᓘᓗᓎ"));
 
         }
@@ -1628,25 +1629,25 @@ namespace Dundas.Gauges.Wizard
             // The counter is checked before it is incremented, so it cannot overflow.
             if (gradientCount == int.MaxValue)
                 throw new InvalidOperationException(
-                    Demeanor.StringEncryptor.a("ᒉᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒽᓑᓎᒉᓖᓊᓡᓒᓖᓞᓖᒉᓗᓞᓖᓋᓎᓛᒉᓏᓘᓛᒉᓐᓛᓊᓍᓒᓎᓗᓝᓜᒉᓒᓜᒣ") + int.MaxValue);
+                    StringLookup.DecodeString("ᒉᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒽᓑᓎᒉᓖᓊᓡᓒᓖᓞᓖᒉᓗᓞᓖᓋᓎᓛᒉᓏᓘᓛᒉᓐᓛᓊᓍᓒᓎᓗᓝᓜᒉᓒᓜᒣ") + int.MaxValue);
 
 
 
             if (gradientType == SvgParameters.SvgGradientType.None)
-                return Demeanor.StringEncryptor.a("");
+                return StringLookup.DecodeString("");
 
 
             if (gradientType == SvgParameters.SvgGradientType.Center)
             {
                 gradientCount++;
-                string strGradientID = Demeanor.StringEncryptor.a("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
+                string strGradientID = StringLookup.DecodeString("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
                 WriteRadialGradient(strGradientID, startColor, endColor);
                 return strGradientID;
             }
             else
             {
                 gradientCount++;
-                string strGradientID = Demeanor.StringEncryptor.a("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
+                string strGradientID = StringLookup.DecodeString("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
                 WriteLinearGradient(strGradientID, startColor, endColor, gradientType);
                 return strGradientID;
             }
@@ -1658,32 +1659,32 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteRadialGradient(string nm, Color clr1, Color clr2)
         {
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓛᓊᓍᓒᓊᓕᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓘᓏᓏᓜᓎᓝ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
             xmlWriter.WriteEndElement();
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteStartElement(StringLookup.DecodeString(
             "ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓘᓏᓏᓜᓎᓝ"),
-            Demeanor.StringEncryptor.a(
+            StringLookup.DecodeString(
             "ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
             "ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1696,63 +1697,63 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteLinearGradient(string nm, Color clr1, Color clr2, SvgParameters.SvgGradientType gradType)
         {
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓍᓎᓏᓜ"));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), nm);
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
 
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), Demeanor.StringEncryptor.a("ᓛᓎᓏᓕᓎᓌᓝ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), StringLookup.DecodeString("ᓛᓎᓏᓕᓎᓌᓝ"));
 
             switch (gradType)
             {
                 case SvgParameters.SvgGradientType.LeftRight:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.DiagonalLeft:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.DiagonalRight:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.TopBottom:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.HorizontalCenter:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒞᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒞᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.VerticalCenter:
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒞᒙᒎ"));
-                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒞᒙᒎ"));
+                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒙᒎ"));
                     break;
                 default:
-                    throw new InvalidOperationException(Demeanor.StringEncryptor.a("ᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒰᓛᓊᓍᓒᓎᓗᓝᒉᓝᓢᓙᓎᒉᓒᓜᒉᓗᓘᓝᒉᓍᓎᓏᓒᓗᓎᓍᒗ"));
+                    throw new InvalidOperationException(StringLookup.DecodeString("ᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒰᓛᓊᓍᓒᓎᓗᓝᒉᓝᓢᓙᓎᒉᓒᓜᒉᓗᓘᓝᒉᓍᓎᓏᓒᓗᓎᓍᒗ"));
             }
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒙᒎ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1764,27 +1765,27 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteLinearGradient(string nm, LinearGradientBrush brush)
         {
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), Demeanor.StringEncryptor.a("ᓛᓎᓏᓕᓎᓌᓝ"));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓍᓎᓏᓜ"));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), nm);
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), StringLookup.DecodeString("ᓛᓎᓏᓕᓎᓌᓝ"));
 
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), GetX((double)brush.Rectangle.X));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), GetY((double)brush.Rectangle.Y));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), GetX((double)(brush.Rectangle.X + brush.Rectangle.Width)));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), GetY((double)(brush.Rectangle.Y + brush.Rectangle.Height)));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), GetX((double)brush.Rectangle.X));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), GetY((double)brush.Rectangle.Y));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), GetX((double)(brush.Rectangle.X + brush.Rectangle.Width)));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), GetY((double)(brush.Rectangle.Y + brush.Rectangle.Height)));
 
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒽᓛᓊᓗᓜᓏᓘᓛᓖ"), Demeanor.StringEncryptor.a("ᓛᓘᓝᓊᓝᓎᒑᒢᒙᒒ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒽᓛᓊᓗᓜᓏᓘᓛᓖ"), StringLookup.DecodeString("ᓛᓘᓝᓊᓝᓎᒑᒢᒙᒒ"));
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[0]));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒙᒎ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[0]));
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[1]));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[1]));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1798,14 +1799,14 @@ namespace Dundas.Gauges.Wizard
         {
             clipCount++;
             hasClipRegion = true;
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓌᓕᓒᓙᒹᓊᓝᓑ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), Demeanor.StringEncryptor.a("ᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount);
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓌᓕᓒᓙᒹᓊᓝᓑᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
-            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓛᓎᓌᓝ"));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡ"), GetX(rect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢ"), GetY(rect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓠᓒᓍᓝᓑ"), GetWidth(rect));
-            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓑᓎᓒᓐᓑᓝ"), GetHeight(rect));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓌᓕᓒᓙᒹᓊᓝᓑ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), StringLookup.DecodeString("ᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount);
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓌᓕᓒᓙᒹᓊᓝᓑᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
+            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓛᓎᓌᓝ"));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡ"), GetX(rect));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢ"), GetY(rect));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓠᓒᓍᓝᓑ"), GetWidth(rect));
+            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓑᓎᓒᓐᓑᓝ"), GetHeight(rect));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
         }

@@ -260,7 +260,7 @@ namespace Dundas.Gauges.WinControl
 				// throws, and gaugeCore.RefreshRate keeps its old value.
 				if(value < 0 || value > 100)
 				{
-					throw new ArgumentException(GaugeHelper.GetFormattedString(StringLookup.Decode("ᓖᓞᓜᓝᓈᓒᓗᓈᓛᓊᓗᓐᓎ"), new object[]{0, 100}));
+					throw new ArgumentException(GaugeHelper.GetFormattedString(StringLookup.DecodeString("ᓖᓞᓜᓝᓈᓒᓗᓈᓛᓊᓗᓐᓎ"), new object[]{0, 100}));
 				}
 				gaugeCore.RefreshRate = value;
 			}
@@ -311,7 +311,7 @@ namespace Dundas.Gauges.WinControl
 				// attribute. Anything outside that range throws before the core is changed.
 				if(value >100 || value < 0)
 				{
-					throw new ArgumentException(GaugeHelper.GetFormattedString(StringLookup.Decode("ᓘᓞᓝᓈᓘᓏᓈᓛᓊᓗᓐᓎ"), new object[]{0, 100}));
+					throw new ArgumentException(GaugeHelper.GetFormattedString(StringLookup.DecodeString("ᓘᓞᓝᓈᓘᓏᓈᓛᓊᓗᓐᓎ"), new object[]{0, 100}));
 				}
 				gaugeCore.ShadowIntensity = value;
 			}
@@ -1319,7 +1319,7 @@ namespace Dundas.Gauges.WinControl
 			{
 				Control control = new Control();
 				this.Controls.Add(control);
-				toolTip.SetToolTip(control, StringLookup.Decode("ᒽᓎᓖᓙ"));
+				toolTip.SetToolTip(control, StringLookup.DecodeString("ᒽᓎᓖᓙ"));
 				this.toolTipCreated = true;
 			}
 

@@ -75,20 +75,20 @@ namespace Dundas.Gauges.WinControl
 			{
 				// The alternative key below is tried only when this one is missing, not when the
 				// value inside it is absent.
-				string key = StringLookup.a("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
+				string key = StringLookup.DecodeString("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
 
 				Microsoft.Win32.RegistryKey keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
 
 				// Fall back to the alternative registry key
 				if (keyDundas == null)
 				{
-					key = StringLookup.a("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓎᓋᒬᓘᓗᓝᓛᓘᓕ");
+					key = StringLookup.DecodeString("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓎᓋᒬᓘᓗᓝᓛᓘᓕ");
 					keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
 				}
 
 				// A missing key or a missing or non-int value throws into the catch, which leaves
 				// the editor shown.
-				int optionValue = (int)keyDundas.GetValue(StringLookup.a("ᒪᓞᓝᓘᒻᓞᓗᓀᓒᓣᓊᓛᓍ"));
+				int optionValue = (int)keyDundas.GetValue(StringLookup.DecodeString("ᒪᓞᓝᓘᒻᓞᓗᓀᓒᓣᓊᓛᓍ"));
 
 				// The option has been turned off
 				if (optionValue == 0)
@@ -114,10 +114,10 @@ namespace Dundas.Gauges.WinControl
 			get 
 			{
 				DesignerVerbCollection verbs = new DesignerVerbCollection();
-				verbs.Add(new DesignerVerb(StringLookup.a("ᓀᓒᓣᓊᓛᓍ"), new EventHandler(this.OnMainEditorVerb)));
-				verbs.Add(new DesignerVerb(StringLookup.a("ᒵᓘᓊᓍᒉᒽᓎᓖᓙᓕᓊᓝᓎ"), new EventHandler(this.OnEditDialogVerb)));
-				verbs.Add(new DesignerVerb(StringLookup.a("ᒼᓊᓟᓎᒉᒽᓎᓖᓙᓕᓊᓝᓎ"), new EventHandler(this.OnViewDialogVerb)));
-				verbs.Add(new DesignerVerb(StringLookup.a("ᒻᓎᓜᓎᓝ"), new EventHandler(this.OnResetVerb)));
+				verbs.Add(new DesignerVerb(StringLookup.DecodeString("ᓀᓒᓣᓊᓛᓍ"), new EventHandler(this.OnMainEditorVerb)));
+				verbs.Add(new DesignerVerb(StringLookup.DecodeString("ᒵᓘᓊᓍᒉᒽᓎᓖᓙᓕᓊᓝᓎ"), new EventHandler(this.OnEditDialogVerb)));
+				verbs.Add(new DesignerVerb(StringLookup.DecodeString("ᒼᓊᓟᓎᒉᒽᓎᓖᓙᓕᓊᓝᓎ"), new EventHandler(this.OnViewDialogVerb)));
+				verbs.Add(new DesignerVerb(StringLookup.DecodeString("ᒻᓎᓜᓎᓝ"), new EventHandler(this.OnResetVerb)));
 				return verbs;
 			}
 		}
@@ -137,9 +137,9 @@ namespace Dundas.Gauges.WinControl
 					{
 						// A type missing from the editor assembly makes CreateInstance return
 						// null, and the resulting exception is swallowed by the catch below.
-						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.a("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒽᓎᓖᓙᓕᓊᓝᓎᒵᓘᓊᓍᒯᓘᓛᓖ"));
+						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒽᓎᓖᓙᓕᓊᓝᓎᒵᓘᓊᓍᒯᓘᓛᓖ"));
 
-						MethodInfo method = dialog.GetType().GetMethod(StringLookup.a("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(IDesignerHost) });
+						MethodInfo method = dialog.GetType().GetMethod(StringLookup.DecodeString("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(IDesignerHost) });
 
 						// get selection service host needed by Undo/Redo feature.
 						IDesignerHost host = this.GetService(typeof(IDesignerHost)) as IDesignerHost;
@@ -180,9 +180,9 @@ namespace Dundas.Gauges.WinControl
 				{
 					try
 					{
-						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.a("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒽᓎᓖᓙᓕᓊᓝᓎᒼᓊᓟᓎᒯᓘᓛᓖ"));
+						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒽᓎᓖᓙᓕᓊᓝᓎᒼᓊᓟᓎᒯᓘᓛᓖ"));
 					
-						MethodInfo method = dialog.GetType().GetMethod(StringLookup.a("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(IDesignerHost) });
+						MethodInfo method = dialog.GetType().GetMethod(StringLookup.DecodeString("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(IDesignerHost) });
 					
 						// get selection service host needed by Undo/Redo feature.
 						IDesignerHost host = this.GetService(typeof(IDesignerHost)) as IDesignerHost;
@@ -212,12 +212,12 @@ namespace Dundas.Gauges.WinControl
 				{
 					try
 					{
-						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.a("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒰᓊᓞᓐᓎᒻᓎᓜᓎᓝᒯᓘᓛᓖ"));
+						Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒰᓊᓞᓐᓎᒻᓎᓜᓎᓝᒯᓘᓛᓖ"));
 
 						if (dialog.ShowDialog(this.Control) == DialogResult.OK)
 						{
 							bool save = true;
-							PropertyInfo property = dialog.GetType().GetProperty(StringLookup.a("ᒻᓎᓜᓎᓝᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎᒸᓗᓕᓢ"));
+							PropertyInfo property = dialog.GetType().GetProperty(StringLookup.DecodeString("ᒻᓎᓜᓎᓝᒪᓙᓙᓎᓊᓛᓊᓗᓌᓎᒸᓗᓕᓢ"));
 							// This overwrites the initial true, so the dialog's property alone
 							// decides between a full and a partial reset.
 							save = (bool)property.GetValue(dialog,new Object[0]);
@@ -234,11 +234,11 @@ namespace Dundas.Gauges.WinControl
 							// The separator goes in only when content already exists, so an empty
 							// list gets no leading separator.
 							if (container.Serializer.NonSerializableContent.Length > 0)
-								container.Serializer.NonSerializableContent += StringLookup.a("ᒕᒉ");
-							container.Serializer.NonSerializableContent += StringLookup.a("ᒰᓊᓞᓐᓎᒬᓘᓛᓎᒗᒼᓒᓣᓎ");
+								container.Serializer.NonSerializableContent += StringLookup.DecodeString("ᒕᒉ");
+							container.Serializer.NonSerializableContent += StringLookup.DecodeString("ᒰᓊᓞᓐᓎᒬᓘᓛᓎᒗᒼᓒᓣᓎ");
 
 							if (container.Serializer.SerializableContent.Length == 0)
-								container.Serializer.SerializableContent = StringLookup.a("ᒓᒗᒓ");
+								container.Serializer.SerializableContent = StringLookup.DecodeString("ᒓᒗᒓ");
 
 							// Reset the gauge
 							container.Serializer.Reset();
@@ -252,8 +252,8 @@ namespace Dundas.Gauges.WinControl
 							{
 								// A partial reset that leaves the container empty gets one gauge
 								// and one value so the control has something to draw.
-								container.CircularGauges.Add(StringLookup.a("ᒭᓎᓏᓊᓞᓕᓝ"));
-								container.Values.Add(StringLookup.a("ᒭᓎᓏᓊᓞᓕᓝ"));
+								container.CircularGauges.Add(StringLookup.DecodeString("ᒭᓎᓏᓊᓞᓕᓝ"));
+								container.Values.Add(StringLookup.DecodeString("ᒭᓎᓏᓊᓞᓕᓝ"));
 							}
 
 							// Restore previous resource serialization
@@ -332,18 +332,18 @@ namespace Dundas.Gauges.WinControl
 
 				try
 				{
-					string key = StringLookup.a("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
+					string key = StringLookup.DecodeString("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
 
 					Microsoft.Win32.RegistryKey keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
 
 					// Fall back to the alternative registry key
 					if (keyDundas == null)
 					{
-						key = StringLookup.a("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓎᓋᒬᓘᓗᓝᓛᓘᓕ");
+						key = StringLookup.DecodeString("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓎᓋᒬᓘᓗᓝᓛᓘᓕ");
 						keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
 					}
 
-					productDirectory = (string)keyDundas.GetValue(StringLookup.a("ᒲᓗᓜᓝᓊᓕᓕᒭᓒᓛ")) + StringLookup.a("ᓅᓀᓒᓣᓊᓛᓍᓅᒭᓞᓗᓍᓊᓜᒰᓊᓞᓐᓎᓀᓒᓣᓊᓛᓍᒗᓍᓕᓕ");
+					productDirectory = (string)keyDundas.GetValue(StringLookup.DecodeString("ᒲᓗᓜᓝᓊᓕᓕᒭᓒᓛ")) + StringLookup.DecodeString("ᓅᓀᓒᓣᓊᓛᓍᓅᒭᓞᓗᓍᓊᓜᒰᓊᓞᓐᓎᓀᓒᓣᓊᓛᓍᒗᓍᓕᓕ");
 					// A failed load leaves the field null, so the load is tried again on the next
 					// call.
 					this.editorAssembly = System.Reflection.Assembly.LoadFrom(productDirectory);
@@ -360,19 +360,19 @@ namespace Dundas.Gauges.WinControl
 				{
 					// Answering No writes zero to the option, which makes OnSetComponentDefaults
 					// stop opening the editor for new containers.
-					if (MessageBox.Show(StringLookup.a("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓕᓘᓌᓊᓝᓎᒉᓝᓑᓎᒉᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓀᓒᓣᓊᓛᓍᒉᓊᓜᓜᓎᓖᓋᓕᓢᒉᓏᓒᓕᓎᒗᒉᓀᓘᓞᓕᓍᒉᓢᓘᓞᒉᓕᓒᓔᓎᒉᓝᓘᒉᓕᓘᓊᓍᒉᓒᓝᒉᓝᓑᓎᒉᓗᓎᓡᓝᒉᓝᓒᓖᓎᒨ"), StringLookup.a("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᒮᒽᒉᓀᓒᓣᓊᓛᓍ"), MessageBoxButtons.YesNo) == DialogResult.No)
+					if (MessageBox.Show(StringLookup.DecodeString("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓕᓘᓌᓊᓝᓎᒉᓝᓑᓎᒉᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓀᓒᓣᓊᓛᓍᒉᓊᓜᓜᓎᓖᓋᓕᓢᒉᓏᓒᓕᓎᒗᒉᓀᓘᓞᓕᓍᒉᓢᓘᓞᒉᓕᓒᓔᓎᒉᓝᓘᒉᓕᓘᓊᓍᒉᓒᓝᒉᓝᓑᓎᒉᓗᓎᓡᓝᒉᓝᓒᓖᓎᒨ"), StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᒮᒽᒉᓀᓒᓣᓊᓛᓍ"), MessageBoxButtons.YesNo) == DialogResult.No)
 					{
 						try
 						{
 							// Turn the option off in the registry
-							string key = StringLookup.a("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
+							string key = StringLookup.DecodeString("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᓅᒰᓊᓞᓐᓎᓜᓅᓀᓒᓗᒬᓘᓗᓝᓛᓘᓕ");
 							Microsoft.Win32.RegistryKey keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
 							if (keyDundas != null)
 							{
 								// The key is opened a second time with write access because the
 								// first handle is read-only.
 								keyDundas = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key, true);				
-								keyDundas.SetValue(StringLookup.a("ᒪᓞᓝᓘᒻᓞᓗᓀᓒᓣᓊᓛᓍ"), 0);
+								keyDundas.SetValue(StringLookup.DecodeString("ᒪᓞᓝᓘᒻᓞᓗᓀᓒᓣᓊᓛᓍ"), 0);
 							}
 						}
 						catch 
@@ -382,7 +382,7 @@ namespace Dundas.Gauges.WinControl
 				}
 				else
 				{
-					MessageBox.Show(StringLookup.a("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓕᓘᓌᓊᓝᓎᒉᓝᓑᓎᒉᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓀᓒᓣᓊᓛᓍᒉᓊᓜᓜᓎᓖᓋᓕᓢᒉᓏᓒᓕᓎᒗ"), StringLookup.a("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᒮᒽᒉᓀᓒᓣᓊᓛᓍ"));
+					MessageBox.Show(StringLookup.DecodeString("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓕᓘᓌᓊᓝᓎᒉᓝᓑᓎᒉᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓀᓒᓣᓊᓛᓍᒉᓊᓜᓜᓎᓖᓋᓕᓢᒉᓏᓒᓕᓎᒗ"), StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒉᒰᓊᓞᓐᓎᒉᓏᓘᓛᒉᒗᒷᒮᒽᒉᓀᓒᓣᓊᓛᓍ"));
 				}
 			}
 		}
@@ -397,11 +397,11 @@ namespace Dundas.Gauges.WinControl
 			{
 				try
 				{
-					Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.a("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒭᓞᓗᓍᓊᓜᒰᓊᓞᓐᓎᓀᓒᓣᓊᓛᓍᒯᓘᓛᓖ"));
+					Form dialog = (Form)this.editorAssembly.CreateInstance(StringLookup.DecodeString("ᒭᓞᓗᓍᓊᓜᒗᒰᓊᓞᓐᓎᓜᒗᓀᓒᓣᓊᓛᓍᒗᒭᓞᓗᓍᓊᓜᒰᓊᓞᓐᓎᓀᓒᓣᓊᓛᓍᒯᓘᓛᓖ"));
 					Type type = dialog.GetType();
 					// The main editor's method takes an extra bool, unlike the edit and view
 					// dialogs, and is given showEditor.
-					MethodInfo method = type.GetMethod(StringLookup.a("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(bool), typeof(IDesignerHost) });
+					MethodInfo method = type.GetMethod(StringLookup.DecodeString("ᒼᓎᓝᒰᓊᓞᓐᓎᒬᓘᓗᓝᓛᓘᓕ"), new Type[] { typeof(object), typeof(bool), typeof(IDesignerHost) });
 
 					// get selection service host needed by Undo/Redo feature.
 					IDesignerHost host = this.GetService(typeof(IDesignerHost)) as IDesignerHost;

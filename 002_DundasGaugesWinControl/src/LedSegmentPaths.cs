@@ -741,7 +741,7 @@ namespace Dundas.Gauges.WinControl
             {
                 // The digit's enum member is found by name, from a prefix plus the character, so
                 // renaming the enum members breaks this lookup.
-                segments = (LEDSegment7)System.Enum.Parse(typeof(LEDSegment7), StringLookup.a("ᒷ") + character);
+                segments = (LEDSegment7)System.Enum.Parse(typeof(LEDSegment7), StringLookup.DecodeString("ᒷ") + character);
             }
             else if (character == '-')
             {
@@ -761,7 +761,7 @@ namespace Dundas.Gauges.WinControl
                 // sends unsupported characters to Unknown.
                 try
                 {
-                    segments = (LEDSegment7)System.Enum.Parse(typeof(LEDSegment7), StringLookup.a("ᒬ") + character);
+                    segments = (LEDSegment7)System.Enum.Parse(typeof(LEDSegment7), StringLookup.DecodeString("ᒬ") + character);
                 }
                 catch
                 {
@@ -791,7 +791,7 @@ namespace Dundas.Gauges.WinControl
 
             if (char.IsDigit(character))
             {
-                segments = (LEDSegment14)System.Enum.Parse(typeof(LEDSegment14), StringLookup.a("ᒷ") + character);
+                segments = (LEDSegment14)System.Enum.Parse(typeof(LEDSegment14), StringLookup.DecodeString("ᒷ") + character);
             }
             else if (character == ' ')
             {
@@ -813,7 +813,7 @@ namespace Dundas.Gauges.WinControl
             {
                 try
                 {
-                    segments = (LEDSegment14)System.Enum.Parse(typeof(LEDSegment14), StringLookup.a("ᒬ") + character);
+                    segments = (LEDSegment14)System.Enum.Parse(typeof(LEDSegment14), StringLookup.DecodeString("ᒬ") + character);
                 }
                 catch
                 {

@@ -102,7 +102,7 @@ namespace Dundas.Gauges.WinControl
 				}
 				else
 				{
-					throw new ArgumentException( StringLookup.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ") );
+					throw new ArgumentException( StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ") );
 				}
 			}
 			set
@@ -117,7 +117,7 @@ namespace Dundas.Gauges.WinControl
 				}
 				else
 				{
-					throw new ArgumentException( StringLookup.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ") );
+					throw new ArgumentException( StringLookup.DecodeString("ᒲᓗᓟᓊᓕᓒᓍᒉᓒᓗᓍᓎᓡᓎᓛᒉᓊᓛᓐᓞᓖᓎᓗᓝᒗ") );
 				}
 			}
 		}
@@ -126,12 +126,12 @@ namespace Dundas.Gauges.WinControl
 
 		internal override string GetDefaultElementName(NamedElement el)
 		{
-			return StringLookup.a("ᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᒚ");
+			return StringLookup.DecodeString("ᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᒚ");
 		}
 
 		internal override string GetElementNameFormat(NamedElement el)
 		{
-			return StringLookup.a("ᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓤᒙᓦ");
+			return StringLookup.DecodeString("ᒷᓞᓖᓎᓛᓒᓌᒲᓗᓍᓒᓌᓊᓝᓘᓛᓤᒙᓦ");
 		}
 		/// <summary>
 		/// An embedded indicator is placed 3 units right of and below the one before it. If it has
@@ -156,11 +156,11 @@ namespace Dundas.Gauges.WinControl
 				{
 					if (this.c.b.CircularGauges.Count > 0)
 					{
-						numericIndicator.Parent = StringLookup.a("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.CircularGauges[0].Name;
+						numericIndicator.Parent = StringLookup.DecodeString("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.CircularGauges[0].Name;
 					}
 					else if (this.c.b.LinearGauges.Count > 0)
 					{
-						numericIndicator.Parent = StringLookup.a("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.LinearGauges[0].Name;
+						numericIndicator.Parent = StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.LinearGauges[0].Name;
 					}
 				}
 			}

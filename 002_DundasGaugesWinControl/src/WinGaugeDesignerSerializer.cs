@@ -40,7 +40,7 @@ namespace Dundas.Gauges.WinControl
 				codeObject = originalSerializer.Serialize(manager, value);
 				
 				// Replace negative number literals by method calls on culture-independent text
-				if (System.Environment.Version.ToString().StartsWith(StringLookup.a("ᒚᒗᒙ")) && codeObject is CodeStatementCollection)
+				if (System.Environment.Version.ToString().StartsWith(StringLookup.DecodeString("ᒚᒗᒙ")) && codeObject is CodeStatementCollection)
 				{
 					// Only top-level assignments of a float or double literal below zero are
 					// rewritten; other statements stay as the base serializer wrote them.
@@ -59,7 +59,7 @@ namespace Dundas.Gauges.WinControl
 							if (primitive.Value is float && (float) primitive.Value < 0f)
 							{
 								p = ((float) primitive.Value).ToString(CultureInfo.InvariantCulture);
-								((CodeAssignStatement) statement).Right = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(StringLookup.a("ᒼᓢᓜᓝᓎᓖᒗᒼᓒᓗᓐᓕᓎ")), StringLookup.a("ᒹᓊᓛᓜᓎ")), new CodeExpression[] { new CodePrimitiveExpression(p), new CodeTypeReferenceExpression(StringLookup.a("ᒼᓢᓜᓝᓎᓖᒗᒰᓕᓘᓋᓊᓕᓒᓣᓊᓝᓒᓘᓗᒗᒬᓞᓕᓝᓞᓛᓎᒲᓗᓏᓘᒗᒲᓗᓟᓊᓛᓒᓊᓗᓝᒬᓞᓕᓝᓞᓛᓎ")) });
+								((CodeAssignStatement) statement).Right = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(StringLookup.DecodeString("ᒼᓢᓜᓝᓎᓖᒗᒼᓒᓗᓐᓕᓎ")), StringLookup.DecodeString("ᒹᓊᓛᓜᓎ")), new CodeExpression[] { new CodePrimitiveExpression(p), new CodeTypeReferenceExpression(StringLookup.DecodeString("ᒼᓢᓜᓝᓎᓖᒗᒰᓕᓘᓋᓊᓕᓒᓣᓊᓝᓒᓘᓗᒗᒬᓞᓕᓝᓞᓛᓎᒲᓗᓏᓘᒗᒲᓗᓟᓊᓛᓒᓊᓗᓝᒬᓞᓕᓝᓞᓛᓎ")) });
 							}
 
 							// Both checks run on the same saved literal, so each assignment is
@@ -68,7 +68,7 @@ namespace Dundas.Gauges.WinControl
 							if (primitive.Value is double && (double) primitive.Value < 0d)
 							{
 								p = ((double) primitive.Value).ToString(CultureInfo.InvariantCulture);
-								((CodeAssignStatement) statement).Right = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(StringLookup.a("ᒼᓢᓜᓝᓎᓖᒗᒭᓘᓞᓋᓕᓎ")), StringLookup.a("ᒹᓊᓛᓜᓎ")), new CodeExpression[] { new CodePrimitiveExpression(p), new CodeTypeReferenceExpression(StringLookup.a("ᒼᓢᓜᓝᓎᓖᒗᒰᓕᓘᓋᓊᓕᓒᓣᓊᓝᓒᓘᓗᒗᒬᓞᓕᓝᓞᓛᓎᒲᓗᓏᓘᒗᒲᓗᓟᓊᓛᓒᓊᓗᓝᒬᓞᓕᓝᓞᓛᓎ")) });
+								((CodeAssignStatement) statement).Right = new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(StringLookup.DecodeString("ᒼᓢᓜᓝᓎᓖᒗᒭᓘᓞᓋᓕᓎ")), StringLookup.DecodeString("ᒹᓊᓛᓜᓎ")), new CodeExpression[] { new CodePrimitiveExpression(p), new CodeTypeReferenceExpression(StringLookup.DecodeString("ᒼᓢᓜᓝᓎᓖᒗᒰᓕᓘᓋᓊᓕᓒᓣᓊᓝᓒᓘᓗᒗᒬᓞᓕᓝᓞᓛᓎᒲᓗᓏᓘᒗᒲᓗᓟᓊᓛᓒᓊᓗᓝᒬᓞᓕᓝᓞᓛᓎ")) });
 							}
 						}
 					}
