@@ -7,6 +7,7 @@ using Microsoft.VisualBasic;
 using System.Windows.Forms;           // OpenFileDialog, MessageBox, Application
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
+using static EvteTo.frmMain;
 
 
 namespace EvteTo
@@ -285,6 +286,7 @@ namespace EvteTo
             DataSignals[index].Signal = Signal;
             DataSignals[index].Unit = Unit;
             DataSignals[index].Eval = Eval;
+            DataSignals[index].LogReference = Name;
             if (Enabled == "Y")
                 DataSignals[index].Enabled = true;
             else
@@ -691,7 +693,7 @@ namespace EvteTo
             m_Running = false;
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_Close(FTDI_FTD2XX.FT_Handle);
         }
-        private System.Data.DataSet ReadDataLogFile(string sFileName)
+        internal static System.Data.DataSet ReadDataLogFile(string sFileName)
         {
             System.Data.DataSet functionReturnValue = null;
             string sLogLine;
@@ -910,6 +912,13 @@ namespace EvteTo
                     {
                         string sFileName = Application.StartupPath + @"\SavedDataLogs\EvteToDataLog_" + Strings.Format(DateAndTime.Now, "yyyy.MM.dd_HH.mm.ss") + ".csv";
                         m_LogStreamWriter = new System.IO.StreamWriter(sFileName, true);
+                        // The header names the fields of each row: Notes (filled by WriteLogMain), one
+                        // field per enabled signal, then the custom request.
+                        m_LogHeaderStringBuilder = new System.Text.StringBuilder("LogID,LogEntryDate,LogEntryTime,Notes");
+                        foreach (DataSignal ds in DataSignals)
+                            if (ds.Enabled)
+                                m_LogHeaderStringBuilder.Append("," + ds.LogReference);
+                        m_LogHeaderStringBuilder.Append(",Custom");
                         m_LogStreamWriter.WriteLine(m_LogHeaderStringBuilder.ToString());
                         m_LogStreamWriter.Flush();
                     }
@@ -1118,18 +1127,19 @@ namespace EvteTo
                                 dResult = -999;
                             }
                         }
-
-                        // A request is sent and a reply awaited for every enabled signal, even in
-                        // playback mode. dResult is then overwritten by Eval of the last reply, so
-                        // any value read from the playback row is replaced here.
+                        else
+                        {
+                        // Outside playback a request is sent and a reply awaited for every enabled
+                        // signal, and dResult is Eval of the reply.
                         SendHex(ds.Signal);
                         WaitForResponse();
 
                         dResult = Convert.ToDouble(Eval(ds.Eval));
+                        }
                         if (!m_Cancelled)
                         {
                             if (dResult == -999)
-                                ds.Response = Convert.ToDouble("");
+                                ds.Response = double.NaN;
                             else
                                 ds.Response = Math.Round(dResult, 3);
 
@@ -1282,7 +1292,7 @@ namespace EvteTo
                     // The line counter is incremented before writing, so file line numbers start
                     // at 1, while LogID in the table uses the value from before the increment.
                     m_LineCounter += 1;
-                    m_LogStreamWriter.WriteLine(m_LineCounter.ToString() + "," + s + "," + t + m_LogEntryStringBuilder.ToString());
+                    m_LogStreamWriter.WriteLine(m_LineCounter.ToString() + "," + s + "," + t + "," + m_LogEntryStringBuilder.ToString());
                     m_LogStreamWriter.Flush();
                 }
 
@@ -1338,11 +1348,10 @@ namespace EvteTo
                     result = m_LastResponseInt.ToString();
                     return result;
                 }
-                // An implied multiplication is inserted before each lowercase x, so "0.5x" becomes
-                // "0.5*x". This is skipped when the formula starts with x, since "*x" would then
-                // be invalid.
+                // An implied multiplication is inserted before a lowercase x that follows a number or
+                // bracket, so "0.5x" becomes "0.5*x" while "2*x" and "(x-40)" stay as they are.
                 if (Strings.Left(sEvalStringX, 1).ToUpper() != "X")
-                    sEvalStringX = Strings.Replace(sEvalStringX, "x", "*x", 1, -1);
+                    sEvalStringX = System.Text.RegularExpressions.Regex.Replace(sEvalStringX, "(?<=[0-9.)])x", "*x");
                 // Only lowercase x is replaced with the last response byte, so a formula written
                 // with an uppercase X is left with an unresolved X.
                 sEvalStringX = Strings.Replace(sEvalStringX, "x", m_LastResponseInt.ToString(), 1, -1);

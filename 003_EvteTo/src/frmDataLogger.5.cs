@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EvteTo;
 namespace EvteTo
 {
-	public partial class frmDataLogger : Form
+	public partial class frmMain : Form
 	{
 
 		private void LoadWidgetLayout(string sFileName)
@@ -80,14 +80,17 @@ namespace EvteTo
         }
 
 
-		public void RegisterGlobalHotKey(Keys hotkey, int modifiers)
+		public void RegisterGlobalHotKey(Keys hotkey, int modifiers, string name)
 		{
 			try
 			{
-				// The atom name carries the thread ID as eight hex digits, so each thread gets its
-				// own atom. For example, thread 1234 gives "EvteTo000004D2".
-				string atomName = "EvteTo" + AppDomain.GetCurrentThreadId().ToString("X8");
+				// The atom name carries the hot key's name and the thread ID as eight hex digits, so
+				// each hot key of each thread gets its own atom. For example, STARTSTOP on thread 1234
+				// gives "EvteToSTARTSTOP000004D2".
+				string atomName = "EvteTo" + name + AppDomain.GetCurrentThreadId().ToString("X8");
 				this.hotkeyID = GlobalAddAtom(ref atomName);
+				if (name == "STARTSTOP")
+					HotKeyStartStopID = this.hotkeyID;
 
                 if (this.hotkeyID == 0) {
 					throw new Exception("Unable to generate unique hotkey ID. Error code: " + Marshal.GetLastWin32Error().ToString());
@@ -126,9 +129,9 @@ namespace EvteTo
 		{
 			base.WndProc(ref m);
 
-            // 786 is WM_HOTKEY (0x312). The base handler runs first, then any hotkey message
-            // toggles logging; the hotkey ID is not checked.
-            if (m.Msg == 786) {
+            // 786 is WM_HOTKEY (0x312). The base handler runs first, then the start/stop hot key
+            // toggles logging.
+            if (m.Msg == 786 && m.WParam.ToInt32() == HotKeyStartStopID) {
 				StartStopDataLogger();
 			}
 		}
@@ -155,7 +158,7 @@ namespace EvteTo
 
         delegate void CommEventUpdate(Rs232 source, Rs232.EventMasks mask);
 
-        private enum InterfaceType
+        public enum InterfaceType
         {
 			ComPort,
 			FTDI,

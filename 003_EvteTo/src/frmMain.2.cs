@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using Microsoft.VisualBasic;
 
-using DundasGaugeWizard;
 
 
 namespace EvteTo

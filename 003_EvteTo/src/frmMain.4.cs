@@ -67,6 +67,8 @@ namespace EvteTo
 
                     if (optFTDI.Checked)
                         iInterface = InterfaceType.FTDI;
+                    else
+                        iInterface = InterfaceType.ComPort;
 
                     // Check if any Data Items have been selected to prevent errors
                     foreach (ListViewItem lvi in ListView1.Items)
@@ -181,6 +183,7 @@ namespace EvteTo
             try
             {
                 Globals.objWideBandLog.Close();
+                Globals.objWideBandLog = null;
             }
             catch (Exception ex)
             {
@@ -191,6 +194,7 @@ namespace EvteTo
             try
             {
                 objLogFile.Close();
+                objLogFile = null;
             }
             catch (Exception ex)
             {

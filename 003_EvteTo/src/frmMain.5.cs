@@ -616,7 +616,8 @@ namespace EvteTo
 					}
 				}
 				// The manual request always takes one field. It is a bare comma when the request
-				// is not exactly two characters, during playback, or in wideband-only mode.
+				// is not exactly two characters, during playback, in wideband-only mode, or once
+				// answered while Repeat is off.
 				if (this.txtRequest.Text.Length != 2 || this.m_bPlayBackData || IsWideBandOnly)
 				{
 					this.sbLogEntry.Append(",");
@@ -627,6 +628,10 @@ namespace EvteTo
 					this.WaitForResponse();
 					this.sbLogEntry.Append(string.Concat(",", this.txtRequest.Text, ": ", this.m_intLastResponse.ToString()));
 					this.txtResponse.Text = string.Format("0x{0}", this.m_intLastResponse.ToString("X2"));
+				}
+				else
+				{
+					this.sbLogEntry.Append(",");
 				}
 				sLogDate = StringType.FromObject(DateAndTime.Now.ToString("yyyy-MM-dd"));
 				sLogTime = StringType.FromObject(DateAndTime.Now.ToString("HH:mm:ss.fffff"));
@@ -769,11 +774,10 @@ namespace EvteTo
 				sEvalStringX = Strings.Replace(sEvalStringX, " ", "", 1, -1, CompareMethod.Binary);
 				if (!string.Equals(Strings.Left(sEvalStringX, 1), "x"))
 				{
-					// A coefficient written before x gets an explicit multiply, so "100x/255"
-					// becomes "100*x/255". Collapsing "**" keeps "2*x" unchanged. Expressions
-					// starting with x are left alone.
-					sEvalStringX = Strings.Replace(sEvalStringX, "x", "*x", 1, -1, CompareMethod.Binary);
-					sEvalStringX = Strings.Replace(sEvalStringX, "**", "*", 1, -1, CompareMethod.Binary);
+					// A number or bracket written right before x gets an explicit multiply, so
+					// "100x/255" becomes "100*x/255"; "2*x" and "(x-40)" stay as they are.
+					// Expressions starting with x are left alone.
+					sEvalStringX = Regex.Replace(sEvalStringX, "(?<=[0-9.)])x", "*x");
 				}
 				// x becomes the decimal last response. With 128, "100*x/255" evaluates to about
 				// 50.196, which LoadCalc rounds to 50.2.

@@ -368,7 +368,7 @@ namespace EvteTo
 
         private void mnuExit_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void LoadStartUpSettings()
@@ -678,7 +678,7 @@ namespace EvteTo
                     fd.InitialDirectory = System.Windows.Forms.Application.StartupPath + @"\SavedDataLogs\";
                     if (DialogResult.OK == fd.ShowDialog())
                     {
-                        Globals.dsPlayback = ReadDataLogFile(fd.FileName);
+                        Globals.dsPlayback = DataLogger.ReadDataLogFile(fd.FileName);
                         m_bPlayBackData = true;
                         m_bCancelled = false;
                         LogDataItems(false);

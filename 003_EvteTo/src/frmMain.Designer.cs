@@ -8,26 +8,6 @@ namespace EvteTo
 {
 	public partial class frmMain : Form
 	{
-		private MenuItem _wdLog;
-
-		private MenuItem _mnuLoggingColor;
-
-		private MenuItem _mnuShowHideGraphs;
-
-		private MenuItem _mnuShowHideGauges;
-
-		private MenuItem _mnuShowHideEvteTo;
-
-		private MenuItem _wdLC1;
-
-		private MenuItem _mnuMetric;
-
-		private MenuItem _mnuImperial;
-
-		private MenuItem _MenuItem10;
-
-		private MenuItem _MenuItem6;
-
 		internal virtual MenuItem mnuShowHideEvteTo
 		{
 			get

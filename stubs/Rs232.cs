@@ -1,0 +1,106 @@
+// Stands in for Rs232, the Win32 serial-port class that EvteTo uses for the COM-port interface and the
+// wideband input. It hands on to System.IO.Ports.SerialPort. Port number n opens the device that the
+// setting EVTETO_COM<n> (an environment variable) names, e.g. EVTETO_COM1=/dev/pts/3 for one end of a
+// socat pseudo-terminal pair; without it, /dev/ttyS<n-1>.
+using System;
+using System.IO.Ports;
+using System.Text;
+using System.Threading;
+
+namespace EvteTo
+{
+    public class Rs232
+    {
+        public enum DataStopBit { StopBit_1 = 0 }
+        public enum DataParity { Parity_None = 0 }
+        [Flags] public enum PurgeBuffers { TxClear = 4, RXClear = 8 }
+        [Flags] public enum EventMasks { RXData = 1 }
+
+        public delegate void CommEventHandler(Rs232 source, EventMasks Mask);
+        // Raised while events are enabled, after the bytes that came in are read into InputStream.
+        public event CommEventHandler CommEvent;
+
+        private SerialPort port;
+        private Timer poll;
+
+        public int Port { get; set; } = 1;
+        public int BaudRate { get; set; } = 9600;
+        public int DataBit { get; set; } = 8;
+        public int Timeout { get; set; } = 70;
+        public DataStopBit StopBit { get; set; }
+        public DataParity Parity { get; set; }
+
+        // The bytes of the last Read.
+        public byte[] InputStream { get; private set; } = new byte[0];
+        public string InputStreamString => Encoding.ASCII.GetString(InputStream);
+
+        public bool IsOpen => port != null && port.IsOpen;
+        public int InBufferCount => port.BytesToRead;
+
+        public static string DevicePath(int portNumber) =>
+            Environment.GetEnvironmentVariable("EVTETO_COM" + portNumber) ?? "/dev/ttyS" + (portNumber - 1);
+
+        public void Open()
+        {
+            port = new SerialPort(DevicePath(Port), BaudRate, System.IO.Ports.Parity.None, DataBit, StopBits.One);
+            port.ReadTimeout = Timeout;
+            port.WriteTimeout = Timeout;
+            port.Open();
+        }
+
+        public void Close()
+        {
+            DisableEvents();
+            if (port != null) port.Close();
+        }
+
+        public void Write(string data)
+        {
+            byte[] bytes = new byte[data.Length];
+            for (int i = 0; i < data.Length; i++) bytes[i] = (byte)data[i];
+            port.Write(bytes, 0, bytes.Length);
+        }
+
+        // Reads up to the given number of bytes, waiting at most Timeout for each; returns how many came.
+        public int Read(int bytes)
+        {
+            byte[] buffer = new byte[bytes];
+            int received = 0;
+            try
+            {
+                while (received < bytes) received += port.Read(buffer, received, bytes - received);
+            }
+            catch (TimeoutException) { }
+            Array.Resize(ref buffer, received);
+            InputStream = buffer;
+            return received;
+        }
+
+        public void SetBreak() => port.BreakState = true;
+        public void ClearBreak() => port.BreakState = false;
+        public void ClearInputBuffer() => port.DiscardInBuffer();
+
+        public void PurgeBuffer(PurgeBuffers mode)
+        {
+            if ((mode & PurgeBuffers.RXClear) != 0) port.DiscardInBuffer();
+            if ((mode & PurgeBuffers.TxClear) != 0) port.DiscardOutBuffer();
+        }
+
+        // SerialPort.DataReceived is never raised by Mono on Linux, so the port is polled instead.
+        public void EnableEvents()
+        {
+            if (poll != null) return;
+            poll = new Timer(_ =>
+            {
+                if (IsOpen && port.BytesToRead > 0 && Read(port.BytesToRead) > 0)
+                    CommEvent?.Invoke(this, EventMasks.RXData);
+            }, null, 0, 10);
+        }
+
+        public void DisableEvents()
+        {
+            if (poll != null) poll.Dispose();
+            poll = null;
+        }
+    }
+}
