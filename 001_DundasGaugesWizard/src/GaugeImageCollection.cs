@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
@@ -81,14 +82,14 @@ namespace Dundas.Gauges.Wizard
 	/// <summary>
 	/// GaugeImage type converter.
 	/// </summary>
-	internal class GaugeImageConverter : CollectionItemTypeConverter
+	internal class GaugeImageConverter : DescriptorBase
 	{
 		/// <summary>
 		/// Constructor.
 		/// </summary>
 		public GaugeImageConverter()
 		{
-			this.type = typeof(Dundas.Gauges.Wizard.GaugeImage);
+			this._itemType = typeof(GaugeImage);
 		}
 	}
 
@@ -106,7 +107,7 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		internal GaugeImageCollection(NamedElement parent, CommonElements common) : base(parent, common)
 		{
-			this.elementType = typeof(Dundas.Gauges.Wizard.GaugeImage);
+			this.elementType = typeof(GaugeImage);
 		}
 
 		/// <summary>
@@ -114,9 +115,9 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		/// <param name="name">Name of the gauge image element.</param>
 		/// <returns>A reference to the newly created gauge image element.</returns>
-		public Dundas.Gauges.Wizard.GaugeImage Add(string name)
+		public GaugeImage Add(string name)
 		{
-			Dundas.Gauges.Wizard.GaugeImage gaugeImage = new Dundas.Gauges.Wizard.GaugeImage();
+			GaugeImage gaugeImage = new GaugeImage();
 			gaugeImage.Name = name;
 			this.Add(gaugeImage);
 			return gaugeImage;
@@ -127,7 +128,7 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		/// <param name="value">Gauge Image to add.</param>
 		/// <returns>Index of the new added item.</returns>
-		public int Add(Dundas.Gauges.Wizard.GaugeImage value)
+		public int Add(GaugeImage value)
 		{
 			return List.Add(value);
 		}
@@ -136,7 +137,7 @@ namespace Dundas.Gauges.Wizard
 		/// Removes a Gauge Image from the collection.
 		/// </summary>
 		/// <param name="value">Gauge Image to remove.</param>
-		public void Remove(Dundas.Gauges.Wizard.GaugeImage value)
+		public void Remove(GaugeImage value)
 		{
 			List.Remove(value);
 		}
@@ -145,7 +146,7 @@ namespace Dundas.Gauges.Wizard
 		/// CollectionEditor requires this accessor.
 		/// Even if you don't need it (you use the string accessor of class Collection), you need this one to be declared.
 		/// </summary>
-		private Dundas.Gauges.Wizard.GaugeImage this[int index] 
+		private GaugeImage this[int index] 
 		{
 			get 
 			{
@@ -153,7 +154,7 @@ namespace Dundas.Gauges.Wizard
 				// so index 0 always returns an image.
 				if ((index == 0) && base.List.Count == 0)
 				{
-					Add(new Dundas.Gauges.Wizard.GaugeImage());
+					Add(new GaugeImage());
 				}
 				return (GaugeImage)base.List[index];
 			}
@@ -165,12 +166,12 @@ namespace Dundas.Gauges.Wizard
 		/// <summary>
 		/// CollectionEditor requires this accessor
 		/// </summary>
-		private Dundas.Gauges.Wizard.GaugeImage this[string name]
+		private GaugeImage this[string name]
 		{
-			get{ return (Dundas.Gauges.Wizard.GaugeImage)base[name]	; }
+			get{ return (GaugeImage)base.GetByName(name)	; }
 			set
 			{ 
-				Replace(name,(NamedElement)value);			
+				SetByName(name,(NamedElement)value);			
 			}
 		}
 
@@ -251,13 +252,13 @@ namespace Dundas.Gauges.Wizard
 				// unattached.
 				if(gaugeImage.Parent.Length == 0 && Parent != null)
 				{
-					if(Parent.Parent.CircularGauges.Count > 0)
+					if(Common.Theme.CircularGauges.Count > 0)
 					{
-						gaugeImage.Parent = "CircularGauge:" + Parent.Parent.CircularGauges[0].Name;
+						gaugeImage.Parent = "CircularGauge:" + Common.Theme.CircularGauges[0].Name;
 					}
-					else if(Parent.Parent.LinearGauges.Count > 0)
+					else if(Common.Theme.LinearGauges.Count > 0)
 					{
-						gaugeImage.Parent = "LinearGauge:" + Parent.Parent.LinearGauges[0].Name;
+						gaugeImage.Parent = "LinearGauge:" + Common.Theme.LinearGauges[0].Name;
 					}
 				}
 			}

@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using System.Reflection;
 using System.Drawing;
+using Dundas.Gauges.WinControl;
 
 
 namespace Dundas.Gauges.Wizard

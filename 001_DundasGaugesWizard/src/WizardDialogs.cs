@@ -7,6 +7,7 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms.Design;
 using System.IO;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
@@ -427,11 +428,11 @@ namespace Dundas.Gauges.Wizard
                 // The root gauge is taken from the element's common data. Any other instance is
                 // treated as a gauge container and resolved through GetGaugeReference.
                 if(context.Instance is NamedElement)
-                    root = ((NamedElement)context.Instance).Common.Gauge;
+                    root = ((NamedElement)context.Instance).Common.Theme;
                 else if(context.Instance is GaugeObject)
-                    root = ((GaugeObject)context.Instance).Common.Gauge;
+                    root = ((GaugeObject)context.Instance).Common.Theme;
                 else // gauge container
-                    root = ((GaugeContainer)ImageUIEditor.GetGaugeReference(context.Instance)).gauge;
+                    root = ((GaugeContainer)ImageUIEditor.GetGaugeReference(context.Instance)).gaugeCore;
 
                 if(root != null)
                 {
@@ -560,14 +561,14 @@ namespace Dundas.Gauges.Wizard
 
 
                     // A non-null value that isn't a string throws here.
-                    editorForm._value = (string)value;
+                    editorForm.TextFormatResult = (string)value;
                                     
 
                     _editorService.ShowDialog(editorForm);  
 
                     // The dialog's result isn't checked. Whatever the form's _value holds after it
                     // closes is returned.
-                    value = editorForm._value;                   
+                    value = editorForm.TextFormatResult;                   
                     
                 }
             }

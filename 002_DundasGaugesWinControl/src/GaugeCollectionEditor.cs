@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 #pragma warning disable 1591
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	#region GaugeCollectionEditor
@@ -310,7 +311,7 @@ namespace Dundas.Gauges.WinControl
                 try 
                 { 
                     // Temporary remove common object
-                    CommonInfo common = element.Common;
+                    CommonElements common = element.Common;
                     // Common is detached while deserializing and put back afterwards. Errors
                     // during deserialization are swallowed.
                     element.Common = null;

@@ -11,6 +11,7 @@ using System.Drawing.Printing;
 
 
 
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	/// <summary>
@@ -1364,9 +1365,9 @@ namespace Dundas.Gauges.WinControl
 
 			// Only elements that implement ToolTipSource supply text. An empty string from
 			// GetToolTip counts as no tooltip.
-			if(htr.Success && htr.Object is ToolTipSource )
+			if(htr.Success && htr.Object is IToolTipProvider )
 			{
-				string toolTip = ((ToolTipSource)htr.Object).GetToolTip(htr);
+				string toolTip = ((IToolTipProvider)htr.Object).GetToolTip(htr);
 				if(toolTip != string.Empty)
 				{
 					GetToolTip().SetToolTip(this, toolTip);

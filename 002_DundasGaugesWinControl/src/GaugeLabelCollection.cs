@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.ComponentModel.Design;
 
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
     /// <summary>
@@ -15,13 +16,13 @@ namespace Dundas.Gauges.WinControl
         /// Constructor.
         /// </summary>
         /// <param name="parent">Parent object.</param>
-        internal GaugeLabelCollection(NamedElement parent, CommonInfo common)
+        internal GaugeLabelCollection(NamedElement parent, CommonElements common)
             : 
             base(parent, common)
         {
             // Tells the base collection which element type it holds; every item added here is
             // expected to be a GaugeLabel.
-            this.listType = typeof(GaugeLabel);
+            this.elementType = typeof(GaugeLabel);
         }
 
         #endregion //Constructors
@@ -194,7 +195,7 @@ namespace Dundas.Gauges.WinControl
             GaugeLabel label = (GaugeLabel)value;
 
             // Set the relative location of this label based on other labels around location 
-            if ( label.GetCommon().IsDesignMode() == true && index > 0 )
+            if ( label.Common.IsDesignMode() == true && index > 0 )
             {
                 // Only in design mode, each new label is placed 3 units right and 3 down from the
                 // label before it. For example, a previous label at (10, 20) gives the new one
@@ -206,15 +207,15 @@ namespace Dundas.Gauges.WinControl
             }
 
             // Check for default gauge parent
-            if (label.IsDefaultParentRequired() == true && label.Parent.Length == 0 && this.GetCommon() != null)
+            if (label.IsDefaultParentRequired() == true && label.Parent.Length == 0 && this.Common != null)
             {
-                if (this.GetCommon().GetGaugeCore().CircularGauges.Count > 0)
+                if (this.Common.Theme.CircularGauges.Count > 0)
                 {
-                    label.Parent = "CircularGauges." + this.GetCommon().GetGaugeCore().CircularGauges[0].Name;
+                    label.Parent = "CircularGauges." + this.Common.Theme.CircularGauges[0].Name;
                 }
-                else if (this.GetCommon().GetGaugeCore().LinearGauges.Count > 0)
+                else if (this.Common.Theme.LinearGauges.Count > 0)
                 {
-                    label.Parent = "LinearGauges." + this.GetCommon().GetGaugeCore().LinearGauges[0].Name;
+                    label.Parent = "LinearGauges." + this.Common.Theme.LinearGauges[0].Name;
                 }
             }
         }

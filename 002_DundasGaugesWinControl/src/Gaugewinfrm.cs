@@ -17,6 +17,7 @@ using System.Resources ;
 using System.Runtime.CompilerServices ;
 
 
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	internal class DataSourceFieldConverter : StringConverter
@@ -255,10 +256,10 @@ namespace Dundas.Gauges.WinControl
 	/// </summary>
 	public class InputValueCollection:NamedCollection
 	{
-		internal InputValueCollection(NamedElement parent, CommonInfo common) : base(parent,common)
+		internal InputValueCollection(NamedElement parent, CommonElements common) : base(parent,common)
 		{
 			// Tells the base collection which element type it holds.
-			this.itemtype=typeof(InputValue);
+			this.elementType=typeof(InputValue);
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	using System;
@@ -83,7 +84,7 @@ namespace Dundas.Gauges.WinControl
             hit.Owner = obj;
             // The paths are moved into device space with the current graphics transform before
             // they are stored.
-            Matrix m = Common.CurrentGraphics.Transform;
+            Matrix m = Common.Graphics.Transform;
             if (m != null)
             {
                 for (int i = 0; i < paths.Length; i++)
@@ -109,7 +110,7 @@ namespace Dundas.Gauges.WinControl
             {
                 // When the graphics transform is null, an identity transform is installed so the
                 // later transform calculations have a matrix to read.
-                Common.CurrentGraphics.Transform = new Matrix();
+                Common.Graphics.Transform = new Matrix();
             }
             hit.Paths = paths;
             //translate scaleOrigin
@@ -121,7 +122,7 @@ namespace Dundas.Gauges.WinControl
                 scaleOrigin.Y += m.OffsetY;
             }
             hit.Location = scaleOrigin;
-            hit.UpdateTransforms(Common.CurrentGraphics);
+            hit.UpdateTransforms(Common.Graphics);
         }
         /// <summary>
         /// Finds the topmost region that contains the point.

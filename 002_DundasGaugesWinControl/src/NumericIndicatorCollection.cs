@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	#region NumericIndicatorCollection class
@@ -11,9 +12,9 @@ namespace Dundas.Gauges.WinControl
 	{
 		#region Constructors
 
-		internal NumericIndicatorCollection(NamedElement parent, CommonInfo common) : base(parent, common)
+		internal NumericIndicatorCollection(NamedElement parent, CommonElements common) : base(parent, common)
 		{
-			bt = typeof(NumericIndicator);
+			elementType = typeof(NumericIndicator);
 		}
 
 		#endregion
@@ -76,12 +77,12 @@ namespace Dundas.Gauges.WinControl
 
 		private NumericIndicator GetByName(string name)
 		{
-			return (NumericIndicator)base.a(name);
+			return (NumericIndicator)base.GetByName(name);
 		}
 
 		private void SetByName(string name, NumericIndicator value)
 		{
-			aai(name, value);
+			base.SetByName(name, value);
 		}
 
 		#endregion
@@ -142,7 +143,7 @@ namespace Dundas.Gauges.WinControl
 		{
 			base.OnInsertComplete (index, value);
 			NumericIndicator numericIndicator = (NumericIndicator)value;
-			if (numericIndicator.c.IndicatorIsEmbedded)
+			if (numericIndicator.Common.IndicatorIsEmbedded)
             {
 				if (index != 0)
 				{
@@ -152,15 +153,15 @@ namespace Dundas.Gauges.WinControl
 					numericIndicator.Location.X = numericIndicator2.Location.X + 3f;
 					numericIndicator.Location.Y = numericIndicator2.Location.Y + 3f;
 				}
-				if (numericIndicator.Parent.Length == 0 && this.c != null)
+				if (numericIndicator.Parent.Length == 0 && this.Common != null)
 				{
-					if (this.c.b.CircularGauges.Count > 0)
+					if (this.Common.Theme.CircularGauges.Count > 0)
 					{
-						numericIndicator.Parent = StringLookup.DecodeString("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.CircularGauges[0].Name;
+						numericIndicator.Parent = StringLookup.DecodeString("ᒬᓒᓛᓌᓞᓕᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.Common.Theme.CircularGauges[0].Name;
 					}
-					else if (this.c.b.LinearGauges.Count > 0)
+					else if (this.Common.Theme.LinearGauges.Count > 0)
 					{
-						numericIndicator.Parent = StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.c.b.LinearGauges[0].Name;
+						numericIndicator.Parent = StringLookup.DecodeString("ᒵᓒᓗᓎᓊᓛᒰᓊᓞᓐᓎᓜᒗ") + this.Common.Theme.LinearGauges[0].Name;
 					}
 				}
 			}

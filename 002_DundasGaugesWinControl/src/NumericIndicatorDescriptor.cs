@@ -9,7 +9,7 @@ namespace Dundas.Gauges.WinControl
 
 		public NumericIndicatorDescriptor() : base()
 		{
-			a = typeof(NumericIndicator);
+			_itemType = typeof(NumericIndicator);
 		}
 
 		#endregion

@@ -179,6 +179,25 @@ namespace Dundas.Gauges.WinControl
 
 			#endregion // Exclude Filter Property
 
+			#region Loading options
+
+			/// <summary>
+			/// Unknown XML attributes and elements are skipped instead of throwing.
+			/// </summary>
+			public bool IgnoreUnknownXmlAttributes { get; set; } = false;
+
+			/// <summary>
+			/// Properties are reset to their defaults before loading.
+			/// </summary>
+			public bool ResetWhenLoading { get; set; } = true;
+
+			/// <summary>
+			/// The serializer works in template creation mode.
+			/// </summary>
+			public bool TemplateMode { get; set; } = false;
+
+			#endregion // Loading options
+
 			#region Include Filter Property
 
 			/// <summary>
@@ -254,7 +273,7 @@ namespace Dundas.Gauges.WinControl
 						// Properties marked Hidden are never reset, whatever the filters say.
 						SerializationVisibilityAttribute propAttrib = (SerializationVisibilityAttribute)propDesc.Attributes[typeof(SerializationVisibilityAttribute)];
 						if(propAttrib != null)
-							if(propAttrib.Visibility == SerializationVisibility.Hidden)
+							if(propAttrib.SerializationVisibility == SerializationVisibility.Hidden)
 								continue;
 					}
 
@@ -569,8 +588,8 @@ namespace Dundas.Gauges.WinControl
                         // Visibility Attribute forces treatment as a simple value, and Element
                         // forces treatment as a nested object. Other settings fall through to the
                         // type test below.
-                        if (attribute.Visibility == SerializationVisibility.Attribute) return true;
-                        if (attribute.Visibility == SerializationVisibility.Element) return false;
+                        if (attribute.SerializationVisibility == SerializationVisibility.Attribute) return true;
+                        if (attribute.SerializationVisibility == SerializationVisibility.Element) return false;
                     }
                 }
             }

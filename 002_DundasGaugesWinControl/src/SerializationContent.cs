@@ -12,6 +12,10 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// All properties.
 		/// </summary>
-		All = 2
+		All = 2,
+		/// <summary>
+		/// Non-serializable properties.
+		/// </summary>
+		NonSerializable = 4
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Design;
 
+using Dundas.Gauges.Wizard;
 namespace Dundas.Gauges.WinControl
 {
 	/// <summary>
@@ -20,10 +21,10 @@ namespace Dundas.Gauges.WinControl
 	/// </summary>
 	public class StateCollection : NamedCollection
 	{
-		internal StateCollection(NamedElement parent, CommonInfo common) : base(parent, common)
+		internal StateCollection(NamedElement parent, CommonElements common) : base(parent, common)
 		{
 			// Marks State as the item type this collection holds.
-			_theExpectedType = typeof(State);
+			elementType = typeof(State);
 		}
 
 		/// <summary>
@@ -84,12 +85,12 @@ namespace Dundas.Gauges.WinControl
 		private new State This(string name)
 		{
 			// Name lookup is left to the base collection's string indexer.
-			return (State)base[name];
+			return (State)base.GetByName(name);
 		}
 
 		private void This(string name, State value)
 		{
-			base[name] = value;
+			base.SetByName(name, value);
 		}
 
         /// <summary>
