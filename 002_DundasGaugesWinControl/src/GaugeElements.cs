@@ -395,7 +395,8 @@ namespace Dundas.Gauges.WinControl
 			set { interactive = value; }
 		}
 
-		[DefaultValue(typeof(Cursor), "Default"), Category("Behavior"), Description("The mouse cursor over the pointer.")]
+		// Not saved: a cursor is set by the running program, and Mono's CursorConverter reads no text.
+		[SerializationVisibility(SerializationVisibility.Hidden), Category("Behavior"), Description("The mouse cursor over the pointer.")]
 		public Cursor Cursor
 		{
 			get { return cursor; }
