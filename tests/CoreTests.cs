@@ -120,7 +120,11 @@ namespace Tests
             Assert.Equal("", gc.Serializer.SerializableContent + gc.Serializer.NonSerializableContent);
             Assert.Contains("Maximum=\"240\"", SaveToString(gc));
 
-            gc.Serializer.SerializableContent = "Scale";
+            gc.Serializer.Content = SerializationContent.Appearance;
+            string appearance = SaveToString(gc);
+            Assert.Contains("Name=\"Speed\"", appearance);
+            Assert.DoesNotContain("Minimum=", appearance);
+            gc.Serializer.SerializableContent = "CircularScale.";
             Assert.Throws<ArgumentException>(() => SaveToString(gc));
         }
 

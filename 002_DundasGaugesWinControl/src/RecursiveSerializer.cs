@@ -777,12 +777,14 @@ namespace Dundas.Gauges.WinControl
             // Empty string
             if (propertyNames.Length > 0)
             {
-                // Each comma-separated entry must be "Type.Property". A trailing comma or a
-                // doubled comma yields an entry without a dot, and that throws below.
+                // Each comma-separated entry is "Type.Property", or a bare "Property" of any type
+                // (the Appearance content lists bare names). A trailing comma or a doubled comma
+                // yields an empty property name, and that throws below.
                 string[] namesCollection = propertyNames.Split(',');
 
-                foreach (string name in namesCollection)
+                foreach (string entry in namesCollection)
                 {
+                    string name = entry.IndexOf('.') == -1 ? "*." + entry : entry;
                     WildcardRule type = new WildcardRule();
                     WildcardRule propName = new WildcardRule();
 
