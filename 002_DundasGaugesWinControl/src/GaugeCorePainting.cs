@@ -1,13 +1,15 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using Dundas.Gauges.Wizard;
 
 namespace Dundas.Gauges.WinControl
 {
 	/// <summary>
 	/// The drawing side of GaugeCore: the paint entry the control calls, the paint arguments
-	/// and the paint events. For now it fills the background and raises PrePaint and PostPaint.
+	/// and the paint events. It paints the background and frame, then every visible element,
+	/// each gauge followed by the elements placed in it.
 	/// </summary>
 	public partial class GaugeCore
 	{
@@ -35,16 +37,139 @@ namespace Dundas.Gauges.WinControl
 			common.Height = (int)size.Height;
 			hitRegions.ClearRegions();
 			paintedTransparent = backColor == Color.Transparent;
+			currentGraphics.SetAntiAliasing(antiAliasing, textAntiAliasingQuality);
+			RectangleF area = new RectangleF(PointF.Empty, size);
 			if (!paintedTransparent && backColor.A > 0)
-			{
-				using (Brush brush = new SolidBrush(backColor))
-				{
-					g.FillRectangle(brush, 0f, 0f, size.Width, size.Height);
-				}
-			}
+				currentGraphics.FillRectangle(backColor, area);
+			PaintFrame(currentGraphics, backFrame, area, BackFrameShape.Rectangular);
 			GaugePaintEventArgs args = new GaugePaintEventArgs(container, currentGraphics);
 			OnPaint(this, args);
+			PaintElements(currentGraphics, null, area);
+			if (topImage.Length > 0)
+				currentGraphics.DrawImage(LoadImage(topImage), area, topImageTransColor);
 			OnAfterPaint(this, args);
+		}
+
+		/// <summary>
+		/// Paints the visible elements whose parent is parent (null: the container) in area:
+		/// gauges first, then indicators, images and labels, each collection in its order.
+		/// </summary>
+		private void PaintElements(GaugeGraphics g, NamedElement parent, RectangleF area)
+		{
+			foreach (NamedCollection collection in new NamedCollection[] { circularGauges, linearGauges, numericIndicators, stateIndicators, images, labels })
+			{
+				foreach (NamedElement element in collection)
+				{
+					if (GetPaintParent(element) == parent)
+						PaintElement(g, element, area);
+				}
+			}
+		}
+
+		private void PaintElement(GaugeGraphics g, NamedElement element, RectangleF area)
+		{
+			GaugeBase gauge = element as GaugeBase;
+			PlacedElement placed = element as PlacedElement;
+			if (gauge != null ? !gauge.Visible : !placed.Visible)
+				return;
+			GaugeLocation location = gauge != null ? gauge.Location : placed.Location;
+			GaugeSize size = gauge != null ? gauge.Size : placed.Size;
+			RectangleF rect = new RectangleF(area.X + location.X * area.Width / 100f, area.Y + location.Y * area.Height / 100f, size.Width * area.Width / 100f, size.Height * area.Height / 100f);
+			if (element is CircularGauge)
+				((CircularGauge)element).Paint(g, rect);
+			else if (element is LinearGauge)
+				((LinearGauge)element).Paint(g, rect);
+			else if (element is NumericIndicator)
+				((NumericIndicator)element).Paint(g, rect);
+			else if (element is StateIndicator)
+				((StateIndicator)element).Paint(g, rect);
+			else if (element is GaugeImage)
+				((GaugeImage)element).Paint(g, rect);
+			else if (element is GaugeLabel)
+				((GaugeLabel)element).Paint(g, rect);
+			GraphicsPath region = new GraphicsPath();
+			region.AddRectangle(rect);
+			hitRegions.AddRegion(element, region);
+			if (gauge != null)
+				PaintElements(g, element, rect);
+		}
+
+		/// <summary>
+		/// The gauge named by an element's Parent ("CircularGauges.Name" or "LinearGauges.Name"),
+		/// or null for the container and for a name that matches no gauge.
+		/// </summary>
+		private NamedElement GetPaintParent(NamedElement element)
+		{
+			string parent = element is GaugeBase ? ((GaugeBase)element).Parent : ((PlacedElement)element).Parent;
+			int dot = parent.IndexOf('.');
+			if (dot < 0)
+				return null;
+			string collection = parent.Substring(0, dot), name = parent.Substring(dot + 1);
+			if (collection == "CircularGauges")
+				return circularGauges.FindByName(name);
+			if (collection == "LinearGauges")
+				return linearGauges.FindByName(name);
+			return null;
+		}
+
+		/// <summary>
+		/// A named image of the container, else an image file.
+		/// </summary>
+		internal Image LoadImage(string name)
+		{
+			return ((ImageLoader)services.GetService(typeof(ImageLoader))).LoadImage(name);
+		}
+
+		/// <summary>
+		/// Paints a frame of the given style and shape around rect; AutoShape takes autoShape.
+		/// FrameWidth is in percent of the shorter side.
+		/// </summary>
+		internal static void PaintFrame(GaugeGraphics g, BackFrame frame, RectangleF rect, BackFrameShape autoShape)
+		{
+			if (frame.Style == BackFrameStyle.None)
+				return;
+			BackFrameShape shape = frame.Shape == BackFrameShape.AutoShape ? autoShape : frame.Shape;
+			rect.Inflate(-0.5f, -0.5f);
+			RectangleF inner = rect;
+			float width = frame.FrameWidth * Math.Min(rect.Width, rect.Height) / 100f;
+			inner.Inflate(-width, -width);
+			using (GraphicsPath outerPath = GetFramePath(shape, rect))
+			using (GraphicsPath innerPath = GetFramePath(shape, inner))
+			{
+				g.FillPath(frame.FrameColor, outerPath);
+				g.FillPath(frame.BackColor, innerPath);
+				g.DrawPath(frame.BorderColor, 1f, outerPath);
+				if (frame.Style == BackFrameStyle.Edged)
+					g.DrawPath(frame.BorderColor, 1f, innerPath);
+			}
+		}
+
+		/// <summary>
+		/// A circle in the middle of rect, rect itself, or rect with corners rounded by a
+		/// sixth of its shorter side.
+		/// </summary>
+		internal static GraphicsPath GetFramePath(BackFrameShape shape, RectangleF rect)
+		{
+			GraphicsPath path = new GraphicsPath();
+			float side = Math.Max(1f, Math.Min(rect.Width, rect.Height));
+			if (shape == BackFrameShape.Circular)
+			{
+				path.AddEllipse(rect.X + (rect.Width - side) / 2f, rect.Y + (rect.Height - side) / 2f, side, side);
+			}
+			else if (shape == BackFrameShape.RoundedRectangular)
+			{
+				float d = side / 3f;
+				path.AddArc(rect.X, rect.Y, d, d, 180f, 90f);
+				path.AddArc(rect.Right - d, rect.Y, d, d, 270f, 90f);
+				path.AddArc(rect.Right - d, rect.Bottom - d, d, d, 0f, 90f);
+				path.AddArc(rect.X, rect.Bottom - d, d, d, 90f, 90f);
+				path.CloseFigure();
+			}
+			else
+			{
+				path.AddRectangle(rect);
+			}
+			return path;
 		}
 
 		/// <summary>
@@ -52,10 +177,13 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal void DrawException(Graphics g, Exception ex)
 		{
-			g.Clear(Color.White);
+			GaugeGraphics graphics = new GaugeGraphics(g, new SizeF(container.Width, container.Height));
+			RectangleF rect = new RectangleF(0f, 0f, container.Width, container.Height);
+			graphics.FillRectangle(Color.White, rect);
+			rect.Inflate(-2f, -2f);
 			using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
 			{
-				g.DrawString(ex.Message, font, Brushes.Red, new RectangleF(2f, 2f, Math.Max(1, container.Width - 4), Math.Max(1, container.Height - 4)));
+				graphics.DrawString(ex.Message, font, Color.Red, rect, StringFormat.GenericDefault);
 			}
 		}
 

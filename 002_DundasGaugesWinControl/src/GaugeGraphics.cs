@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Drawing.Imaging;
 
 namespace Dundas.Gauges.WinControl
 {
@@ -68,6 +70,74 @@ namespace Dundas.Gauges.WinControl
 		{
 			return new RectangleF(GetRelativePoint(absolute.Location), GetRelativeSize(absolute.Size));
 		}
+
+		#region Drawing
+
+		// Elements draw only through these methods, never on Graphics itself, so that one place
+		// decides where each shape goes (the screen, a bitmap, or later another writer).
+
+		/// <summary>
+		/// Sets smoothing for shapes and text as the container's AntiAliasing asks.
+		/// </summary>
+		internal void SetAntiAliasing(AntiAliasing antiAliasing, TextAntiAliasingQuality quality)
+		{
+			graphics.SmoothingMode = (antiAliasing & AntiAliasing.Graphics) != 0 ? SmoothingMode.AntiAlias : SmoothingMode.None;
+			if ((antiAliasing & AntiAliasing.Text) == 0)
+				graphics.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
+			else
+				graphics.TextRenderingHint = quality == TextAntiAliasingQuality.SystemDefault ? TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias;
+		}
+
+		internal void FillRectangle(Color color, RectangleF rect)
+		{
+			using (SolidBrush brush = new SolidBrush(color))
+				graphics.FillRectangle(brush, rect);
+		}
+
+		internal void FillEllipse(Color color, RectangleF rect)
+		{
+			using (SolidBrush brush = new SolidBrush(color))
+				graphics.FillEllipse(brush, rect);
+		}
+
+		internal void FillPath(Color color, GraphicsPath path)
+		{
+			using (SolidBrush brush = new SolidBrush(color))
+				graphics.FillPath(brush, path);
+		}
+
+		internal void DrawPath(Color color, float width, GraphicsPath path)
+		{
+			using (Pen pen = new Pen(color, width))
+				graphics.DrawPath(pen, path);
+		}
+
+		internal void DrawLine(Color color, float width, PointF start, PointF end)
+		{
+			using (Pen pen = new Pen(color, width))
+				graphics.DrawLine(pen, start, end);
+		}
+
+		internal void DrawString(string text, Font font, Color color, RectangleF rect, StringFormat format)
+		{
+			using (SolidBrush brush = new SolidBrush(color))
+				graphics.DrawString(text, font, brush, rect, format);
+		}
+
+		/// <summary>
+		/// Draws the image stretched over rect; transparentColor, unless empty, is left out.
+		/// </summary>
+		internal void DrawImage(Image image, RectangleF rect, Color transparentColor)
+		{
+			using (ImageAttributes attributes = new ImageAttributes())
+			{
+				if (!transparentColor.IsEmpty)
+					attributes.SetColorKey(transparentColor, transparentColor);
+				graphics.DrawImage(image, Rectangle.Round(rect), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+			}
+		}
+
+		#endregion
 	}
 
 	/// <summary>
