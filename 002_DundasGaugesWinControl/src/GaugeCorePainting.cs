@@ -75,6 +75,11 @@ namespace Dundas.Gauges.WinControl
 			GaugeLocation location = gauge != null ? gauge.Location : placed.Location;
 			GaugeSize size = gauge != null ? gauge.Size : placed.Size;
 			RectangleF rect = new RectangleF(area.X + location.X * area.Width / 100f, area.Y + location.Y * area.Height / 100f, size.Width * area.Width / 100f, size.Height * area.Height / 100f);
+			// The element's region goes first, so the regions of its parts (pointers) and of the
+			// elements placed in it lie above it.
+			GraphicsPath region = new GraphicsPath();
+			region.AddRectangle(rect);
+			hitRegions.AddRegion(element, region);
 			if (element is CircularGauge)
 				((CircularGauge)element).Paint(g, rect);
 			else if (element is LinearGauge)
@@ -87,9 +92,6 @@ namespace Dundas.Gauges.WinControl
 				((GaugeImage)element).Paint(g, rect);
 			else if (element is GaugeLabel)
 				((GaugeLabel)element).Paint(g, rect);
-			GraphicsPath region = new GraphicsPath();
-			region.AddRectangle(rect);
-			hitRegions.AddRegion(element, region);
 			if (gauge != null)
 				PaintElements(g, element, rect);
 		}

@@ -172,7 +172,7 @@ namespace Dundas.Gauges.WinControl
 
 		/// <summary>
 		/// The point of a value, moved across the scale by offset pixels: positive toward the
-		/// tick marks and labels (below a horizontal scale, left of a vertical one).
+		/// tick marks and labels (below a horizontal scale, right of a vertical one).
 		/// </summary>
 		internal PointF GetPoint(double value, float offset)
 		{
@@ -201,7 +201,7 @@ namespace Dundas.Gauges.WinControl
 			using (GraphicsPath bar = GetBandPath(Minimum, Maximum, -w / 2f, w / 2f, -w / 2f, w / 2f))
 				g.FillPath(FillColor, bar);
 			bool horizontal = PaintedStart.Y == PaintedEnd.Y;
-			PaintTicks(g, unit, 10f * unit,
+			PaintTicks(g, unit, 8f * unit,
 				(value, length) => new PointF[] { GetPoint(value, -w / 2f), GetPoint(value, w / 2f + length) },
 				(value, fontSize) => GetPoint(value, w / 2f + 7f * unit + (horizontal ? fontSize * 0.6f : fontSize * 1.5f)));
 		}
