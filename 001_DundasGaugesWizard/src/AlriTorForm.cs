@@ -15,6 +15,7 @@ using System.Drawing.Drawing2D;
 
 using Unit = System.Web.UI.WebControls.Unit;
 using Microsoft.Win32;
+using Dundas.Gauges.WinControl;
 
 #endregion
 
@@ -23,7 +24,7 @@ namespace Dundas.Gauges.Wizard
 	/// <summary>
 	/// Wizard form for designing a gauge control.
 	/// </summary>
-	public class AlriTorForm : System.Windows.Forms.Form
+	public partial class AlriTorForm : System.Windows.Forms.Form
 	{
 		#region Fields
 
@@ -1206,7 +1207,7 @@ namespace Dundas.Gauges.Wizard
 			// Clicking the current step reloads nothing. Only Previous/Next enabling is refreshed.
 			if (btn != this._overControlButton)
 			{
-				this.elemBrowser.elementTree.Nodes.Clear();
+				this.elemBrowser.elementTreeView.Nodes.Clear();
 
 				if (btn.Tag is string)
 				{
@@ -1223,9 +1224,7 @@ namespace Dundas.Gauges.Wizard
 
 					// The step instance is created and scaled only once, then cached in Tag, so
 					// returning to a step shows the same control.
-					wizardStepControl	 = (UserControl)System.Reflection.Assembly.GetExecutingAssembly().CreateInstance("Dundas.Gauges.Wizard." + (string)btn.Tag);
-					if (_xDivider!=1 || _yDivider!=1)
-						wizardStepControl.Scale(_xDivider, _yDivider);
+					wizardStepControl	 = CreateStepPage((string)btn.Tag, null);
 					btn.Tag = wizardStepControl;
 				}
 				this.int_StepButton_Click(btn);
@@ -1262,9 +1261,7 @@ namespace Dundas.Gauges.Wizard
 						btn.param = str[1];
 					}
 
-					wizardStepControl	 = (UserControl)System.Reflection.Assembly.GetExecutingAssembly().CreateInstance("Dundas.Gauges.Wizard." + (string)btn.Tag);
-					if (_xDivider!=1 || _yDivider!=1)
-						wizardStepControl.Scale(_xDivider, _yDivider);
+					wizardStepControl	 = CreateStepPage((string)btn.Tag, btn);
 					btn.Tag = wizardStepControl;
 				}
 				this.LoadNewStepData((UserControl)btn.Tag, btn.param);
