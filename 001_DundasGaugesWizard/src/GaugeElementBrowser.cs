@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
+using Dundas.Gauges.WinControl;
 
 
 #endregion

@@ -5,6 +5,7 @@ namespace Dundas.Gauges.Wizard {
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using Microsoft.Win32;
+	using Dundas.Gauges.WinControl;
 
 	/// <summary>
 	/// Dialog that lets the user choose which gauge properties the wizard resets.

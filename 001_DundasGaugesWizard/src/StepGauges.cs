@@ -5,6 +5,7 @@ namespace Dundas.Gauges.Wizard
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using Dundas.Gauges.WinControl;
 
 	#region Step #1. Define Gauge general parameters class
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

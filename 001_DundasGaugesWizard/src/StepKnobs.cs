@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

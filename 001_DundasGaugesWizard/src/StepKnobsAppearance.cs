@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Dundas.Gauges;
+using Dundas.Gauges.WinControl;
 
 
 
@@ -1095,7 +1096,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return typeof(Dundas.Gauges.Knob);
+				return typeof(Knob);
 			}
 		}
 

@@ -3,6 +3,7 @@ namespace Dundas.Gauges.Wizard
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using Dundas.Gauges.WinControl;
 
     /// <summary>
     /// Wizard step that edits the appearance of gauge labels.

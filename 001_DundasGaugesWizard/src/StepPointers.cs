@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Reflection;
+using Dundas.Gauges.WinControl;
 using System.Drawing.Drawing2D;
 
 #endregion
@@ -52,18 +53,18 @@ namespace Dundas.Gauges.Wizard
 		{
 			this.gbxPointer = new Dundas.Gauges.Wizard.GroupBox3D();
 			this.pnlThermometerOption = new System.Windows.Forms.Panel();
-			this.nudThermometerBulbSize = new Dundas.Utilities.SpinTextBox();
+			this.nudThermometerBulbSize = new SpinTextBox();
 			this.lblBulbSize = new System.Windows.Forms.Label();
-			this.nudThermometerBulbOffset = new Dundas.Utilities.SpinTextBox();
+			this.nudThermometerBulbOffset = new SpinTextBox();
 			this.lblBulbOffset = new System.Windows.Forms.Label();
-			this.nudWidth = new Dundas.Utilities.SpinTextBox();
+			this.nudWidth = new SpinTextBox();
 			this.lblWidth = new System.Windows.Forms.Label();
 			this.pnlBarOption = new System.Windows.Forms.Panel();
 			this.lblBarStart = new System.Windows.Forms.Label();
 			this.cbxBarStart = new System.Windows.Forms.ComboBox();
 			this.pnlNeedleOption = new System.Windows.Forms.Panel();
 			this.chkCapReflection = new System.Windows.Forms.CheckBox();
-			this.nudCapSize = new Dundas.Utilities.SpinTextBox();
+			this.nudCapSize = new SpinTextBox();
 			this.chkShowCap = new System.Windows.Forms.CheckBox();
 			this.lblCapSize = new System.Windows.Forms.Label();
 			this.chkShowCapOnTop = new System.Windows.Forms.CheckBox();
@@ -72,12 +73,12 @@ namespace Dundas.Gauges.Wizard
 			this.cbxPointerShape = new System.Windows.Forms.ComboBox();
 			this.lblPointerShape = new System.Windows.Forms.Label();
 			this.pnlMarkerOption = new System.Windows.Forms.Panel();
-			this.nudMarkerLength = new Dundas.Utilities.SpinTextBox();
+			this.nudMarkerLength = new SpinTextBox();
 			this.lblMarkerLength = new System.Windows.Forms.Label();
-			this.nudThickness = new Dundas.Utilities.SpinTextBox();
+			this.nudThickness = new SpinTextBox();
 			this.gbxDistanceFromScale = new Dundas.Gauges.Wizard.GroupBox3D();
 			this.cbxPlacement = new System.Windows.Forms.ComboBox();
-			this.nudDistance = new Dundas.Utilities.SpinTextBox();
+			this.nudDistance = new SpinTextBox();
 			this.cbxScaleName = new System.Windows.Forms.ComboBox();
 			this.lblPlacement = new System.Windows.Forms.Label();
 			this.lblDistance = new System.Windows.Forms.Label();
@@ -1233,8 +1234,8 @@ namespace Dundas.Gauges.Wizard
 		private Dundas.Gauges.Wizard.GroupBox3D gbxPointer;
 		private System.Windows.Forms.Label lblPointerShape;
 		private System.Windows.Forms.Label lblStyle;
-		private Dundas.Utilities.SpinTextBox nudThickness;
-		private Dundas.Utilities.SpinTextBox nudCapSize;
+		private SpinTextBox nudThickness;
+		private SpinTextBox nudCapSize;
 		private System.Windows.Forms.CheckBox chkShowCap;
 		private System.Windows.Forms.CheckBox chkShowCapOnTop;
 		private System.Windows.Forms.ComboBox cbxStyle;
@@ -1244,22 +1245,22 @@ namespace Dundas.Gauges.Wizard
 		private System.Windows.Forms.Panel pnlMarkerOption;
 		private System.Windows.Forms.Label lblBarStart;
 		private System.Windows.Forms.Label lblMarkerLength;
-		private Dundas.Utilities.SpinTextBox nudMarkerLength;
+		private SpinTextBox nudMarkerLength;
 		private System.Windows.Forms.ComboBox cbxBarStart;
-		private Dundas.Utilities.SpinTextBox nudWidth;
+		private SpinTextBox nudWidth;
 		private System.Windows.Forms.Label lblWidth;
 		private Dundas.Gauges.Wizard.GroupBox3D gbxDistanceFromScale;
 		private System.Windows.Forms.Label lblScaleName;
-		private Dundas.Utilities.SpinTextBox nudDistance;
+		private SpinTextBox nudDistance;
 		private System.Windows.Forms.Label lblDistance;
 		private System.Windows.Forms.Label lblPlacement;
 		private System.Windows.Forms.ComboBox cbxPlacement;
 		private System.Windows.Forms.ComboBox cbxScaleName;
 		private System.Windows.Forms.Label lblCapSize;
 		private System.Windows.Forms.Panel pnlThermometerOption;
-		private Dundas.Utilities.SpinTextBox nudThermometerBulbOffset;
+		private SpinTextBox nudThermometerBulbOffset;
 		private System.Windows.Forms.Label lblBulbOffset;
-		private Dundas.Utilities.SpinTextBox nudThermometerBulbSize;
+		private SpinTextBox nudThermometerBulbSize;
 		private System.Windows.Forms.Label lblBulbSize;
 		private System.Windows.Forms.CheckBox chkCapReflection;
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Dundas.Utilities;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

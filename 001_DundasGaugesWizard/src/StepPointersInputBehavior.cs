@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
@@ -15,7 +16,7 @@ namespace Dundas.Gauges.Wizard
         private System.Windows.Forms.Label			label2;
         private System.Windows.Forms.ComboBox		dataBindingComboBox;
         private AlriTorForm				_mainForm = null;
-        private Dundas.Gauges.Wizard.GaugeContainer	_gaugeContainer = null;
+        private GaugeContainer	_gaugeContainer = null;
         private System.Windows.Forms.CheckBox		enableDampeningCheckBox;
         private System.Windows.Forms.CheckBox		enableSnappingCheckBox;
         private Dundas.Gauges.Wizard.SpinTextBox	smoothingTimeInput;
@@ -365,7 +366,7 @@ namespace Dundas.Gauges.Wizard
             {
                 // The wizard lets the user select only PointerBase elements while this step is
                 // shown. The handlers cast each selected element to PointerBase.
-                return typeof(Dundas.Gauges.PointerBase);
+                return typeof(PointerBase);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
@@ -31,7 +32,7 @@ namespace Dundas.Gauges.Wizard
 		private Dundas.Gauges.Wizard.SpinTextBox							textEditStartWidth;
 		private bool																	updatingGauge = false;
 		private Dundas.Gauges.Wizard.AlriTorForm		mainForm = null;
-		private Dundas.Gauges.Wizard.GaugeContainer				gauge = null;
+		private GaugeContainer				gauge = null;
 
         /// <summary>
         /// The required designer variable.
@@ -328,7 +329,7 @@ namespace Dundas.Gauges.Wizard
 			this.mainForm = mainForm;
 			// The cast throws InvalidCastException if the caller passes any other type of
 			// container.
-			this.gauge = (Dundas.Gauges.Wizard.GaugeContainer)gaugeContainer;
+			this.gauge = (GaugeContainer)gaugeContainer;
 
 			// Arrange property values
 			LoadDataFromGauge();
@@ -363,7 +364,7 @@ namespace Dundas.Gauges.Wizard
 					// Enum.GetNames lists names in value order. This keeps combo index N matched
 					// to Placement value N, which the casts below and in
 					// OnComboBoxPlacementChanged depend on.
-					string[]	names = Enum.GetNames(typeof(Dundas.Gauges.Placement));
+					string[]	names = Enum.GetNames(typeof(Placement));
 					foreach(string name in names)
                     {
 						this.comboBoxPlacement.Items.Add(name);
@@ -377,8 +378,8 @@ namespace Dundas.Gauges.Wizard
 					if(range is CircularRange)
 					{
 						// Returns gauge, let's take scals
-						Dundas.Gauges.CircularGauge	gauge = ((CircularRange)range).GetGauge() as Dundas.Gauges.CircularGauge;
-						foreach(Dundas.Gauges.ScaleBase sc in gauge.Scales)
+						CircularGauge	gauge = ((CircularRange)range).GetGauge() as CircularGauge;
+						foreach(ScaleBase sc in gauge.Scales)
 						{
 							this.comboBoxScale.Items.Add(sc.Name);
 						}
@@ -386,8 +387,8 @@ namespace Dundas.Gauges.Wizard
 					else if(range is LinearRange)
 					{
 						// Returns gauge, let's take scals
-						Dundas.Gauges.LinearGauge	gauge = ((LinearRange)range).GetGauge() as Dundas.Gauges.LinearGauge;
-						foreach(Dundas.Gauges.ScaleBase sc in gauge.Scales)
+						LinearGauge	gauge = ((LinearRange)range).GetGauge() as LinearGauge;
+						foreach(ScaleBase sc in gauge.Scales)
 						{
 							this.comboBoxScale.Items.Add(sc.Name);
 						}
@@ -481,7 +482,7 @@ namespace Dundas.Gauges.Wizard
 
 						// The selected index is taken as the Placement value, as the list was
 						// filled from Enum.GetNames in value order.
-						range.Placement = (Dundas.Gauges.Placement)this.comboBoxPlacement.SelectedIndex;
+						range.Placement = (Placement)this.comboBoxPlacement.SelectedIndex;
 
 						this.updatingGauge=false;
 					}
@@ -610,7 +611,7 @@ namespace Dundas.Gauges.Wizard
 			{
 				// The wizard uses this type to decide which elements on the design surface can be
 				// selected for this step.
-				return typeof(Dundas.Gauges.RangeBase);
+				return typeof(RangeBase);
 			}
 		}
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Design;
+using Dundas.Gauges.WinControl;
 
 #endregion
 

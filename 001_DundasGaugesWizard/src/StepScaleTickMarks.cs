@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms.Design;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Dundas.Gauges.Wizard;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {

@@ -7,6 +7,7 @@ namespace Dundas.Gauges.Wizard
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using Dundas.Gauges.WinControl;
 
 	#endregion
 

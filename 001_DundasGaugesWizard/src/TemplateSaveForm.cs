@@ -7,6 +7,7 @@ using System.ComponentModel.Design;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using System.IO;
+using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
