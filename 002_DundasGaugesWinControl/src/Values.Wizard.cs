@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Dundas.Gauges.Wizard;
+
+namespace Dundas.Gauges.WinControl
+{
+	public partial class ValueBase
+	{
+		private double _valueLimit = 0d; public double ValueLimit { get { return _valueLimit; } set { _valueLimit = value; Invalidate(); } }
+	}
+
+	public partial class InputValue
+	{
+		private CalculatedValueCollection _calculatedValues; public CalculatedValueCollection CalculatedValues { get { if (_calculatedValues == null) _calculatedValues = new CalculatedValueCollection(this, null); return _calculatedValues; } set { _calculatedValues = value; Invalidate(); } }
+		private HistoryCollection _history = default(HistoryCollection); public HistoryCollection History { get { return _history; } set { _history = value; Invalidate(); } }
+		private long _historyDepth = 0; public long HistoryDepth { get { return _historyDepth; } set { _historyDepth = value; Invalidate(); } }
+		private DurationType _historyDepthType = default(DurationType); public DurationType HistoryDepthType { get { return _historyDepthType; } set { _historyDepthType = value; Invalidate(); } }
+		private double _value = 0d; public double Value { get { return _value; } set { _value = value; Invalidate(); } }
+	}
+}
