@@ -745,6 +745,7 @@ namespace Dundas.Gauges.Wizard
                             // back. The stream is rewound so the same snapshot can be read again
                             // on Cancel.
                             Size tempSize = gaugeContainer.Size;
+                            _stream.Seek(0, SeekOrigin.Begin);
                             gaugeContainer.Serializer.Load(_stream);
                             gaugeContainer.Size = tempSize;
                             _stream.Seek(0, SeekOrigin.Begin);
@@ -838,6 +839,7 @@ namespace Dundas.Gauges.Wizard
                             "HelpProvider";
 
 						gaugeContainer.Serializer.Save(stream);
+						stream.Seek(0, SeekOrigin.Begin);
 					}
 					if (stream != null && stream.CanRead)
 					{
