@@ -30,7 +30,7 @@ namespace Dundas.Gauges.Wizard
         internal CustomLabelCollection(NamedElement parent, CommonElements common)
             : base(parent, common)
 		{
-			m_baseType = typeof(CustomLabel);
+			elementType = typeof(CustomLabel);
 		}
 
 		// Add new custom label and retreives reference to it

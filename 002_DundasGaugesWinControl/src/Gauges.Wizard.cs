@@ -22,31 +22,22 @@ namespace Dundas.Gauges.WinControl
 			get { return new RectangleF(Location.X, Location.Y, Size.Width, Size.Height); }
 			set { Location.X = value.X; Location.Y = value.Y; Size.Width = value.Width; Size.Height = value.Height; }
 		}
-		private BackFrame _backFrame = default(BackFrame); public BackFrame BackFrame { get { return _backFrame; } set { _backFrame = value; Invalidate(); } }
 		private bool _clipContent = false; public bool ClipContent { get { return _clipContent; } set { _clipContent = value; Invalidate(); } }
-		private GaugeLocation _location = default(GaugeLocation); public GaugeLocation Location { get { return _location; } set { _location = value; Invalidate(); } }
-		private string _parent = string.Empty; public string Parent { get { return _parent; } set { _parent = value; Invalidate(); } }
-		private GaugeSize _size = default(GaugeSize); public GaugeSize Size { get { return _size; } set { _size = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
 	public partial class BackFrame
 	{
-		private Color _backColor = Color.Empty; public Color BackColor { get { return _backColor; } set { _backColor = value; Invalidate(); } }
 		private Color _backGradientEndColor = Color.Empty; public Color BackGradientEndColor { get { return _backGradientEndColor; } set { _backGradientEndColor = value; Invalidate(); } }
 		private GradientType _backGradientType = default(GradientType); public GradientType BackGradientType { get { return _backGradientType; } set { _backGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _backHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle BackHatchStyle { get { return _backHatchStyle; } set { _backHatchStyle = value; Invalidate(); } }
-		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
 		private bool _clipImage = false; public bool ClipImage { get { return _clipImage; } set { _clipImage = value; Invalidate(); } }
-		private Color _frameColor = Color.Empty; public Color FrameColor { get { return _frameColor; } set { _frameColor = value; Invalidate(); } }
 		private Color _frameGradientEndColor = Color.Empty; public Color FrameGradientEndColor { get { return _frameGradientEndColor; } set { _frameGradientEndColor = value; Invalidate(); } }
 		private GradientType _frameGradientType = default(GradientType); public GradientType FrameGradientType { get { return _frameGradientType; } set { _frameGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _frameHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FrameHatchStyle { get { return _frameHatchStyle; } set { _frameHatchStyle = value; Invalidate(); } }
-		private float _frameWidth = 0f; public float FrameWidth { get { return _frameWidth; } set { _frameWidth = value; Invalidate(); } }
 		private GlassEffect _glassEffect = default(GlassEffect); public GlassEffect GlassEffect { get { return _glassEffect; } set { _glassEffect = value; Invalidate(); } }
 		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }

@@ -9,7 +9,6 @@ namespace Dundas.Gauges.WinControl
 {
 	public partial class NumericIndicator
 	{
-		private Color _backColor = Color.Empty; public Color BackColor { get { return _backColor; } set { _backColor = value; Invalidate(); } }
 		private Color _backGradientEndColor = Color.Empty; public Color BackGradientEndColor { get { return _backGradientEndColor; } set { _backGradientEndColor = value; Invalidate(); } }
 		private GradientType _backGradientType = default(GradientType); public GradientType BackGradientType { get { return _backGradientType; } set { _backGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _backHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle BackHatchStyle { get { return _backHatchStyle; } set { _backHatchStyle = value; Invalidate(); } }
@@ -19,9 +18,6 @@ namespace Dundas.Gauges.WinControl
 		private bool _dampeningEnabled = false; public bool DampeningEnabled { get { return _dampeningEnabled; } set { _dampeningEnabled = value; Invalidate(); } }
 		private double _dampeningSweepTime = 0d; public double DampeningSweepTime { get { return _dampeningSweepTime; } set { _dampeningSweepTime = value; Invalidate(); } }
 		private Color _decimalColor = Color.Empty; public Color DecimalColor { get { return _decimalColor; } set { _decimalColor = value; Invalidate(); } }
-		private int _decimals = 0; public int Decimals { get { return _decimals; } set { _decimals = value; Invalidate(); } }
-		private Color _digitColor = Color.Empty; public Color DigitColor { get { return _digitColor; } set { _digitColor = value; Invalidate(); } }
-		private int _digits = 0; public int Digits { get { return _digits; } set { _digits = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
 		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
@@ -40,15 +36,11 @@ namespace Dundas.Gauges.WinControl
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _showDecimalPoint = false; public bool ShowDecimalPoint { get { return _showDecimalPoint; } set { _showDecimalPoint = value; Invalidate(); } }
 		private bool _showLeadingZeros = false; public bool ShowLeadingZeros { get { return _showLeadingZeros; } set { _showLeadingZeros = value; Invalidate(); } }
-		private ShowSign _showSign = default(ShowSign); public ShowSign ShowSign { get { return _showSign; } set { _showSign = value; Invalidate(); } }
-		private GaugeSize _size = default(GaugeSize); public GaugeSize Size { get { return _size; } set { _size = value; Invalidate(); } }
 		private bool _snappingEnabled = false; public bool SnappingEnabled { get { return _snappingEnabled; } set { _snappingEnabled = value; Invalidate(); } }
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
-		private NumericIndicatorStyle _style = default(NumericIndicatorStyle); public NumericIndicatorStyle Style { get { return _style; } set { _style = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private ValueLink _valueLinkSupport; public ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } set { _valueLinkSupport = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
@@ -67,18 +59,12 @@ namespace Dundas.Gauges.WinControl
 		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private float _imageTransparency = 0f; public float ImageTransparency { get { return _imageTransparency; } set { _imageTransparency = value; Invalidate(); } }
-		private GaugeLocation _location = default(GaugeLocation); public GaugeLocation Location { get { return _location; } set { _location = value; Invalidate(); } }
-		private string _parent = string.Empty; public string Parent { get { return _parent; } set { _parent = value; Invalidate(); } }
 		private NamedElement _parentObject = default(NamedElement); public NamedElement ParentObject { get { return _parentObject; } set { _parentObject = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
-		private GaugeSize _size = default(GaugeSize); public GaugeSize Size { get { return _size; } set { _size = value; Invalidate(); } }
-		private StateCollection _states = default(StateCollection); public StateCollection States { get { return _states; } set { _states = value; Invalidate(); } }
-		private StateIndicatorStyle _style = default(StateIndicatorStyle); public StateIndicatorStyle Style { get { return _style; } set { _style = value; Invalidate(); } }
 		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
@@ -87,17 +73,12 @@ namespace Dundas.Gauges.WinControl
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
-		private double _endValue = 0d; public double EndValue { get { return _endValue; } set { _endValue = value; Invalidate(); } }
-		private Color _fillColor = Color.Empty; public Color FillColor { get { return _fillColor; } set { _fillColor = value; Invalidate(); } }
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
-		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private NamedElement _parentElement = default(NamedElement); public NamedElement ParentElement { get { return _parentElement; } set { _parentElement = value; Invalidate(); } }
-		private double _startValue = 0d; public double StartValue { get { return _startValue; } set { _startValue = value; Invalidate(); } }
-		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 		private double _triggerDelay = 0d; public double TriggerDelay { get { return _triggerDelay; } set { _triggerDelay = value; Invalidate(); } }
 		private PeriodType _triggerDelayType = default(PeriodType); public PeriodType TriggerDelayType { get { return _triggerDelayType; } set { _triggerDelayType = value; Invalidate(); } }
 	}
@@ -105,7 +86,6 @@ namespace Dundas.Gauges.WinControl
 	public partial class GaugeLabel
 	{
 		private float _angle = 0f; public float Angle { get { return _angle; } set { _angle = value; Invalidate(); } }
-		private Color _backColor = Color.Empty; public Color BackColor { get { return _backColor; } set { _backColor = value; Invalidate(); } }
 		private Color _backGradientEndColor = Color.Empty; public Color BackGradientEndColor { get { return _backGradientEndColor; } set { _backGradientEndColor = value; Invalidate(); } }
 		private GradientType _backGradientType = default(GradientType); public GradientType BackGradientType { get { return _backGradientType; } set { _backGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _backHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle BackHatchStyle { get { return _backHatchStyle; } set { _backHatchStyle = value; Invalidate(); } }
@@ -113,35 +93,24 @@ namespace Dundas.Gauges.WinControl
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
-		private CommonElements _commonElements = default(CommonElements); public CommonElements CommonElements { get { return _commonElements; } set { _commonElements = value; Invalidate(); } }
-		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
+		private CommonElements _commonElements = default(CommonElements); internal CommonElements CommonElements { get { return _commonElements; } set { _commonElements = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
 		private NamedElement _parentObject = default(NamedElement); public NamedElement ParentObject { get { return _parentObject; } set { _parentObject = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
-		private GaugeSize _size = default(GaugeSize); public GaugeSize Size { get { return _size; } set { _size = value; Invalidate(); } }
-		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 		private ContentAlignment _textAlignment = default(ContentAlignment); public ContentAlignment TextAlignment { get { return _textAlignment; } set { _textAlignment = value; Invalidate(); } }
-		private Color _textColor = Color.Empty; public Color TextColor { get { return _textColor; } set { _textColor = value; Invalidate(); } }
 		private int _textShadowOffset = 0; public int TextShadowOffset { get { return _textShadowOffset; } set { _textShadowOffset = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
 	public partial class GaugeImage
 	{
 		private float _angle = 0f; public float Angle { get { return _angle; } set { _angle = value; Invalidate(); } }
-		private bool _defaultValues = false; public bool DefaultValues { get { return _defaultValues; } set { _defaultValues = value; Invalidate(); } }
-		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
-		private GaugeLocation _location = default(GaugeLocation); public GaugeLocation Location { get { return _location; } set { _location = value; Invalidate(); } }
-		private string _parent = string.Empty; public string Parent { get { return _parent; } set { _parent = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
-		private GaugeSize _size = default(GaugeSize); public GaugeSize Size { get { return _size; } set { _size = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private float _transparency = 0f; public float Transparency { get { return _transparency; } set { _transparency = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 }

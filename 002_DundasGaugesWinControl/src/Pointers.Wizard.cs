@@ -16,7 +16,6 @@ namespace Dundas.Gauges.WinControl
 		private bool _dampeningEnabled = false; public bool DampeningEnabled { get { return _dampeningEnabled; } set { _dampeningEnabled = value; Invalidate(); } }
 		private double _dampeningSweepTime = 0d; public double DampeningSweepTime { get { return _dampeningSweepTime; } set { _dampeningSweepTime = value; Invalidate(); } }
 		private float _distanceFromScale = 0f; public float DistanceFromScale { get { return _distanceFromScale; } set { _distanceFromScale = value; Invalidate(); } }
-		private Color _fillColor = Color.Empty; public Color FillColor { get { return _fillColor; } set { _fillColor = value; Invalidate(); } }
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
@@ -25,15 +24,12 @@ namespace Dundas.Gauges.WinControl
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private float _markerLength = 0f; public float MarkerLength { get { return _markerLength; } set { _markerLength = value; Invalidate(); } }
 		private MarkerStyle _markerStyle = default(MarkerStyle); public MarkerStyle MarkerStyle { get { return _markerStyle; } set { _markerStyle = value; Invalidate(); } }
-		private string _scaleName = string.Empty; public string ScaleName { get { return _scaleName; } set { _scaleName = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _snappingEnabled = false; public bool SnappingEnabled { get { return _snappingEnabled; } set { _snappingEnabled = value; Invalidate(); } }
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private ValueLink _valueBinding; public ValueLink ValueBinding { get { if (_valueBinding == null) _valueBinding = new ValueLink(this); return _valueBinding; } set { _valueBinding = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
-		private float _width = 0f; public float Width { get { return _width; } set { _width = value; Invalidate(); } }
 	}
 
 	public partial class CircularPointer
@@ -50,16 +46,13 @@ namespace Dundas.Gauges.WinControl
 		private bool _capReflection = false; public bool CapReflection { get { return _capReflection; } set { _capReflection = value; Invalidate(); } }
 		private bool _capVisible = false; public bool CapVisible { get { return _capVisible; } set { _capVisible = value; Invalidate(); } }
 		private float _capWidth = 0f; public float CapWidth { get { return _capWidth; } set { _capWidth = value; Invalidate(); } }
-		private Cursor _cursor = Cursors.Default; public Cursor Cursor { get { return _cursor; } set { _cursor = value; Invalidate(); } }
 		private NeedleStyle _needleStyle = default(NeedleStyle); public NeedleStyle NeedleStyle { get { return _needleStyle; } set { _needleStyle = value; Invalidate(); } }
 		private Placement _placement = default(Placement); public Placement Placement { get { return _placement; } set { _placement = value; Invalidate(); } }
-		private CircularPointerType _type = default(CircularPointerType); public CircularPointerType Type { get { return _type; } set { _type = value; Invalidate(); } }
 	}
 
 	public partial class LinearPointer
 	{
 		internal new LinearGauge GetGauge() { return (LinearGauge)base.GetGauge(); }
-		private Cursor _cursor = Cursors.Default; public Cursor Cursor { get { return _cursor; } set { _cursor = value; Invalidate(); } }
 		private Placement _placement = default(Placement); public Placement Placement { get { return _placement; } set { _placement = value; Invalidate(); } }
 		private Color _thermometerBackColor = Color.Empty; public Color ThermometerBackColor { get { return _thermometerBackColor; } set { _thermometerBackColor = value; Invalidate(); } }
 		private Color _thermometerBackGradientEndColor = Color.Empty; public Color ThermometerBackGradientEndColor { get { return _thermometerBackGradientEndColor; } set { _thermometerBackGradientEndColor = value; Invalidate(); } }
@@ -68,6 +61,5 @@ namespace Dundas.Gauges.WinControl
 		private float _thermometerBulbOffset = 0f; public float ThermometerBulbOffset { get { return _thermometerBulbOffset; } set { _thermometerBulbOffset = value; Invalidate(); } }
 		private float _thermometerBulbSize = 0f; public float ThermometerBulbSize { get { return _thermometerBulbSize; } set { _thermometerBulbSize = value; Invalidate(); } }
 		private ThermometerStyle _thermometerStyle = default(ThermometerStyle); public ThermometerStyle ThermometerStyle { get { return _thermometerStyle; } set { _thermometerStyle = value; Invalidate(); } }
-		private LinearPointerType _type = default(LinearPointerType); public LinearPointerType Type { get { return _type; } set { _type = value; Invalidate(); } }
 	}
 }

@@ -13,9 +13,6 @@ namespace Dundas.Gauges.WinControl
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
 		private float _distanceFromScale = 0f; public float DistanceFromScale { get { return _distanceFromScale; } set { _distanceFromScale = value; Invalidate(); } }
-		private double _endValue = 0d; public double EndValue { get { return _endValue; } set { _endValue = value; Invalidate(); } }
-		private float _endWidth = 0f; public float EndWidth { get { return _endWidth; } set { _endWidth = value; Invalidate(); } }
-		private Color _fillColor = Color.Empty; public Color FillColor { get { return _fillColor; } set { _fillColor = value; Invalidate(); } }
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private RangeGradientType _fillGradientType = default(RangeGradientType); public RangeGradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
@@ -25,12 +22,8 @@ namespace Dundas.Gauges.WinControl
 		private double _inRangeTimeout = 0d; public double InRangeTimeout { get { return _inRangeTimeout; } set { _inRangeTimeout = value; Invalidate(); } }
 		private PeriodType _inRangeTimeoutType = default(PeriodType); public PeriodType InRangeTimeoutType { get { return _inRangeTimeoutType; } set { _inRangeTimeoutType = value; Invalidate(); } }
 		private Placement _placement = default(Placement); public Placement Placement { get { return _placement; } set { _placement = value; Invalidate(); } }
-		private string _scaleName = string.Empty; public string ScaleName { get { return _scaleName; } set { _scaleName = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
-		private double _startValue = 0d; public double StartValue { get { return _startValue; } set { _startValue = value; Invalidate(); } }
-		private float _startWidth = 0f; public float StartWidth { get { return _startWidth; } set { _startWidth = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
 	}
 
 	public partial class CircularRange

@@ -17,21 +17,16 @@ namespace Dundas.Gauges.WinControl
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
-		private Color _fillColor = Color.Empty; public Color FillColor { get { return _fillColor; } set { _fillColor = value; Invalidate(); } }
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
-		private double _interval = 0d; public double Interval { get { return _interval; } set { _interval = value; Invalidate(); } }
 		private double _intervalOffset = 0d; public double IntervalOffset { get { return _intervalOffset; } set { _intervalOffset = value; Invalidate(); } }
 		private bool _logarithmic = false; public bool Logarithmic { get { return _logarithmic; } set { _logarithmic = value; Invalidate(); } }
 		private double _logarithmicBase = 0d; public double LogarithmicBase { get { return _logarithmicBase; } set { _logarithmicBase = value; Invalidate(); } }
 		private double _multiplier = 0d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }
-		private bool _reversed = false; public bool Reversed { get { return _reversed; } set { _reversed = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _tickMarksOnTop = false; public bool TickMarksOnTop { get { return _tickMarksOnTop; } set { _tickMarksOnTop = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private bool _visible = false; public bool Visible { get { return _visible; } set { _visible = value; Invalidate(); } }
-		private float _width = 0f; public float Width { get { return _width; } set { _width = value; Invalidate(); } }
 	}
 
 	public partial class CircularScale
@@ -43,22 +38,16 @@ namespace Dundas.Gauges.WinControl
 		private CircularSpecialPosition _maximumPin; public CircularSpecialPosition MaximumPin { get { if (_maximumPin == null) _maximumPin = new CircularSpecialPosition(this); return _maximumPin; } set { _maximumPin = value; Invalidate(); } }
 		private CircularSpecialPosition _minimumPin; public CircularSpecialPosition MinimumPin { get { if (_minimumPin == null) _minimumPin = new CircularSpecialPosition(this); return _minimumPin; } set { _minimumPin = value; Invalidate(); } }
 		private CircularMinorTickMark _minorTickMark; public CircularMinorTickMark MinorTickMark { get { if (_minorTickMark == null) _minorTickMark = new CircularMinorTickMark(this); return _minorTickMark; } set { _minorTickMark = value; Invalidate(); } }
-		private float _radius = 0f; public float Radius { get { return _radius; } set { _radius = value; Invalidate(); } }
-		private float _startAngle = 0f; public float StartAngle { get { return _startAngle; } set { _startAngle = value; Invalidate(); } }
-		private float _sweepAngle = 0f; public float SweepAngle { get { return _sweepAngle; } set { _sweepAngle = value; Invalidate(); } }
 	}
 
 	public partial class LinearScale
 	{
 		internal LinearGauge GetGauge() { return Collection != null ? Collection.Parent as LinearGauge : null; }
 		private CustomLabelCollection _customLabels; public CustomLabelCollection CustomLabels { get { if (_customLabels == null) _customLabels = new CustomLabelCollection(this, null); return _customLabels; } set { _customLabels = value; Invalidate(); } }
-		private float _endMargin = 0f; public float EndMargin { get { return _endMargin; } set { _endMargin = value; Invalidate(); } }
 		private LinearLabelStyle _labelStyle; public LinearLabelStyle LabelStyle { get { if (_labelStyle == null) _labelStyle = new LinearLabelStyle(this); return _labelStyle; } set { _labelStyle = value; Invalidate(); } }
 		private LinearMajorTickMark _majorTickMark; public LinearMajorTickMark MajorTickMark { get { if (_majorTickMark == null) _majorTickMark = new LinearMajorTickMark(this); return _majorTickMark; } set { _majorTickMark = value; Invalidate(); } }
 		private LinearSpecialPosition _maximumPin; public LinearSpecialPosition MaximumPin { get { if (_maximumPin == null) _maximumPin = new LinearSpecialPosition(this); return _maximumPin; } set { _maximumPin = value; Invalidate(); } }
 		private LinearSpecialPosition _minimumPin; public LinearSpecialPosition MinimumPin { get { if (_minimumPin == null) _minimumPin = new LinearSpecialPosition(this); return _minimumPin; } set { _minimumPin = value; Invalidate(); } }
 		private LinearMinorTickMark _minorTickMark; public LinearMinorTickMark MinorTickMark { get { if (_minorTickMark == null) _minorTickMark = new LinearMinorTickMark(this); return _minorTickMark; } set { _minorTickMark = value; Invalidate(); } }
-		private float _position = 0f; public float Position { get { return _position; } set { _position = value; Invalidate(); } }
-		private float _startMargin = 0f; public float StartMargin { get { return _startMargin; } set { _startMargin = value; Invalidate(); } }
 	}
 }

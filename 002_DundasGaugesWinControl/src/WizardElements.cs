@@ -147,7 +147,6 @@ namespace Dundas.Gauges.WinControl
 		private Color _markerFillGradientEndColor = Color.White; public Color MarkerFillGradientEndColor { get { return _markerFillGradientEndColor; } set { _markerFillGradientEndColor = value; Invalidate(); } }
 		private GradientType _markerFillGradientType = default(GradientType); public GradientType MarkerFillGradientType { get { return _markerFillGradientType; } set { _markerFillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _markerFillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle MarkerFillHatchStyle { get { return _markerFillHatchStyle; } set { _markerFillHatchStyle = value; Invalidate(); } }
-		private float _markerLength = 20f; public float MarkerLength { get { return _markerLength; } set { _markerLength = value; Invalidate(); } }
 		private float _markerPosition = 36f; public float MarkerPosition { get { return _markerPosition; } set { _markerPosition = value; Invalidate(); } }
 		private bool _markerRotateGradient = false; public bool MarkerRotateGradient { get { return _markerRotateGradient; } set { _markerRotateGradient = value; Invalidate(); } }
 		private float _markerWidth = 8f; public float MarkerWidth { get { return _markerWidth; } set { _markerWidth = value; Invalidate(); } }
@@ -158,18 +157,23 @@ namespace Dundas.Gauges.WinControl
 
 	public partial class CalculatedValue : ValueBase
 	{
+		/// <summary>
+		/// The collection that holds this value and the input value that owns it.
+		/// </summary>
+		internal NamedCollection OwnerCollection { get { return Collection; } }
+		internal NamedElement ParentElement { get { return Collection != null ? Collection.Parent : null; } }
 		private string _baseValueName = string.Empty; public string BaseValueName { get { return _baseValueName; } set { _baseValueName = value; Invalidate(); } }
 		private long _period = 10; public long Period { get { return _period; } set { _period = value; Invalidate(); } }
 		private DurationType _periodType = DurationType.Seconds; public DurationType PeriodType { get { return _periodType; } set { _periodType = value; Invalidate(); } }
 		private double _refreshRate = 1d; public double RefreshRate { get { return _refreshRate; } set { _refreshRate = value; Invalidate(); } }
-		private PeriodType _refreshRateType = PeriodType.Seconds; public PeriodType RefreshRateType { get { return _refreshRateType; } set { _refreshRateType = value; Invalidate(); } }
+		private PeriodType _refreshRateType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType RefreshRateType { get { return _refreshRateType; } set { _refreshRateType = value; Invalidate(); } }
 	}
 
 	public partial class CalculatedValueIntegral : CalculatedValue
 	{
 		private double _integralBase = 0d; public double IntegralBase { get { return _integralBase; } set { _integralBase = value; Invalidate(); } }
 		private double _integralInterval = 1d; public double IntegralInterval { get { return _integralInterval; } set { _integralInterval = value; Invalidate(); } }
-		private PeriodType _integralIntervalType = PeriodType.Seconds; public PeriodType IntegralIntervalType { get { return _integralIntervalType; } set { _integralIntervalType = value; Invalidate(); } }
+		private PeriodType _integralIntervalType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType IntegralIntervalType { get { return _integralIntervalType; } set { _integralIntervalType = value; Invalidate(); } }
 	}
 
 	public partial class CalculatedValueLinear : CalculatedValue
@@ -181,7 +185,7 @@ namespace Dundas.Gauges.WinControl
 	public partial class CalculatedValueRateOfChange : CalculatedValue
 	{
 		private double _rateOfChangePeriod = 1d; public double RateOfChangePeriod { get { return _rateOfChangePeriod; } set { _rateOfChangePeriod = value; Invalidate(); } }
-		private PeriodType _rateOfChangePeriodType = PeriodType.Seconds; public PeriodType RateOfChangePeriodType { get { return _rateOfChangePeriodType; } set { _rateOfChangePeriodType = value; Invalidate(); } }
+		private PeriodType _rateOfChangePeriodType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType RateOfChangePeriodType { get { return _rateOfChangePeriodType; } set { _rateOfChangePeriodType = value; Invalidate(); } }
 	}
 
 	public partial class NumericRange : NamedElement
@@ -190,7 +194,7 @@ namespace Dundas.Gauges.WinControl
 		private Color _digitColor = Color.OrangeRed; public Color DigitColor { get { return _digitColor; } set { _digitColor = value; Invalidate(); } }
 		private double _endValue = 100d; public double EndValue { get { return _endValue; } set { _endValue = value; Invalidate(); } }
 		private double _inRangeTimeout = 0d; public double InRangeTimeout { get { return _inRangeTimeout; } set { _inRangeTimeout = value; Invalidate(); } }
-		private PeriodType _inRangeTimeoutType = PeriodType.Seconds; public PeriodType InRangeTimeoutType { get { return _inRangeTimeoutType; } set { _inRangeTimeoutType = value; Invalidate(); } }
+		private PeriodType _inRangeTimeoutType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType InRangeTimeoutType { get { return _inRangeTimeoutType; } set { _inRangeTimeoutType = value; Invalidate(); } }
 		private double _startValue = 70d; public double StartValue { get { return _startValue; } set { _startValue = value; Invalidate(); } }
 	}
 
