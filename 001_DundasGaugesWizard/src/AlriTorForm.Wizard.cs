@@ -42,9 +42,9 @@ namespace Dundas.Gauges.Wizard
 			if (name.StartsWith("StepPage"))
 				className = StepPages[int.Parse(name.Substring(8)) - 1][0];
 			foreach (string[] pages in StepPages)
-				foreach (string page in pages)
-					if (string.Compare(page, name, true) == 0)
-						className = page;
+				foreach (string pageName in pages)
+					if (string.Compare(pageName, name, true) == 0)
+						className = pageName;
 			if (className == null && tab != null && _substepButtons != null)
 			{
 				string[] family = StepPages[Array.IndexOf(_stepButtons, _overControlButton)];
@@ -55,7 +55,7 @@ namespace Dundas.Gauges.Wizard
 			if (className == null)
 				return null;
 			UserControl page = (UserControl)GetType().Assembly.CreateInstance("Dundas.Gauges.Wizard." + className);
-			if (_xDivider != 1 || _yDivider != 1)
+			if (page != null && (_xDivider != 1 || _yDivider != 1))
 				page.Scale(_xDivider, _yDivider);
 			return page;
 		}
@@ -96,5 +96,17 @@ namespace Dundas.Gauges.Wizard
 		internal static string kAutoScale = "AutoScaleWizard";
 
 		internal static bool isWizardVersion64Bit = IntPtr.Size == 8;
+
+		/// <summary>
+		/// Mono throws on a null region (the buttons have none) where .NET repaints the whole
+		/// form; this repaints the whole form then.
+		/// </summary>
+		internal new void Invalidate(System.Drawing.Region region, bool invalidateChildren)
+		{
+			if (region == null)
+				base.Invalidate(invalidateChildren);
+			else
+				base.Invalidate(region, invalidateChildren);
+		}
 	}
 }

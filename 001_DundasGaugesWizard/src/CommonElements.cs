@@ -12,7 +12,7 @@ using Dundas.Gauges.WinControl;
 
 namespace Dundas.Gauges.Wizard
 {
-	internal class CommonElements
+	internal partial class CommonElements
 	{
         #region Private Fields
 

@@ -6,8 +6,6 @@ namespace Dundas.Gauges.Wizard
 
 	public partial class StepGauges
 	{
-		AlriTorForm mainForm;
-		GaugeContainer gaugeContainer;
 
 		/// <summary>
 		/// Starts dragging the one selected gauge when it is pressed in the preview; the wizard

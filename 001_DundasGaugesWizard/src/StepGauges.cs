@@ -413,7 +413,7 @@ namespace Dundas.Gauges.Wizard
                     {
                         // The parent is matched by its name, so two gauges sharing a name select
                         // the first match.
-                        string parent = firstGauge.ParentObject.Common.Name;
+                        string parent = firstGauge.ParentObject.GetParentItemName();
                         int index = this.uiParentComboBox.Items.IndexOf(parent);
                         // Index 0 is "[none]" and -1 means the name was not found; in both cases
                         // the current selection is left unchanged.

@@ -565,7 +565,7 @@ namespace Dundas.Gauges.Wizard
 
 					if (si.ValueSource.Length > 0)
 					{
-						IValueProvider valueProvider = si.Value.GetProvider();
+						IValueProvider valueProvider = si.ValueLinkSupport.GetProvider();
 						if (valueProvider != null)
 						{
 							string valueProviderName = valueProvider.GetValueProviderName();

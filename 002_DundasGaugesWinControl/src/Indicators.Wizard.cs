@@ -27,7 +27,7 @@ namespace Dundas.Gauges.WinControl
 		private double _multiplier = 0d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }
 		private string _offString = string.Empty; public string OffString { get { return _offString; } set { _offString = value; Invalidate(); } }
 		private string _outOfRangeString = string.Empty; public string OutOfRangeString { get { return _outOfRangeString; } set { _outOfRangeString = value; Invalidate(); } }
-		private NamedElement _parentObject = default(NamedElement); public NamedElement ParentObject { get { return _parentObject; } set { _parentObject = value; Invalidate(); } }
+		
 		private NumericRangeCollection _ranges; public NumericRangeCollection Ranges { get { if (_ranges == null) _ranges = new NumericRangeCollection(this, null); return _ranges; } set { _ranges = value; Invalidate(); } }
 		private float _refreshRate = 0f; public float RefreshRate { get { return _refreshRate; } set { _refreshRate = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
@@ -46,6 +46,7 @@ namespace Dundas.Gauges.WinControl
 
 	public partial class StateIndicator
 	{
+		private ValueLink _valueLinkSupport; public ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } }
 		private float _angle = 0f; public float Angle { get { return _angle; } set { _angle = value; Invalidate(); } }
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
@@ -59,7 +60,7 @@ namespace Dundas.Gauges.WinControl
 		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
 		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private float _imageTransparency = 0f; public float ImageTransparency { get { return _imageTransparency; } set { _imageTransparency = value; Invalidate(); } }
-		private NamedElement _parentObject = default(NamedElement); public NamedElement ParentObject { get { return _parentObject; } set { _parentObject = value; Invalidate(); } }
+		
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
@@ -95,7 +96,7 @@ namespace Dundas.Gauges.WinControl
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
 		private CommonElements _commonElements = default(CommonElements); internal CommonElements CommonElements { get { return _commonElements; } set { _commonElements = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
-		private NamedElement _parentObject = default(NamedElement); public NamedElement ParentObject { get { return _parentObject; } set { _parentObject = value; Invalidate(); } }
+		
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private ContentAlignment _textAlignment = default(ContentAlignment); public ContentAlignment TextAlignment { get { return _textAlignment; } set { _textAlignment = value; Invalidate(); } }
 		private int _textShadowOffset = 0; public int TextShadowOffset { get { return _textShadowOffset; } set { _textShadowOffset = value; Invalidate(); } }
