@@ -17,6 +17,7 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// The location and size together, in percent.
 		/// </summary>
+		[SerializationVisibility(SerializationVisibility.Hidden)]
 		public RectangleF Position
 		{
 			get { return new RectangleF(Location.X, Location.Y, Size.Width, Size.Height); }

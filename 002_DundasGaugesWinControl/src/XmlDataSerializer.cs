@@ -100,8 +100,8 @@ namespace Dundas.Gauges.WinControl
 				return ColorConverter.ConvertToString(null, CultureInfo.InvariantCulture, value);
 			if (value is Image)
 				return ImageToBase64((Image)value);
-			if (value is Size)
-				return SizeConverter.ConvertToString(null, CultureInfo.InvariantCulture, value);
+			if (value is Size || value is Point)
+				return TypeDescriptor.GetConverter(value).ConvertToInvariantString(value);
 			if (value is byte)
 				return ((char)(byte)value).ToString();
 			if (value is double)
@@ -229,7 +229,7 @@ namespace Dundas.Gauges.WinControl
 			object sample = property.GetValue(owner, null);
 			if (sample == null && type.IsValueType)
 				sample = Activator.CreateInstance(type);
-			if (sample == null)
+			if (sample == null || sample is Point)
 				return TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
 			return ReadValue(sample, text, null);
 		}
