@@ -179,6 +179,25 @@ namespace Dundas.Gauges.WinControl
 
 			#endregion // Exclude Filter Property
 
+			#region Loading options
+
+			/// <summary>
+			/// Unknown XML attributes and elements are skipped instead of throwing.
+			/// </summary>
+			public bool IgnoreUnknownXmlAttributes { get; set; } = false;
+
+			/// <summary>
+			/// Properties are reset to their defaults before loading.
+			/// </summary>
+			public bool ResetWhenLoading { get; set; } = true;
+
+			/// <summary>
+			/// The serializer works in template creation mode.
+			/// </summary>
+			public bool TemplateMode { get; set; } = false;
+
+			#endregion // Loading options
+
 			#region Include Filter Property
 
 			/// <summary>
@@ -254,7 +273,7 @@ namespace Dundas.Gauges.WinControl
 						// Properties marked Hidden are never reset, whatever the filters say.
 						SerializationVisibilityAttribute propAttrib = (SerializationVisibilityAttribute)propDesc.Attributes[typeof(SerializationVisibilityAttribute)];
 						if(propAttrib != null)
-							if(propAttrib.Visibility == SerializationVisibility.Hidden)
+							if(propAttrib.SerializationVisibility == SerializationVisibility.Hidden)
 								continue;
 					}
 
@@ -569,8 +588,8 @@ namespace Dundas.Gauges.WinControl
                         // Visibility Attribute forces treatment as a simple value, and Element
                         // forces treatment as a nested object. Other settings fall through to the
                         // type test below.
-                        if (attribute.Visibility == SerializationVisibility.Attribute) return true;
-                        if (attribute.Visibility == SerializationVisibility.Element) return false;
+                        if (attribute.SerializationVisibility == SerializationVisibility.Attribute) return true;
+                        if (attribute.SerializationVisibility == SerializationVisibility.Element) return false;
                     }
                 }
             }
@@ -758,12 +777,14 @@ namespace Dundas.Gauges.WinControl
             // Empty string
             if (propertyNames.Length > 0)
             {
-                // Each comma-separated entry must be "Type.Property". A trailing comma or a
-                // doubled comma yields an entry without a dot, and that throws below.
+                // Each comma-separated entry is "Type.Property", or a bare "Property" of any type
+                // (the Appearance content lists bare names). A trailing comma or a doubled comma
+                // yields an empty property name, and that throws below.
                 string[] namesCollection = propertyNames.Split(',');
 
-                foreach (string name in namesCollection)
+                foreach (string entry in namesCollection)
                 {
+                    string name = entry.IndexOf('.') == -1 ? "*." + entry : entry;
                     WildcardRule type = new WildcardRule();
                     WildcardRule propName = new WildcardRule();
 
