@@ -1,8 +1,12 @@
 // Stands in for Rs232, the Win32 serial-port class that EvteTo uses for the COM-port interface and the
 // wideband input. It hands on to System.IO.Ports.SerialPort. Port number n opens the device that the
 // setting EVTETO_COM<n> (an environment variable) names, e.g. EVTETO_COM1=/dev/pts/3 for one end of a
-// socat pseudo-terminal pair; without it, /dev/ttyS<n-1>.
+// socat pseudo-terminal pair; without it, /dev/ttyS<n-1>. Mono's SerialPort cannot open a pseudo-terminal
+// (it fails to set DTR, which such a device lacks), so a device that it refuses is read and written as a
+// plain file instead, with a thread that gathers the bytes that come in.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
@@ -21,6 +25,8 @@ namespace EvteTo
         public event CommEventHandler CommEvent;
 
         private SerialPort port;
+        private FileStream pty;
+        private readonly Queue<byte> ptyInput = new Queue<byte>();
         private Timer poll;
 
         public int Port { get; set; } = 1;
@@ -34,8 +40,11 @@ namespace EvteTo
         public byte[] InputStream { get; private set; } = new byte[0];
         public string InputStreamString => Encoding.ASCII.GetString(InputStream);
 
-        public bool IsOpen => port != null && port.IsOpen;
-        public int InBufferCount => port.BytesToRead;
+        public bool IsOpen => port != null ? port.IsOpen : pty != null;
+        public int InBufferCount
+        {
+            get { if (port != null) return port.BytesToRead; lock (ptyInput) return ptyInput.Count; }
+        }
 
         public static string DevicePath(int portNumber) =>
             Environment.GetEnvironmentVariable("EVTETO_COM" + portNumber) ?? "/dev/ttyS" + (portNumber - 1);
@@ -45,20 +54,48 @@ namespace EvteTo
             port = new SerialPort(DevicePath(Port), BaudRate, System.IO.Ports.Parity.None, DataBit, StopBits.One);
             port.ReadTimeout = Timeout;
             port.WriteTimeout = Timeout;
-            port.Open();
+            try
+            {
+                port.Open();
+            }
+            catch (IOException)
+            {
+                port = null;
+                pty = new FileStream(DevicePath(Port), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                FileStream stream = pty;
+                Thread reader = new Thread(() =>
+                {
+                    byte[] buffer = new byte[256];
+                    try
+                    {
+                        for (int n; (n = stream.Read(buffer, 0, buffer.Length)) > 0;)
+                            lock (ptyInput)
+                            {
+                                for (int i = 0; i < n; i++) ptyInput.Enqueue(buffer[i]);
+                                Monitor.PulseAll(ptyInput);
+                            }
+                    }
+                    catch (Exception) { } // the file was closed
+                });
+                reader.IsBackground = true;
+                reader.Start();
+            }
         }
 
         public void Close()
         {
             DisableEvents();
             if (port != null) port.Close();
+            if (pty != null) pty.Close();
+            pty = null;
         }
 
         public void Write(string data)
         {
             byte[] bytes = new byte[data.Length];
             for (int i = 0; i < data.Length; i++) bytes[i] = (byte)data[i];
-            port.Write(bytes, 0, bytes.Length);
+            if (port != null) port.Write(bytes, 0, bytes.Length);
+            else pty.Write(bytes, 0, bytes.Length);
         }
 
         // Reads up to the given number of bytes, waiting at most Timeout for each; returns how many came.
@@ -66,24 +103,37 @@ namespace EvteTo
         {
             byte[] buffer = new byte[bytes];
             int received = 0;
-            try
+            if (port != null)
             {
-                while (received < bytes) received += port.Read(buffer, received, bytes - received);
+                try
+                {
+                    while (received < bytes) received += port.Read(buffer, received, bytes - received);
+                }
+                catch (TimeoutException) { }
             }
-            catch (TimeoutException) { }
+            else
+                lock (ptyInput)
+                    while (received < bytes && (ptyInput.Count > 0 || Monitor.Wait(ptyInput, Timeout)))
+                        buffer[received++] = ptyInput.Dequeue();
             Array.Resize(ref buffer, received);
             InputStream = buffer;
             return received;
         }
 
-        public void SetBreak() => port.BreakState = true;
-        public void ClearBreak() => port.BreakState = false;
-        public void ClearInputBuffer() => port.DiscardInBuffer();
+        // A pseudo-terminal has no break line.
+        public void SetBreak() { if (port != null) port.BreakState = true; }
+        public void ClearBreak() { if (port != null) port.BreakState = false; }
+
+        public void ClearInputBuffer()
+        {
+            if (port != null) port.DiscardInBuffer();
+            lock (ptyInput) ptyInput.Clear();
+        }
 
         public void PurgeBuffer(PurgeBuffers mode)
         {
-            if ((mode & PurgeBuffers.RXClear) != 0) port.DiscardInBuffer();
-            if ((mode & PurgeBuffers.TxClear) != 0) port.DiscardOutBuffer();
+            if ((mode & PurgeBuffers.RXClear) != 0) ClearInputBuffer();
+            if ((mode & PurgeBuffers.TxClear) != 0 && port != null) port.DiscardOutBuffer();
         }
 
         // SerialPort.DataReceived is never raised by Mono on Linux, so the port is polled instead.
@@ -92,7 +142,7 @@ namespace EvteTo
             if (poll != null) return;
             poll = new Timer(_ =>
             {
-                if (IsOpen && port.BytesToRead > 0 && Read(port.BytesToRead) > 0)
+                if (IsOpen && InBufferCount > 0 && Read(InBufferCount) > 0)
                     CommEvent?.Invoke(this, EventMasks.RXData);
             }, null, 0, 10);
         }
