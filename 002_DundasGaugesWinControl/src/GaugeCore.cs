@@ -223,7 +223,7 @@ namespace Dundas.Gauges.WinControl
 		internal bool PlaybackActive
 		{
 			get { return playbackActive; }
-			set { playbackActive = value; }
+			set { SetPlaybackActive(value); }
 		}
 
 		internal GaugeSettings Settings
@@ -274,10 +274,12 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Reads every input value from the data source.
+		/// Reads every input value from the data source; reset first clears their history.
 		/// </summary>
 		internal void BindData(bool reset)
 		{
+			if (reset)
+				ResetAutoValues();
 			values.DataBindAll();
 		}
 
@@ -311,11 +313,12 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Nothing is calculated automatically outside a paint, so there is nothing to forget
-		/// beyond a repaint.
+		/// Forgets what the values gathered by themselves: every input value's history.
 		/// </summary>
 		internal void ResetAutoValues()
 		{
+			foreach (InputValue value in values)
+				value.History.Clear();
 			Invalidate();
 		}
 

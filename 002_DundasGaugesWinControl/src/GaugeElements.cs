@@ -374,10 +374,7 @@ namespace Dundas.Gauges.WinControl
 			set
 			{
 				if (this.value != value)
-				{
-					this.value = value;
-					Invalidate();
-				}
+					SetPosition(value);
 			}
 		}
 

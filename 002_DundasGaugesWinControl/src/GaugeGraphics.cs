@@ -195,26 +195,6 @@ namespace Dundas.Gauges.WinControl
 		}
 	}
 
-	/// <summary>The arguments of ValueChanged and ValueLimitOverflow.</summary>
-	public class ValueChangedEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of the pointer range and scale events.</summary>
-	public class ValueRangeEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of PlaybackStateChanged.</summary>
-	public class PlaybackStateChangedEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of PointerPositionChange.</summary>
-	public class PointerPositionChangeArg : EventArgs
-	{
-	}
-
 	/// <summary>
 	/// An element whose shape makes up the control's window when BackColor is Transparent.
 	/// </summary>

@@ -362,14 +362,7 @@ namespace Dundas.Gauges.WinControl
 		public double Value
 		{
 			get { return value; }
-			set
-			{
-				if (this.value != value)
-				{
-					this.value = value;
-					Invalidate();
-				}
-			}
+			set { SetValue(value, DateTime.Now); }
 		}
 	}
 
@@ -413,22 +406,27 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Takes Value from the ValueFieldMember of the last row of the data source's table
-		/// (DataMember names it in a DataSet).
+		/// Sets Value to the ValueFieldMember of each row of the data source in turn, as of the
+		/// row's DateFieldMember (now without one), so the rows fill the history. The source is a
+		/// DataView (its rows in view order), a DataTable, or a DataSet whose table DataMember
+		/// names (else its first).
 		/// </summary>
 		internal void DataBind()
 		{
 			object source = GetDataSource();
-			DataTable table = source as DataTable;
-			if (source is DataView)
-				table = ((DataView)source).Table;
+			DataView view = source as DataView;
+			if (source is DataTable)
+				view = ((DataTable)source).DefaultView;
 			else if (source is DataSet && ((DataSet)source).Tables.Count > 0)
-				table = dataMember.Length > 0 ? ((DataSet)source).Tables[dataMember] : ((DataSet)source).Tables[0];
-			if (table != null && valueFieldMember.Length > 0 && table.Rows.Count > 0)
+				view = (dataMember.Length > 0 ? ((DataSet)source).Tables[dataMember] : ((DataSet)source).Tables[0]).DefaultView;
+			if (view == null || valueFieldMember.Length == 0)
+				return;
+			foreach (DataRowView row in view)
 			{
-				object cell = table.Rows[table.Rows.Count - 1][valueFieldMember];
+				object cell = row[valueFieldMember];
+				object date = dateFieldMember.Length > 0 ? row[dateFieldMember] : DBNull.Value;
 				if (cell != DBNull.Value)
-					Value = Convert.ToDouble(cell);
+					SetValue(Convert.ToDouble(cell), date != DBNull.Value ? Convert.ToDateTime(date) : DateTime.Now);
 			}
 		}
 	}

@@ -15,8 +15,9 @@ namespace Dundas.Gauges.WinControl
 	public partial class GaugeBase
 	{
 		/// <summary>
-		/// The location and size together, in percent.
+		/// The location and size together, in percent; saved as Location and Size.
 		/// </summary>
+		[SerializationVisibility(SerializationVisibility.Hidden)]
 		public RectangleF Position
 		{
 			get { return new RectangleF(Location.X, Location.Y, Size.Width, Size.Height); }

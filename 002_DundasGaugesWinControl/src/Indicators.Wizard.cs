@@ -40,7 +40,7 @@ namespace Dundas.Gauges.WinControl
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private ValueLink _valueLinkSupport; public ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } set { _valueLinkSupport = value; Invalidate(); } }
-		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
+		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; ShowSourceValue(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
@@ -65,7 +65,7 @@ namespace Dundas.Gauges.WinControl
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
+		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; ShowSourceValue(); } }
 		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 

@@ -29,7 +29,7 @@ namespace Dundas.Gauges.WinControl
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private ValueLink _valueBinding; public ValueLink ValueBinding { get { if (_valueBinding == null) _valueBinding = new ValueLink(this); return _valueBinding; } set { _valueBinding = value; Invalidate(); } }
-		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
+		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; ShowSourceValue(); } }
 	}
 
 	public partial class CircularPointer

@@ -81,7 +81,7 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private static bool IsDefaultValue(object owner, PropertyInfo property, object value)
+		protected static bool IsDefaultValue(object owner, PropertyInfo property, object value)
 		{
 			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(owner)[property.Name];
 			DefaultValueAttribute defaultValue = descriptor != null ? (DefaultValueAttribute)descriptor.Attributes[typeof(DefaultValueAttribute)] : null;
@@ -115,7 +115,9 @@ namespace Dundas.Gauges.WinControl
 				string[] parts = Array.ConvertAll((double[])value, d => d.ToString("R", CultureInfo.InvariantCulture));
 				return string.Join(",", parts);
 			}
-			return Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (value is IConvertible || IsReadValueType(value))
+				return Convert.ToString(value, CultureInfo.InvariantCulture);
+			return TypeDescriptor.GetConverter(value).ConvertToInvariantString(value);
 		}
 
 		#endregion
@@ -198,7 +200,7 @@ namespace Dundas.Gauges.WinControl
 		/// The serialized property of that name; an unknown name throws unless
 		/// IgnoreUnknownXmlAttributes is set.
 		/// </summary>
-		private PropertyInfo FindProperty(object owner, string name)
+		protected PropertyInfo FindProperty(object owner, string name)
 		{
 			PropertyInfo found = null;
 			foreach (PropertyInfo property in owner.GetType().GetProperties())
@@ -229,36 +231,30 @@ namespace Dundas.Gauges.WinControl
 			object sample = property.GetValue(owner, null);
 			if (sample == null && type.IsValueType)
 				sample = Activator.CreateInstance(type);
-			if (sample == null)
+			if (sample == null || !IsReadValueType(sample))
 				return TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
 			return ReadValue(sample, text, null);
 		}
 
 		#endregion
 
-		private static bool IsHidden(object owner, PropertyInfo property)
+		/// <summary>
+		/// True for the types ObjectSerializer.ReadValue reads; others are read by their converter.
+		/// </summary>
+		protected static bool IsReadValueType(object sample)
+		{
+			return sample is bool || sample is double || sample is string || sample is int || sample is long || sample is float ||
+				sample is Enum || sample is byte || sample is Font || sample is Cursor || sample is Color || sample is DateTime ||
+				sample is Size || sample is double[] || sample is Image;
+		}
+
+		protected static bool IsHidden(object owner, PropertyInfo property)
 		{
 			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(owner)[property.Name];
 			if (descriptor == null)
 				return false;
 			SerializationVisibilityAttribute attribute = (SerializationVisibilityAttribute)descriptor.Attributes[typeof(SerializationVisibilityAttribute)];
 			return attribute != null && attribute.SerializationVisibility == SerializationVisibility.Hidden;
-		}
-	}
-
-	/// <summary>
-	/// The binary format of the serializer; not written yet, so it refuses both directions.
-	/// </summary>
-	internal class BinaryDataSerializer : ObjectSerializer
-	{
-		public override void Serialize(object objectToSerialize, object destination)
-		{
-			throw new NotSupportedException("The binary serialization format is not available; use SerializationFormat.Xml.");
-		}
-
-		public override void Deserialize(object objectToDeserialize, object source)
-		{
-			throw new NotSupportedException("The binary serialization format is not available; use SerializationFormat.Xml.");
 		}
 	}
 
