@@ -15,8 +15,9 @@ namespace Dundas.Gauges.WinControl
 	/// is a signature and the object's type name, then the object: a count of entries, each a
 	/// kind (0 value, 1 nested object, 2 collection), the property name, the length of its data
 	/// and the data. A value is written as ObjectSerializer.ReadValue reads it from binary, except
-	/// colours, which are kept by name so that named and empty colours come back as they were;
-	/// a type ReadValue does not read is kept as its converter's text. A collection is a count of
+	/// colours, which are kept by name so that named and empty colours come back as they were,
+	/// and dates, which keep their kind; a type ReadValue does not read is kept as its
+	/// converter's text. A collection is a count of
 	/// items, each its type name, its name, the length of its data and the object.
 	/// </summary>
 	internal class BinaryDataSerializer : XmlDataSerializer
@@ -143,7 +144,7 @@ namespace Dundas.Gauges.WinControl
 			else if (value is Enum) writer.Write(value.ToString());
 			else if (value is byte) writer.Write((byte)value);
 			else if (value is Font) writer.Write(FontConverter.ConvertToString(null, CultureInfo.InvariantCulture, value));
-			else if (value is DateTime) writer.Write(((DateTime)value).Ticks);
+			else if (value is DateTime) writer.Write(((DateTime)value).ToBinary());
 			else if (value is Size) { writer.Write(((Size)value).Width); writer.Write(((Size)value).Height); }
 			else if (value is double[])
 			{
@@ -238,6 +239,8 @@ namespace Dundas.Gauges.WinControl
 			Type type = property.PropertyType;
 			if (type == typeof(Color))
 				return ColorConverter.ConvertFromString(null, CultureInfo.InvariantCulture, reader.ReadString());
+			if (type == typeof(DateTime))
+				return DateTime.FromBinary(reader.ReadInt64());
 			if (typeof(Image).IsAssignableFrom(type))
 				return new Bitmap(Image.FromStream(new MemoryStream(reader.ReadBytes(reader.ReadInt32()))));
 			object sample = property.GetValue(owner, null);
