@@ -464,6 +464,8 @@ namespace Dundas.Gauges.WinControl
 		{
 			refreshTimer.Stop();
 			refreshTimer.Dispose();
+			if (playbackTimer != null)
+				playbackTimer.Dispose();
 			hitRegions.ClearRegions();
 		}
 	}
