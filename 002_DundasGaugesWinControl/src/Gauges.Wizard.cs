@@ -15,7 +15,7 @@ namespace Dundas.Gauges.WinControl
 	public partial class GaugeBase
 	{
 		/// <summary>
-		/// The location and size together, in percent; saved as Location and Size.
+		/// The location and size together, in percent.
 		/// </summary>
 		[SerializationVisibility(SerializationVisibility.Hidden)]
 		public RectangleF Position
