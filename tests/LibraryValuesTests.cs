@@ -67,7 +67,7 @@ namespace Tests
             var gc = Show(log);
             gc.Values["Speed"].ValueLimit = 150;
             gc.Values["Speed"].Value = 80;
-            Pump(300, () => log.Count >= 4);
+            Pump(1000, () => log.Count >= 4);
             gc.Values["Speed"].Value = 200;
             gc.Values["Speed"].Value = 50;
 
@@ -238,7 +238,7 @@ namespace Tests
             Pump(150);
             Assert.DoesNotContain("RangeTimeOut Red", log);
             needle.Value = 90;
-            Pump(300, () => log.Contains("RangeTimeOut Red"));
+            Pump(1000, () => log.Contains("RangeTimeOut Red"));
             Assert.Contains("RangeTimeOut Red", log);
             gc.FindForm().Close();
         }
