@@ -76,6 +76,9 @@ namespace Tests
         public static frmMain NewMain(int ecuIndex = 0, bool keepSettings = false)
         {
             if (!keepSettings) File.Delete(Path("SavedSettings", "EvteTo.xml"));
+            // Log names tell the second only: a run in the same second as the last test's would add to its file.
+            foreach (string file in Directory.GetFiles(Path("SavedDataLogs"), "*.csv").Concat(Directory.GetFiles(Path(), "EvteTo*Log_*.csv")))
+                File.Delete(file);
             Replies(Ecu);
             frmMain f = new frmMain();
             f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, typeof(frmMain).GetMethod("Form1_Load", Any));
@@ -88,7 +91,10 @@ namespace Tests
         }
 
         // Clicks Start DataLogger, runs each action on a later pass of the logging loop, then clicks Stop.
-        public static void WhileLogging(frmMain f, params Action[] actions)
+        public static void WhileLogging(frmMain f, params Action[] actions) => WhileLogging(f, () => true, actions);
+
+        // The same, stopping only once until() holds after the actions.
+        public static void WhileLogging(frmMain f, Func<bool> until, params Action[] actions)
         {
             int next = 0;
             Timer timer = new Timer { Interval = 100 };
@@ -96,7 +102,7 @@ namespace Tests
             {
                 if (EvteTo.Globals.dsLogData.Tables[0].Rows.Count == 0) return;
                 if (next < actions.Length) actions[next++]();
-                else { timer.Stop(); f.cmdStartStopDataLogger.PerformClick(); }
+                else if (until()) { timer.Stop(); f.cmdStartStopDataLogger.PerformClick(); }
             };
             timer.Start();
             f.cmdStartStopDataLogger.PerformClick();

@@ -114,12 +114,12 @@ namespace Tests
             f.wdLC1.PerformClick();
             f.wdLM1.PerformClick();
             Assert.Equal(new[] { "COM3", "LM1" }, new[] { f.GetWidebandComPort(), f.GetWideband() });
-            App.WhileLogging(f, () => { });
+            App.WhileLogging(f, () => App.Reading(f, "WideBandAF") != "");
             Assert.Equal("14.7", App.Reading(f, "WideBandAF"));
 
             f.wdLog.PerformClick();
             Assert.Equal("LOG", f.GetWideband());
-            App.WhileLogging(f);
+            App.WhileLogging(f, () => Directory.GetFiles(App.Path(), "EvteToWideBandLog_*.csv").Any()); // the bytes may come a pass later
             string raw = Directory.GetFiles(App.Path(), "EvteToWideBandLog_*.csv").Single();
             Assert.Equal(new[] { "74", "81", "13", "3" }, File.ReadAllLines(raw).Take(4).Select(l => l.Split(',')[1]));
         }
