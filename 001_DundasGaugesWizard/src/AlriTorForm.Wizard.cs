@@ -14,48 +14,28 @@ namespace Dundas.Gauges.Wizard
 	public partial class AlriTorForm
 	{
 		/// <summary>
-		/// The pages of each step, in step order; the first page opens from the step button
-		/// (its Tag "StepPage1" to "StepPage10"), the others are the step's family of pages.
+		/// The first page of each step, in step order: the Tag "StepPageN" of the N-th step
+		/// button names it. A page's sub-step tabs open the other pages of its step.
 		/// </summary>
-		internal static readonly string[][] StepPages = new string[][]
+		internal static readonly string[] StepPages = new string[]
 		{
-			new string[] { "StepGauges", "StepGaugesFrame" },
-			new string[] { "StepScales" },
-			new string[] { "StepScaleTickMarks", "StepScaleLabels" },
-			new string[] { "StepRanges" },
-			new string[] { "StepPointers", "StepPointersAppearance", "StepPointersInputBehavior" },
-			new string[] { "StepKnobs", "StepKnobsAppearance", "StepKnobsInputBehavior" },
-			new string[] { "StepLabels", "StepLabelsAppearance" },
-			new string[] { "StepNumericIndicators", "StepNumericIndicatorsInputBehavior" },
-			new string[] { "StepStateIndicators", "StepStateIndicatorStates", "StepStateIndicatorAppearance" },
-			new string[] { "StepInputValues", "StepInputValuesCalculated" },
+			"StepGauges", "StepScales", "StepScaleTickMarks", "StepRanges", "StepPointers",
+			"StepKnobs", "StepLabels", "StepNumericIndicators", "StepStateIndicators", "StepInputValues"
 		};
 
 		/// <summary>
-		/// Creates the page that a step Tag or a sub-step tab names. "StepPageN" is the first page
-		/// of step N; a name of a page class (in any case) is that page; any other tab name opens
-		/// the page at the tab's index in the current step's family. Null when there is none.
+		/// Creates the page that a step Tag ("StepPageN") or a sub-step tab (a page class name,
+		/// in any case) names, scaled to the form; null when no page has that name.
 		/// </summary>
-		internal UserControl CreateStepPage(string name, Button3D tab)
+		internal UserControl CreateStepPage(string name)
 		{
-			string className = null;
 			if (name.StartsWith("StepPage"))
-				className = StepPages[int.Parse(name.Substring(8)) - 1][0];
-			foreach (string[] pages in StepPages)
-				foreach (string pageName in pages)
-					if (string.Compare(pageName, name, true) == 0)
-						className = pageName;
-			if (className == null && tab != null && _substepButtons != null)
-			{
-				string[] family = StepPages[Array.IndexOf(_stepButtons, _overControlButton)];
-				int index = Array.IndexOf(_substepButtons, tab);
-				if (index >= 0 && index < family.Length)
-					className = family[index];
-			}
-			if (className == null)
+				name = StepPages[int.Parse(name.Substring(8)) - 1];
+			Type type = GetType().Assembly.GetType("Dundas.Gauges.Wizard." + name, false, true);
+			if (type == null || !typeof(IWizardControl).IsAssignableFrom(type))
 				return null;
-			UserControl page = (UserControl)GetType().Assembly.CreateInstance("Dundas.Gauges.Wizard." + className);
-			if (page != null && (_xDivider != 1 || _yDivider != 1))
+			UserControl page = (UserControl)Activator.CreateInstance(type);
+			if (_xDivider != 1 || _yDivider != 1)
 				page.Scale(_xDivider, _yDivider);
 			return page;
 		}

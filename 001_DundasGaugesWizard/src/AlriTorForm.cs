@@ -1226,7 +1226,7 @@ namespace Dundas.Gauges.Wizard
 
 					// The step instance is created and scaled only once, then cached in Tag, so
 					// returning to a step shows the same control.
-					wizardStepControl	 = CreateStepPage((string)btn.Tag, null);
+					wizardStepControl	 = CreateStepPage((string)btn.Tag);
 					btn.Tag = wizardStepControl;
 				}
 				this.int_StepButton_Click(btn);
@@ -1263,7 +1263,7 @@ namespace Dundas.Gauges.Wizard
 						btn.param = str[1];
 					}
 
-					wizardStepControl	 = CreateStepPage((string)btn.Tag, btn);
+					wizardStepControl	 = CreateStepPage((string)btn.Tag);
 					btn.Tag = wizardStepControl;
 				}
 				this.LoadNewStepData((UserControl)btn.Tag, btn.param);

@@ -833,10 +833,9 @@ namespace Dundas.Gauges.Wizard
             {
                 // The entries match SubStepButtonControlNames one for one by index. Both arrays
                 // must keep the same order and length.
-                string[] subStepNames = new string[3];
-                subStepNames[0] = "Apply";
-                subStepNames[1] = "New Gauge";
-                subStepNames[2] = "Delete Gauge";
+                string[] subStepNames = new string[2];
+                subStepNames[0] = "Gauges";
+                subStepNames[1] = "Frame";
 
                 return subStepNames;
             } // SubStepButtonNames
@@ -850,10 +849,9 @@ namespace Dundas.Gauges.Wizard
         {
             get // SubStepButtonNames
             {
-                string[] subStepNames = new string[3];
-                subStepNames[0] = "uiAccept";
-                subStepNames[1] = "uiAccept_NewGauge";
-                subStepNames[2] = "uiAccept_DeleteGauge";
+                string[] subStepNames = new string[2];
+                subStepNames[0] = "StepGauges";
+                subStepNames[1] = "StepGaugesFrame";
 
                 return subStepNames;
             } // SubStepButtonNames
@@ -868,7 +866,7 @@ namespace Dundas.Gauges.Wizard
         {
             get // SubStepButtonIndex
             {
-                // Index 0 refers to the first entry in SubStepButtonNames ("Apply").
+                // Index 0 refers to the first entry in SubStepButtonNames ("Gauges").
                 return 0;
             } // SubStepButtonIndex
         }

@@ -1209,7 +1209,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return new string[]{"Appearance", "Border", "Background"};
+				return new string[]{"Gauges", "Frame"};
 			}
 		}
 		/// <summary>
@@ -1220,7 +1220,7 @@ namespace Dundas.Gauges.Wizard
 			get
 			{
 				// Each entry matches the button name at the same position in SubStepButtonNames.
-				return new string[]{"tabPageGaugeAppearance", "_groupBoxBorder", "_groupBoxBackground"};
+				return new string[]{"StepGauges", "StepGaugesFrame"};
 			}
 		}
 
@@ -1231,9 +1231,8 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				// This is an index into SubStepButtonNames: 2 is "Background" in single mode and 1
-				// is "Border" otherwise.
-				return (this.m_AcitveInSingleMode) ? 2 : 1;
+				// This is an index into SubStepButtonNames: 1 is "Frame".
+				return 1;
 			}
 		}
 

@@ -430,7 +430,7 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                return new string[]{"Input values", "Common"};
+                return new string[]{"Input values", "Calculated"};
             }
         }
 
@@ -442,7 +442,7 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 // The entries pair by index with SubStepButtonNames.
-                return new string[]{"StepInputValues", "StepGaugeAppearance"};
+                return new string[]{"StepInputValues", "StepInputValuesCalculated"};
             }
         }
 

@@ -836,14 +836,14 @@ namespace Dundas.Gauges.Wizard
         /// Returns array of buttons that can be pressed when gauge element is selected.
         /// </summary>
         public string[] SubStepButtonNames
-        { get { return new String[]{"Add/Remove Knob","Add/Remove Marker","Cut Styles"}; } }
+        { get { return new String[]{"Knobs","Input/Behavior","Appearance"}; } }
 
         /// <summary>
         /// Returns the names of the controls that correspond to the buttons returned by the SubStepButtonNames
         /// property. The control must exists on this step.
         /// </summary>
         public string[] SubStepButtonControlNames
-        {get{return new string[]{"StepGauge","StepGauge.Add/Remove Knob","StepGauge.Add/Remove Marker"}; }}
+        {get{return new string[]{"StepKnobs","StepKnobsInputBehavior","StepKnobsAppearance"}; }}
 
         /// <summary>
         /// Returns the index of the button returned by the StepTitleArray property that will be presssed

@@ -1125,7 +1125,7 @@ namespace Dundas.Gauges.Wizard
 			{
 				// Create array of names for buttons on the lower
 				// part of the wizard control
-				string[] subSteps = {"Back","Next","Appearance"};
+				string[] subSteps = {"Knobs","Input/Behavior","Appearance"};
 				return subSteps;
 			}
 		}
@@ -1141,8 +1141,8 @@ namespace Dundas.Gauges.Wizard
 				// part of the wizard control
 				string[] subStepsControlNames = 
 					{
-						"alriTorForm1.buttonBack",
-						"alriTorForm1.buttonBack",
+						"StepKnobs",
+						"StepKnobsInputBehavior",
 						"StepKnobsAppearance"
 					};
 				return subStepsControlNames;

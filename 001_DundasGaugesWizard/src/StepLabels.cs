@@ -782,8 +782,8 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                // These names pair by index with SubStepButtonNames; "stepLabels" is this control.
-                string[] names = {"stepLabels", "stepLabelsAdjustment"};
+                // These names pair by index with SubStepButtonNames; "StepLabels" is this control.
+                string[] names = {"StepLabels", "StepLabelsAppearance"};
                 return names;
             }
         }
@@ -797,7 +797,7 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 // Index 0 marks the first sub-step button as active, which corresponds to
-                // "stepLabels" in the control names.
+                // "StepLabels" in the control names.
                 return 0;
             }
         }

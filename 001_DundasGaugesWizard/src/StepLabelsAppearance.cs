@@ -1348,7 +1348,7 @@ namespace Dundas.Gauges.Wizard
             {
                 // Both sub-step buttons point at the same group box, so either one shows the text
                 // and font group.
-                return new string[] { "groupBox3D1", "groupBox3D1" };
+                return new string[] { "StepLabels", "StepLabelsAppearance" };
             }
         }
 

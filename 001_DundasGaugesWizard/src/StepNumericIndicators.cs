@@ -968,7 +968,7 @@ namespace Dundas.Gauges.Wizard
                 // keep the same length and order.
                 string[] buttonNames = new string[3];
                 buttonNames[0] = "Actual Size";
-                buttonNames[1] = "Exact View";
+                buttonNames[1] = "Input/Behavior";
                 buttonNames[2] = "Zoom In";
 
                 return buttonNames;
@@ -984,7 +984,7 @@ namespace Dundas.Gauges.Wizard
 			{
                 string[] controlNames = new string[3];
                 controlNames[0] = "StepNumericIndicators";
-                controlNames[1] = "isIdntActualSizeButton_Checked";
+                controlNames[1] = "StepNumericIndicatorsInputBehavior";
                 controlNames[2] = "isIdntZoomInButton_Click";
 
                 return controlNames;				

@@ -1192,7 +1192,7 @@ namespace Dundas.Gauges.Wizard
 			get
 			{
 				// This array must stay parallel to SubStepButtonControlNames, item by item.
-				return new string[]{"Select pointer", "Show in LightBox", "Help on the workspace"};
+				return new string[]{"Pointer", "Appearance", "Input Behavior"};
 			}
 		}
 		/// <summary>
@@ -1202,7 +1202,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return new string[]{"StepPointers", "StepPointersDemoButton", "StepPointersHelpButton"};
+				return new string[]{"StepPointers", "StepPointersAppearance", "StepPointersInputBehavior"};
 			}
 		}
 

@@ -1212,9 +1212,9 @@ namespace Dundas.Gauges.Wizard
 			get
 			{
 				return new string[] {
-                    "Font",
-                    "Text Position",
-                    "Appearance"};
+                    "Pointer",
+                    "Appearance",
+                    "Input Behavior"};
 			}
 		}
 
@@ -1225,12 +1225,10 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				// The last entry matches the Name set on this control in InitializeComponent. The
-				// host presumably uses it to find this page.
 				return new string[] {
-					"aox_Font",
-					"aox_Font/apakTextPosition",
-					"aox_Font/apaoClient"};
+					"StepPointers",
+					"StepPointersAppearance",
+					"StepPointersInputBehavior"};
 			}
 		}
 
@@ -1243,7 +1241,7 @@ namespace Dundas.Gauges.Wizard
 			{
 				// This is the position of this step in SubStepButtonNames and
 				// SubStepButtonControlNames, which here is "Appearance".
-				return 2;
+				return 1;
 			}
 		}
 

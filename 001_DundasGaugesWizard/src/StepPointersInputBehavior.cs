@@ -417,9 +417,9 @@ namespace Dundas.Gauges.Wizard
             {
                 // Parallel to SubStepButtonControlNames. The entries must stay in the same order.
                 return new string[] { 
-										  "Advanced",
-										  "Pointers",
-										  "Selection" 
+										  "Pointer",
+										  "Appearance",
+										  "Input Behavior" 
                                       };
             }
         }
@@ -432,9 +432,9 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 return new string[] { 
-                                          "StepAdvancedBehavior",
-                                          "StepPointersInputBehavior",
-                                          "StepPointersSelection"};
+                                          "StepPointers",
+                                          "StepPointersAppearance",
+                                          "StepPointersInputBehavior"};
             }
         }
 
@@ -445,9 +445,9 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                // Position of this step in SubStepButtonControlNames, where index 1 is
+                // Position of this step in SubStepButtonControlNames, where index 2 is
                 // "StepPointersInputBehavior".
-                return 1;
+                return 2;
             }
         }
  

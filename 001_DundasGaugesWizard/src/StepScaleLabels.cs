@@ -1138,7 +1138,7 @@ namespace Dundas.Gauges.Wizard
 			{
                 // Each entry is the control name for the sub-step button with the same index in
                 // SubStepButtonNames. The two arrays must stay the same length.
-                return new string[] { "StepScaleLayout", "StepScaleLayout", "StepScaleLabels", "StepScaleLabels" };
+                return new string[] { "StepScaleTickMarks", "StepScaleTickMarks", "StepScaleLabels", "StepScaleLabels" };
 			}
 		}
 

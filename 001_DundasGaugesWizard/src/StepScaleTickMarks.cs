@@ -1123,10 +1123,10 @@ namespace Dundas.Gauges.Wizard
                 // Entries are matched by index with SubStepButtonControlNames, so the two arrays
                 // must keep the same length and order.
                 string[] names = new string[4];
-                names[0] = "Shape";
-                names[1] = "Placement";
-                names[2] = "Linear Tick Marks";
-                names[3] = "Radial Tick Marks";
+                names[0] = "   Ticks Position";
+                names[1] = "   Ticks Layout";
+                names[2] = "   Labels Position";
+                names[3] = "   Label Layout";
                 return names;
             }
         }
@@ -1141,10 +1141,10 @@ namespace Dundas.Gauges.Wizard
                 string[] names = new string[4];
                 // Shape and Placement both point to the same group box; the linear and radial
                 // entries share the other group box.
-                names[0] = "centerGroupBox";
-                names[1] = "centerGroupBox";
-                names[2] = "tickMarksGroupBox";
-                names[3] = "tickMarksGroupBox";
+                names[0] = "StepScaleTickMarks";
+                names[1] = "StepScaleTickMarks";
+                names[2] = "StepScaleLabels";
+                names[3] = "StepScaleLabels";
                 return names;
             }
         }
@@ -1156,9 +1156,9 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                // Indexes 2 and 3 refer to the "Linear Tick Marks" and "Radial Tick Marks"
-                // entries, so this index must follow any reordering of the names array.
-                return (isLinear)?2:3;
+                // Indexes 0 and 1 refer to the "Ticks Position" and "Ticks Layout" entries, so
+                // this index must follow any reordering of the names array.
+                return (isLinear)?0:1;
             }
         }
 

@@ -1479,10 +1479,10 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 return new string[]{
-                                       "StepLinearScale.TabControl.TickLines", 
-                                       "StepLinearScale.TabControl.TickLabels", 
-                                       "StepLinearScale.TabControl.CircularAttributes",
-                                       "StepLinearScale.TabControl.LinearAttributes"
+                                       "StepScaleTickMarks", 
+                                       "StepScaleLabels", 
+                                       "StepScales",
+                                       "StepScales"
                                    };
             }
 		}
@@ -1494,8 +1494,8 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				// The first sub step, Tick Marks, is always the one shown as selected.
-				return 0;
+				// The third sub step, Circular Attributes, is this page and is shown as selected.
+				return 2;
 			}
 		}
 

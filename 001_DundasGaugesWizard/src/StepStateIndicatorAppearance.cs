@@ -1152,9 +1152,9 @@ namespace Dundas.Gauges.Wizard
             {
                 // The names here and the control names below are parallel arrays, so the entry at
                 // each index must correspond.
-                string[] buttonNames = new string[3]{"States",
-														"Appearance",
-														"Back"};
+                string[] buttonNames = new string[3]{"State Indicator",
+														"States",
+														"Appearance"};
                 return buttonNames;
             }
         }
@@ -1167,10 +1167,10 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 // Each name must match a step control's name for the matching button to load it.
-                // Entry 1 names this step.
-                string[] buttonControlNames = new string[3]{"StepSelectStates",
-															   "StepStateIndicatorAppearance",
-															   "StepSelectState"};
+                // Entry 2 names this step.
+                string[] buttonControlNames = new string[3]{"StepStateIndicators",
+															   "StepStateIndicatorStates",
+															   "StepStateIndicatorAppearance"};
 
                 return buttonControlNames;
             }
@@ -1185,8 +1185,8 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                // Index 1 is "Appearance", which marks this step's button as the current one.
-                return 1;
+                // Index 2 is "Appearance", which marks this step's button as the current one.
+                return 2;
             }
         }
 

@@ -774,8 +774,9 @@ namespace Dundas.Gauges.Wizard
             {
                 return new string[]
 				{
-					"Previous Step",
-					"Next Step"
+					"State Indicator",
+					"States",
+					"Appearance"
 				};
             }
         }
@@ -792,8 +793,9 @@ namespace Dundas.Gauges.Wizard
             {
                 return new string[]
 				{
-					"StepSelectGaugeState",
-					"StepStateIndicatorStates"
+					"StepStateIndicators",
+					"StepStateIndicatorStates",
+					"StepStateIndicatorAppearance"
 				};
             }
         }

@@ -884,7 +884,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get
 			{
-				return new string[] { "Edit Input Values", "Manage objects" };
+				return new string[] { "State Indicator", "States", "Appearance" };
 			}
 		}
 
@@ -898,7 +898,8 @@ namespace Dundas.Gauges.Wizard
 				// Both sub-step buttons map back to this same step control.
 				return new string[] {
 										"StepStateIndicators",
-										"StepStateIndicators"
+										"StepStateIndicatorStates",
+										"StepStateIndicatorAppearance"
 									}; 
 			}
 		}
