@@ -17,36 +17,27 @@ namespace Dundas.Gauges.WinControl
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
 		private bool _dampeningEnabled = false; public bool DampeningEnabled { get { return _dampeningEnabled; } set { _dampeningEnabled = value; Invalidate(); } }
 		private double _dampeningSweepTime = 0d; public double DampeningSweepTime { get { return _dampeningSweepTime; } set { _dampeningSweepTime = value; Invalidate(); } }
-		private Color _decimalColor = Color.Empty; public Color DecimalColor { get { return _decimalColor; } set { _decimalColor = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
 		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
-		private Color _ledDimColor = Color.Empty; public Color LedDimColor { get { return _ledDimColor; } set { _ledDimColor = value; Invalidate(); } }
 		private double _maximum = 0d; public double Maximum { get { return _maximum; } set { _maximum = value; Invalidate(); } }
 		private double _minimum = 0d; public double Minimum { get { return _minimum; } set { _minimum = value; Invalidate(); } }
 		private double _multiplier = 0d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }
-		private string _offString = string.Empty; public string OffString { get { return _offString; } set { _offString = value; Invalidate(); } }
-		private string _outOfRangeString = string.Empty; public string OutOfRangeString { get { return _outOfRangeString; } set { _outOfRangeString = value; Invalidate(); } }
 		
-		private NumericRangeCollection _ranges; public NumericRangeCollection Ranges { get { if (_ranges == null) _ranges = new NumericRangeCollection(this, null); return _ranges; } set { _ranges = value; Invalidate(); } }
 		private float _refreshRate = 0f; public float RefreshRate { get { return _refreshRate; } set { _refreshRate = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
-		private Color _separatorColor = Color.Empty; public Color SeparatorColor { get { return _separatorColor; } set { _separatorColor = value; Invalidate(); } }
-		private float _separatorWidth = 0f; public float SeparatorWidth { get { return _separatorWidth; } set { _separatorWidth = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _showDecimalPoint = false; public bool ShowDecimalPoint { get { return _showDecimalPoint; } set { _showDecimalPoint = value; Invalidate(); } }
-		private bool _showLeadingZeros = false; public bool ShowLeadingZeros { get { return _showLeadingZeros; } set { _showLeadingZeros = value; Invalidate(); } }
 		private bool _snappingEnabled = false; public bool SnappingEnabled { get { return _snappingEnabled; } set { _snappingEnabled = value; Invalidate(); } }
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private ValueLink _valueLinkSupport; public ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } set { _valueLinkSupport = value; Invalidate(); } }
+		private ValueLink _valueLinkSupport; internal ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } set { _valueLinkSupport = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
-		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
 	public partial class StateIndicator
 	{
-		private ValueLink _valueLinkSupport; public ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } }
+		private ValueLink _valueLinkSupport; internal ValueLink ValueLinkSupport { get { if (_valueLinkSupport == null) _valueLinkSupport = new ValueLink(this); return _valueLinkSupport; } }
 		private float _angle = 0f; public float Angle { get { return _angle; } set { _angle = value; Invalidate(); } }
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
@@ -58,15 +49,12 @@ namespace Dundas.Gauges.WinControl
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
 		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
-		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
-		private float _imageTransparency = 0f; public float ImageTransparency { get { return _imageTransparency; } set { _imageTransparency = value; Invalidate(); } }
 		
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _text = string.Empty; public string Text { get { return _text; } set { _text = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
-		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
 	public partial class State
@@ -78,10 +66,7 @@ namespace Dundas.Gauges.WinControl
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
-		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private NamedElement _parentElement = default(NamedElement); public NamedElement ParentElement { get { return _parentElement; } set { _parentElement = value; Invalidate(); } }
-		private double _triggerDelay = 0d; public double TriggerDelay { get { return _triggerDelay; } set { _triggerDelay = value; Invalidate(); } }
-		private PeriodType _triggerDelayType = default(PeriodType); public PeriodType TriggerDelayType { get { return _triggerDelayType; } set { _triggerDelayType = value; Invalidate(); } }
 	}
 
 	public partial class GaugeLabel
@@ -94,24 +79,19 @@ namespace Dundas.Gauges.WinControl
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
-		private CommonElements _commonElements = default(CommonElements); internal CommonElements CommonElements { get { return _commonElements; } set { _commonElements = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
 		
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private ContentAlignment _textAlignment = default(ContentAlignment); public ContentAlignment TextAlignment { get { return _textAlignment; } set { _textAlignment = value; Invalidate(); } }
 		private int _textShadowOffset = 0; public int TextShadowOffset { get { return _textShadowOffset; } set { _textShadowOffset = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 
 	public partial class GaugeImage
 	{
 		private float _angle = 0f; public float Angle { get { return _angle; } set { _angle = value; Invalidate(); } }
-		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private ResizeMode _resizeMode = default(ResizeMode); public ResizeMode ResizeMode { get { return _resizeMode; } set { _resizeMode = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private float _transparency = 0f; public float Transparency { get { return _transparency; } set { _transparency = value; Invalidate(); } }
-		private int _zOrder = 0; public int ZOrder { get { return _zOrder; } set { _zOrder = value; Invalidate(); } }
 	}
 }

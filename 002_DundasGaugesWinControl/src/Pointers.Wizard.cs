@@ -20,15 +20,13 @@ namespace Dundas.Gauges.WinControl
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
 		private string _image = string.Empty; public string Image { get { return _image; } set { _image = value; Invalidate(); } }
-		private Point _imageOrigin = Point.Empty; public Point ImageOrigin { get { return _imageOrigin; } set { _imageOrigin = value; Invalidate(); } }
-		private Color _imageTransColor = Color.Empty; public Color ImageTransColor { get { return _imageTransColor; } set { _imageTransColor = value; Invalidate(); } }
 		private float _markerLength = 0f; public float MarkerLength { get { return _markerLength; } set { _markerLength = value; Invalidate(); } }
 		private MarkerStyle _markerStyle = default(MarkerStyle); public MarkerStyle MarkerStyle { get { return _markerStyle; } set { _markerStyle = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _snappingEnabled = false; public bool SnappingEnabled { get { return _snappingEnabled; } set { _snappingEnabled = value; Invalidate(); } }
 		private double _snappingInterval = 0d; public double SnappingInterval { get { return _snappingInterval; } set { _snappingInterval = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }
-		private ValueLink _valueBinding; public ValueLink ValueBinding { get { if (_valueBinding == null) _valueBinding = new ValueLink(this); return _valueBinding; } set { _valueBinding = value; Invalidate(); } }
+		private ValueLink _valueBinding; internal ValueLink ValueBinding { get { if (_valueBinding == null) _valueBinding = new ValueLink(this); return _valueBinding; } set { _valueBinding = value; Invalidate(); } }
 		private string _valueSource = string.Empty; public string ValueSource { get { return _valueSource; } set { _valueSource = value; Invalidate(); } }
 	}
 
@@ -39,9 +37,6 @@ namespace Dundas.Gauges.WinControl
 		private Color _capFillGradientEndColor = Color.Empty; public Color CapFillGradientEndColor { get { return _capFillGradientEndColor; } set { _capFillGradientEndColor = value; Invalidate(); } }
 		private GradientType _capFillGradientType = default(GradientType); public GradientType CapFillGradientType { get { return _capFillGradientType; } set { _capFillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _capFillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle CapFillHatchStyle { get { return _capFillHatchStyle; } set { _capFillHatchStyle = value; Invalidate(); } }
-		private string _capImage = string.Empty; public string CapImage { get { return _capImage; } set { _capImage = value; Invalidate(); } }
-		private Point _capImageOrigin = Point.Empty; public Point CapImageOrigin { get { return _capImageOrigin; } set { _capImageOrigin = value; Invalidate(); } }
-		private Color _capImageTransColor = Color.Empty; public Color CapImageTransColor { get { return _capImageTransColor; } set { _capImageTransColor = value; Invalidate(); } }
 		private bool _capOnTop = false; public bool CapOnTop { get { return _capOnTop; } set { _capOnTop = value; Invalidate(); } }
 		private bool _capReflection = false; public bool CapReflection { get { return _capReflection; } set { _capReflection = value; Invalidate(); } }
 		private bool _capVisible = false; public bool CapVisible { get { return _capVisible; } set { _capVisible = value; Invalidate(); } }

@@ -16,11 +16,7 @@ namespace Dundas.Gauges.WinControl
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private RangeGradientType _fillGradientType = default(RangeGradientType); public RangeGradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
-		private Color _inRangeBarPointerColor = Color.Empty; public Color InRangeBarPointerColor { get { return _inRangeBarPointerColor; } set { _inRangeBarPointerColor = value; Invalidate(); } }
-		private Color _inRangeLabelColor = Color.Empty; public Color InRangeLabelColor { get { return _inRangeLabelColor; } set { _inRangeLabelColor = value; Invalidate(); } }
-		private Color _inRangeTickMarkColor = Color.Empty; public Color InRangeTickMarkColor { get { return _inRangeTickMarkColor; } set { _inRangeTickMarkColor = value; Invalidate(); } }
 		private double _inRangeTimeout = 0d; public double InRangeTimeout { get { return _inRangeTimeout; } set { _inRangeTimeout = value; Invalidate(); } }
-		private PeriodType _inRangeTimeoutType = default(PeriodType); public PeriodType InRangeTimeoutType { get { return _inRangeTimeoutType; } set { _inRangeTimeoutType = value; Invalidate(); } }
 		private Placement _placement = default(Placement); public Placement Placement { get { return _placement; } set { _placement = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }

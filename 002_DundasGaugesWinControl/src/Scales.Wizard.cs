@@ -20,9 +20,7 @@ namespace Dundas.Gauges.WinControl
 		private Color _fillGradientEndColor = Color.Empty; public Color FillGradientEndColor { get { return _fillGradientEndColor; } set { _fillGradientEndColor = value; Invalidate(); } }
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
-		private double _intervalOffset = 0d; public double IntervalOffset { get { return _intervalOffset; } set { _intervalOffset = value; Invalidate(); } }
 		private bool _logarithmic = false; public bool Logarithmic { get { return _logarithmic; } set { _logarithmic = value; Invalidate(); } }
-		private double _logarithmicBase = 0d; public double LogarithmicBase { get { return _logarithmicBase; } set { _logarithmicBase = value; Invalidate(); } }
 		private double _multiplier = 0d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private bool _tickMarksOnTop = false; public bool TickMarksOnTop { get { return _tickMarksOnTop; } set { _tickMarksOnTop = value; Invalidate(); } }
@@ -31,23 +29,17 @@ namespace Dundas.Gauges.WinControl
 
 	public partial class CircularScale
 	{
-		internal CircularGauge GetGauge() { return Collection != null ? Collection.Parent as CircularGauge : null; }
-		private CustomLabelCollection _customLabels; public CustomLabelCollection CustomLabels { get { if (_customLabels == null) _customLabels = new CustomLabelCollection(this, null); return _customLabels; } set { _customLabels = value; Invalidate(); } }
-		private CircularLabelStyle _labelStyle; public CircularLabelStyle LabelStyle { get { if (_labelStyle == null) _labelStyle = new CircularLabelStyle(this); return _labelStyle; } set { _labelStyle = value; Invalidate(); } }
 		private CircularMajorTickMark _majorTickMark; public CircularMajorTickMark MajorTickMark { get { if (_majorTickMark == null) _majorTickMark = new CircularMajorTickMark(this); return _majorTickMark; } set { _majorTickMark = value; Invalidate(); } }
+		internal CircularGauge GetGauge() { return Collection != null ? Collection.Parent as CircularGauge : null; }
+		private CircularLabelStyle _labelStyle; public CircularLabelStyle LabelStyle { get { if (_labelStyle == null) _labelStyle = new CircularLabelStyle(this); return _labelStyle; } set { _labelStyle = value; Invalidate(); } }
 		private CircularSpecialPosition _maximumPin; public CircularSpecialPosition MaximumPin { get { if (_maximumPin == null) _maximumPin = new CircularSpecialPosition(this); return _maximumPin; } set { _maximumPin = value; Invalidate(); } }
 		private CircularSpecialPosition _minimumPin; public CircularSpecialPosition MinimumPin { get { if (_minimumPin == null) _minimumPin = new CircularSpecialPosition(this); return _minimumPin; } set { _minimumPin = value; Invalidate(); } }
-		private CircularMinorTickMark _minorTickMark; public CircularMinorTickMark MinorTickMark { get { if (_minorTickMark == null) _minorTickMark = new CircularMinorTickMark(this); return _minorTickMark; } set { _minorTickMark = value; Invalidate(); } }
 	}
 
 	public partial class LinearScale
 	{
-		internal LinearGauge GetGauge() { return Collection != null ? Collection.Parent as LinearGauge : null; }
-		private CustomLabelCollection _customLabels; public CustomLabelCollection CustomLabels { get { if (_customLabels == null) _customLabels = new CustomLabelCollection(this, null); return _customLabels; } set { _customLabels = value; Invalidate(); } }
-		private LinearLabelStyle _labelStyle; public LinearLabelStyle LabelStyle { get { if (_labelStyle == null) _labelStyle = new LinearLabelStyle(this); return _labelStyle; } set { _labelStyle = value; Invalidate(); } }
 		private LinearMajorTickMark _majorTickMark; public LinearMajorTickMark MajorTickMark { get { if (_majorTickMark == null) _majorTickMark = new LinearMajorTickMark(this); return _majorTickMark; } set { _majorTickMark = value; Invalidate(); } }
-		private LinearSpecialPosition _maximumPin; public LinearSpecialPosition MaximumPin { get { if (_maximumPin == null) _maximumPin = new LinearSpecialPosition(this); return _maximumPin; } set { _maximumPin = value; Invalidate(); } }
-		private LinearSpecialPosition _minimumPin; public LinearSpecialPosition MinimumPin { get { if (_minimumPin == null) _minimumPin = new LinearSpecialPosition(this); return _minimumPin; } set { _minimumPin = value; Invalidate(); } }
-		private LinearMinorTickMark _minorTickMark; public LinearMinorTickMark MinorTickMark { get { if (_minorTickMark == null) _minorTickMark = new LinearMinorTickMark(this); return _minorTickMark; } set { _minorTickMark = value; Invalidate(); } }
+		internal LinearGauge GetGauge() { return Collection != null ? Collection.Parent as LinearGauge : null; }
+		private LinearLabelStyle _labelStyle; public LinearLabelStyle LabelStyle { get { if (_labelStyle == null) _labelStyle = new LinearLabelStyle(this); return _labelStyle; } set { _labelStyle = value; Invalidate(); } }
 	}
 }

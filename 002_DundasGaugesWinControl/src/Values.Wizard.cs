@@ -25,7 +25,6 @@ namespace Dundas.Gauges.WinControl
 	public partial class InputValue
 	{
 		private CalculatedValueCollection _calculatedValues; public CalculatedValueCollection CalculatedValues { get { if (_calculatedValues == null) _calculatedValues = new CalculatedValueCollection(this, null); return _calculatedValues; } set { _calculatedValues = value; Invalidate(); } }
-		private HistoryCollection _history = default(HistoryCollection); public HistoryCollection History { get { return _history; } set { _history = value; Invalidate(); } }
 		private long _historyDepth = 0; public long HistoryDepth { get { return _historyDepth; } set { _historyDepth = value; Invalidate(); } }
 		private DurationType _historyDepthType = default(DurationType); public DurationType HistoryDepthType { get { return _historyDepthType; } set { _historyDepthType = value; Invalidate(); } }
 	}
