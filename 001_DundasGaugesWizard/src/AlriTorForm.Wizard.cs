@@ -78,6 +78,21 @@ namespace Dundas.Gauges.Wizard
 		internal static bool isWizardVersion64Bit = IntPtr.Size == 8;
 
 		/// <summary>
+		/// The serializer reads its content strings as "Type.Property" filters: every property
+		/// of every element is copied ...
+		/// </summary>
+		internal const string AllContent = "*.*";
+
+		/// <summary>
+		/// ... but the properties the wizard leaves out are the container's own (GaugeCore's),
+		/// not those of the same name on its gauges and elements (their names, sizes, fonts).
+		/// </summary>
+		internal static string ContainerOnly(string names)
+		{
+			return "GaugeCore." + names.Replace(",", ",GaugeCore.");
+		}
+
+		/// <summary>
 		/// Mono throws on a null region (the buttons have none) where .NET repaints the whole
 		/// form; this repaints the whole form then.
 		/// </summary>

@@ -701,7 +701,7 @@ namespace Dundas.Gauges.Wizard
 						if (serializer != null)
 						{
 							PropertyInfo sInfo = serializer.GetType().GetProperty("SerializableContent");
-							sInfo.SetValue(serializer, "All", null);
+							sInfo.SetValue(serializer, AllContent, null);
 							PropertyInfo sInfo1 = serializer.GetType().GetProperty("NonSerializableContent");
 							sInfo1.SetValue(serializer, GetNonSerializableContent(), null);
 							_stream = new MemoryStream();
@@ -764,7 +764,7 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		static internal string GetNonSerializableContent()
 		{
-			return "AntiAliasingQuality,AntiAliasing,RenderHiQuality,GraphicsType,BorderSkin,BackGradientEndColor,TextAntiAliasingQuality,ImageLocation,ImageType,Size,Name,ImeMode,TabIndex,TabStop,Visible,ImageSizeViewState,ImageSizeWidth,ImageSizeHeight,ImageSizeRectangle,ImageSizeUnit,ToolTip,Cursor,Parent,Enabled,Font,ForeColor,ImageMap,ImageStorageMode,SerializeAsBase64,SerializeAsCompress,SerializeAsEncrypt,BackHatchStyle,BackFrames,AllowUserOverride,ImageUrl";
+			return ContainerOnly("AntiAliasingQuality,AntiAliasing,RenderHiQuality,GraphicsType,BorderSkin,BackGradientEndColor,TextAntiAliasingQuality,ImageLocation,ImageType,Size,Name,ImeMode,TabIndex,TabStop,Visible,ImageSizeViewState,ImageSizeWidth,ImageSizeHeight,ImageSizeRectangle,ImageSizeUnit,ToolTip,Cursor,Parent,Enabled,Font,ForeColor,ImageMap,ImageStorageMode,SerializeAsBase64,SerializeAsCompress,SerializeAsEncrypt,BackHatchStyle,BackFrames,AllowUserOverride,ImageUrl");
 		}
 
 
@@ -824,10 +824,10 @@ namespace Dundas.Gauges.Wizard
 						
 						stream = new MemoryStream();
 
-						gaugeContainer.Serializer.SerializableContent = "All";
+						gaugeContainer.Serializer.SerializableContent = AllContent;
 						// The same list as GetNonSerializableContent, plus Events, GaugeMaps and
 						// HelpProvider, which are kept out of what the wizard writes.
-						gaugeContainer.Serializer.NonSerializableContent = 
+						gaugeContainer.Serializer.NonSerializableContent = ContainerOnly(
 							"Events,GaugeMaps,AntiAliasingQuality,AntiAliasing," +
 							"RenderHiQuality,GraphicsType,BorderSkin,BackGradientEndColor," +
 							"TextAntiAliasingQuality,ImageLocation,ImageType,Size,Name,ImeMode," +
@@ -836,7 +836,7 @@ namespace Dundas.Gauges.Wizard
 							"Parent,Enabled,Font,ForeColor,ImageMap,ImageStorageMode," +
 							"SerializeAsBase64,SerializeAsCompress,SerializeAsEncrypt," +
 							"BackHatchStyle,BackFrames,AllowUserOverride,ImageUrl," +
-                            "HelpProvider";
+                            "HelpProvider");
 
 						gaugeContainer.Serializer.Save(stream);
 						stream.Seek(0, SeekOrigin.Begin);
@@ -850,7 +850,7 @@ namespace Dundas.Gauges.Wizard
 								if (serializer != null)
 								{
 									PropertyInfo sInfo = serializer.GetType().GetProperty("SerializableContent");
-									sInfo.SetValue(serializer, "All", null);
+									sInfo.SetValue(serializer, AllContent, null);
 									PropertyInfo sInfo1 = serializer.GetType().GetProperty("NonSerializableContent");
 									sInfo1.SetValue(serializer, GetNonSerializableContent(), null);
 									try

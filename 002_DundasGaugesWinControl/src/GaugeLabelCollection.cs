@@ -8,7 +8,7 @@ namespace Dundas.Gauges.WinControl
     /// <summary>
     /// Represents a collection of GaugeLabel objects.
     /// </summary>
-    public class GaugeLabelCollection : NamedCollection
+    public partial class GaugeLabelCollection : NamedCollection
     {
         #region Constructors
 

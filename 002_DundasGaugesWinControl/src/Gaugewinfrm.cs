@@ -254,7 +254,7 @@ namespace Dundas.Gauges.WinControl
 	/// Most of the methods for list collection are implemented in this class to provide type
 	/// specific methods for the consumer.
 	/// </summary>
-	public class InputValueCollection:NamedCollection
+	public partial class InputValueCollection:NamedCollection
 	{
 		internal InputValueCollection(NamedElement parent, CommonElements common) : base(parent,common)
 		{

@@ -8,7 +8,7 @@ namespace Dundas.Gauges.WinControl
 	/// <summary>
 	/// Collection of NumericIndicator objects
 	/// </summary>
-	public class NumericIndicatorCollection : NamedCollection
+	public partial class NumericIndicatorCollection : NamedCollection
 	{
 		#region Constructors
 

@@ -1,0 +1,159 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using Dundas.Gauges.WinControl;
+using Dundas.Gauges.Wizard;
+using Xunit;
+
+namespace Tests
+{
+    public class WizardTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Get(object o, string field)
+        {
+            Type t = o.GetType();
+            while (t.GetField(field, Private) == null)
+                t = t.BaseType;
+            return t.GetField(field, Private).GetValue(o);
+        }
+
+        static void Call(object o, string method, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(method, Private | BindingFlags.DeclaredOnly) == null)
+                t = t.BaseType;
+            t.GetMethod(method, Private | BindingFlags.DeclaredOnly).Invoke(o, args);
+        }
+
+        static GaugeContainer Preview(AlriTorForm f) { return (GaugeContainer)typeof(AlriTorForm).GetField("gaugeContainer", Private).GetValue(f); }
+        static UserControl Page(AlriTorForm f) { return (UserControl)typeof(AlriTorForm).GetField("_extendedTabControlWizard", Private).GetValue(f); }
+
+        static AlriTorForm Open(GaugeContainer host)
+        {
+            var f = new DundasGaugeWizardForm();
+            if (host != null)
+                f.SetGaugeControl(host, true);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static GaugeContainer Host(double maximum)
+        {
+            var host = new GaugeContainer();
+            host.LinearGauges.Add("Tank").Scales.Add("Main").Maximum = maximum;
+            return host;
+        }
+
+        [Fact]
+        public void OpensOnItsOwnDefaultGaugeOrOnTheHostDesign()
+        {
+            using (var f = Open(null))
+            {
+                Assert.NotNull(Preview(f).CircularGauges["Default"]);
+                Assert.IsType<StepGauges>(Page(f));
+            }
+            using (var f = Open(Host(80)))
+            {
+                Assert.Empty(Preview(f).CircularGauges);
+                Assert.Equal(80, Preview(f).LinearGauges["Tank"].Scales["Main"].Maximum);
+            }
+        }
+
+        // The step Tags StepPage1..10 open the pages in the order; each page's tabs open
+        // the other pages of its step.
+        [Fact]
+        public void NextWalksTheTenStepsAndTabsOpenTheStepsPages()
+        {
+            string[] steps = { "StepGauges", "StepScales", "StepScaleTickMarks", "StepRanges", "StepPointers",
+                "StepKnobs", "StepLabels", "StepNumericIndicators", "StepStateIndicators", "StepInputValues" };
+            using (var f = Open(null))
+            {
+                foreach (string step in steps)
+                {
+                    Assert.Equal(step, Page(f).GetType().Name);
+                    Call(f, "NavigateGaugeWizard", true);
+                }
+                Call(f, "TabSelected_MouseDown", Get(f, "_button9"), EventArgs.Empty);
+                Button3D[] tabs = (Button3D[])Get(f, "_substepButtons");
+                Call(f, "TabSelected_Click", tabs[2], EventArgs.Empty);
+                Assert.IsType<StepPointersInputBehavior>(Page(f));
+            }
+        }
+
+        [Fact]
+        public void ScalePageEditShowsInThePreviewAtOnce()
+        {
+            using (var f = Open(null))
+            {
+                Call(f, "NavigateGaugeWizard", true);
+                ScaleBase scale = (ScaleBase)f._selectableElements[0];
+                ((SpinTextBox)Get(Page(f), "linearMaximum")).Value = 180;
+                Assert.Same(Preview(f).CircularGauges["Default"].Scales["Default"], scale);
+                Assert.Equal(180, scale.Maximum);
+            }
+        }
+
+        // Clicking the preview selects the element under the mouse when it is of the page's type.
+        [Fact]
+        public void ClickOnThePreviewSelectsTheElementOfThePagesType()
+        {
+            using (var f = Open(null))
+            {
+                GaugeContainer preview = Preview(f);
+                Call(f, "TabSelected_MouseDown", Get(f, "_button9"), EventArgs.Empty);
+                f._selectableElements.Clear();
+                for (int x = 0; x < preview.Width && f._selectableElements.Count == 0; x += 2)
+                    for (int y = 0; y < preview.Height && f._selectableElements.Count == 0; y += 2)
+                        Call(f, "_gaugeContainer_MouseDownByOverlay", preview, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Assert.Same(preview.CircularGauges[0].Pointers[0], Assert.Single(f._selectableElements));
+            }
+        }
+
+        // New adds an element under the collection's next free name; renaming selects it.
+        [Fact]
+        public void BrowserAddsWithNewNameAndRenames()
+        {
+            using (var f = Open(null))
+            {
+                object browser = Get(f, "elemBrowser");
+                TreeView tree = (TreeView)Get(browser, "elementTreeView");
+                browser.GetType().GetMethod("ShowBrowser").Invoke(browser, new object[] { Preview(f), typeof(GaugeBase), null });
+                tree.SelectedNode = tree.Nodes[0];
+                Call(browser, "linkLabelNew_LinkClicked", null, null);
+                CircularGauge added = Preview(f).CircularGauges[1];
+                Assert.Equal("CircularGauge1", added.Name);
+                Assert.Single(added.Scales);
+
+                Call(browser, "elementTreeView_AfterLabelEdit", tree, new NodeLabelEditEventArgs(tree.SelectedNode, "Boost"));
+                Assert.Equal("Boost", added.Name);
+                Assert.Same(added, Assert.Single(f._selectableElements));
+            }
+        }
+
+        // Finish and Apply write the design into the host; Cancel after Apply puts the host's
+        // design from before back.
+        [Fact]
+        public void ApplyFinishAndCancelHandTheDesignBack()
+        {
+            GaugeContainer host = Host(80);
+            using (var f = Open(host))
+            {
+                Preview(f).LinearGauges["Tank"].Scales["Main"].Maximum = 120;
+                Call(f, "SaveButton_Click", null, EventArgs.Empty);
+                Assert.Equal(120, host.LinearGauges["Tank"].Scales["Main"].Maximum);
+                Call(f, "_closeWithoutSave_Click", null, EventArgs.Empty);
+                Assert.Equal(80, host.LinearGauges["Tank"].Scales["Main"].Maximum);
+            }
+            using (var f = Open(host))
+            {
+                Preview(f).LinearGauges["Tank"].Scales["Main"].Maximum = 150;
+                Call(f, "FinishButton_Click", null, EventArgs.Empty);
+                Assert.Equal(150, host.LinearGauges["Tank"].Scales["Main"].Maximum);
+            }
+        }
+    }
+}
