@@ -17,7 +17,8 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// The location and size together, in percent.
 		/// </summary>
-		internal RectangleF Position
+		[SerializationVisibility(SerializationVisibility.Hidden)]
+		public RectangleF Position
 		{
 			get { return new RectangleF(Location.X, Location.Y, Size.Width, Size.Height); }
 			set { Location.X = value.X; Location.Y = value.Y; Size.Width = value.Width; Size.Height = value.Height; }
