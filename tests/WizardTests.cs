@@ -155,5 +155,27 @@ namespace Tests
                 Assert.Equal(150, host.LinearGauges["Tank"].Scales["Main"].Maximum);
             }
         }
+
+        // A calculated value follows its input value over its period; a pointer bound to
+        // "Input.Calculated" finds it.
+        [Fact]
+        public void CalculatedValuesFollowTheirInputAndBindByName()
+        {
+            var gc = new GaugeContainer();
+            var input = new InputValue { Name = "Speed" };
+            gc.Values.Add(input);
+            var top = new CalculatedValueMax { Name = "Top", PeriodType = DurationType.Count, Period = 2 };
+            var kmh = new CalculatedValueLinear { Name = "Kmh", Multiplier = 1.6, Adder = 1 };
+            input.CalculatedValues.Add(top);
+            input.CalculatedValues.Add(kmh);
+            foreach (double v in new double[] { 10, 30, 20, 5 })
+                input.Value = v;
+            Assert.Equal(20, top.Value);
+            Assert.Equal(9, kmh.Value);
+
+            var pointer = new CircularPointer { ValueSource = "Speed.Kmh" };
+            gc.CircularGauges.Add("Gauge").Pointers.Add(pointer);
+            Assert.Same(kmh, pointer.ValueBinding.GetProvider());
+        }
     }
 }

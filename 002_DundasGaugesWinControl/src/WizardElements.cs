@@ -111,6 +111,36 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal NamedCollection OwnerCollection { get { return Collection; } }
 		internal NamedElement ParentElement { get { return Collection != null ? Collection.Parent : null; } }
+		private ArrayList samples = new ArrayList();
+
+		/// <summary>
+		/// Takes a new value of the input value: keeps the values of the last Period (a count
+		/// of values, a time span, or all for Infinite) and sets Value from them.
+		/// </summary>
+		internal void Feed(double value, DateTime time)
+		{
+			samples.Add(new HistoryEntry(time, value));
+			if (PeriodType == DurationType.Count)
+			{
+				while (samples.Count > Math.Max(1L, Period))
+					samples.RemoveAt(0);
+			}
+			else if (PeriodType != DurationType.Infinite)
+			{
+				TimeSpan span = GaugePeriod.FromDurationType(Period, (Dundas.Gauges.WinControl.PeriodType)(PeriodType - 1));
+				while (samples.Count > 1 && time - ((HistoryEntry)samples[0]).TimeStamp > span)
+					samples.RemoveAt(0);
+			}
+			Value = Calculate(samples, value);
+		}
+
+		/// <summary>
+		/// The calculated value of the kept values; the plain calculated value follows its input.
+		/// </summary>
+		internal virtual double Calculate(ArrayList values, double last)
+		{
+			return last;
+		}
 		private long _period = 10; public long Period { get { return _period; } set { _period = value; Invalidate(); } }
 		private DurationType _periodType = DurationType.Seconds; public DurationType PeriodType { get { return _periodType; } set { _periodType = value; Invalidate(); } }
 		private double _refreshRate = 1d; public double RefreshRate { get { return _refreshRate; } set { _refreshRate = value; Invalidate(); } }
@@ -119,12 +149,27 @@ namespace Dundas.Gauges.WinControl
 
 	public partial class CalculatedValueLinear : CalculatedValue
 	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			return last * Multiplier + Adder;
+		}
 		private double _adder = 0d; public double Adder { get { return _adder; } set { _adder = value; Invalidate(); } }
 		private double _multiplier = 1d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }
 	}
 
 	public partial class CalculatedValueRateOfChange : CalculatedValue
 	{
+		/// <summary>
+		/// The change per RateOfChangePeriod between the first and the last kept value.
+		/// </summary>
+		internal override double Calculate(ArrayList values, double last)
+		{
+			HistoryEntry first = (HistoryEntry)values[0], end = (HistoryEntry)values[values.Count - 1];
+			double seconds = (end.TimeStamp - first.TimeStamp).TotalSeconds;
+			if (seconds <= 0d)
+				return 0d;
+			return (end.Value - first.Value) / seconds * GaugePeriod.FromDurationType(RateOfChangePeriod, RateOfChangePeriodType).TotalSeconds;
+		}
 		private double _rateOfChangePeriod = 1d; public double RateOfChangePeriod { get { return _rateOfChangePeriod; } set { _rateOfChangePeriod = value; Invalidate(); } }
 		private PeriodType _rateOfChangePeriodType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType RateOfChangePeriodType { get { return _rateOfChangePeriodType; } set { _rateOfChangePeriodType = value; Invalidate(); } }
 	}
@@ -262,14 +307,75 @@ namespace Dundas.Gauges.WinControl
 
 	public class CalculatedValueAverage : CalculatedValue
 	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			double sum = 0d;
+			foreach (HistoryEntry entry in values)
+				sum += entry.Value;
+			return sum / values.Count;
+		}
 	}
 
 	public class CalculatedValueMin : CalculatedValue
 	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			double min = double.MaxValue;
+			foreach (HistoryEntry entry in values)
+				min = Math.Min(min, entry.Value);
+			return min;
+		}
 	}
 
 	public class CalculatedValueMax : CalculatedValue
 	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			double max = double.MinValue;
+			foreach (HistoryEntry entry in values)
+				max = Math.Max(max, entry.Value);
+			return max;
+		}
+	}
+
+	/// <summary>
+	/// A value at a time.
+	/// </summary>
+	public class HistoryEntry
+	{
+		private DateTime timeStamp;
+		private double value;
+
+		public HistoryEntry()
+		{
+		}
+
+		internal HistoryEntry(DateTime timeStamp, double value)
+		{
+			this.timeStamp = timeStamp;
+			this.value = value;
+		}
+
+		public DateTime TimeStamp { get { return timeStamp; } set { timeStamp = value; } }
+		public double Value { get { return value; } set { this.value = value; } }
+	}
+
+	/// <summary>
+	/// Lengths of time given as a count of a unit.
+	/// </summary>
+	internal static class GaugePeriod
+	{
+		internal static TimeSpan FromDurationType(double count, PeriodType type)
+		{
+			switch (type)
+			{
+				case PeriodType.Milliseconds: return TimeSpan.FromMilliseconds(count);
+				case PeriodType.Seconds: return TimeSpan.FromSeconds(count);
+				case PeriodType.Minutes: return TimeSpan.FromMinutes(count);
+				case PeriodType.Hours: return TimeSpan.FromHours(count);
+			}
+			return TimeSpan.FromDays(count);
+		}
 	}
 
 	/// <summary>
