@@ -17,6 +17,7 @@ namespace Dundas.Gauges.WinControl
 		private RangeGradientType _fillGradientType = default(RangeGradientType); public RangeGradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
 		private double _inRangeTimeout = 0d; public double InRangeTimeout { get { return _inRangeTimeout; } set { _inRangeTimeout = value; Invalidate(); } }
+		private PeriodType _inRangeTimeoutType = default(PeriodType); public PeriodType InRangeTimeoutType { get { return _inRangeTimeoutType; } set { _inRangeTimeoutType = value; Invalidate(); } }
 		private Placement _placement = default(Placement); public Placement Placement { get { return _placement; } set { _placement = value; Invalidate(); } }
 		private float _shadowOffset = 0f; public float ShadowOffset { get { return _shadowOffset; } set { _shadowOffset = value; Invalidate(); } }
 		private string _toolTip = string.Empty; public string ToolTip { get { return _toolTip; } set { _toolTip = value; Invalidate(); } }

@@ -127,7 +127,7 @@ namespace Dundas.Gauges.WinControl
 			}
 			else if (PeriodType != DurationType.Infinite)
 			{
-				TimeSpan span = GaugePeriod.FromDurationType(Period, (Dundas.Gauges.WinControl.PeriodType)(PeriodType - 1));
+				TimeSpan span = HistoryCollection.GetSpan(Period, PeriodType);
 				while (samples.Count > 1 && time - ((HistoryEntry)samples[0]).TimeStamp > span)
 					samples.RemoveAt(0);
 			}
@@ -168,7 +168,7 @@ namespace Dundas.Gauges.WinControl
 			double seconds = (end.TimeStamp - first.TimeStamp).TotalSeconds;
 			if (seconds <= 0d)
 				return 0d;
-			return (end.Value - first.Value) / seconds * GaugePeriod.FromDurationType(RateOfChangePeriod, RateOfChangePeriodType).TotalSeconds;
+			return (end.Value - first.Value) / seconds * HistoryCollection.GetSpan((long)RateOfChangePeriod, (DurationType)(RateOfChangePeriodType + 1)).TotalSeconds;
 		}
 		private double _rateOfChangePeriod = 1d; public double RateOfChangePeriod { get { return _rateOfChangePeriod; } set { _rateOfChangePeriod = value; Invalidate(); } }
 		private PeriodType _rateOfChangePeriodType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType RateOfChangePeriodType { get { return _rateOfChangePeriodType; } set { _rateOfChangePeriodType = value; Invalidate(); } }
@@ -335,46 +335,6 @@ namespace Dundas.Gauges.WinControl
 			foreach (HistoryEntry entry in values)
 				max = Math.Max(max, entry.Value);
 			return max;
-		}
-	}
-
-	/// <summary>
-	/// A value at a time.
-	/// </summary>
-	public class HistoryEntry
-	{
-		private DateTime timeStamp;
-		private double value;
-
-		public HistoryEntry()
-		{
-		}
-
-		internal HistoryEntry(DateTime timeStamp, double value)
-		{
-			this.timeStamp = timeStamp;
-			this.value = value;
-		}
-
-		public DateTime TimeStamp { get { return timeStamp; } set { timeStamp = value; } }
-		public double Value { get { return value; } set { this.value = value; } }
-	}
-
-	/// <summary>
-	/// Lengths of time given as a count of a unit.
-	/// </summary>
-	internal static class GaugePeriod
-	{
-		internal static TimeSpan FromDurationType(double count, PeriodType type)
-		{
-			switch (type)
-			{
-				case PeriodType.Milliseconds: return TimeSpan.FromMilliseconds(count);
-				case PeriodType.Seconds: return TimeSpan.FromSeconds(count);
-				case PeriodType.Minutes: return TimeSpan.FromMinutes(count);
-				case PeriodType.Hours: return TimeSpan.FromHours(count);
-			}
-			return TimeSpan.FromDays(count);
 		}
 	}
 
