@@ -68,7 +68,7 @@ namespace Dundas.Gauges.WinControl
 		private GradientType _fillGradientType = default(GradientType); public GradientType FillGradientType { get { return _fillGradientType; } set { _fillGradientType = value; Invalidate(); } }
 		private GaugeHatchStyle _fillHatchStyle = default(GaugeHatchStyle); public GaugeHatchStyle FillHatchStyle { get { return _fillHatchStyle; } set { _fillHatchStyle = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
-		private NamedElement _parentElement = default(NamedElement); public NamedElement ParentElement { get { return _parentElement; } set { _parentElement = value; Invalidate(); } }
+		internal NamedElement ParentElement { get { return Collection != null ? Collection.Parent : null; } }
 	}
 
 	public partial class GaugeLabel

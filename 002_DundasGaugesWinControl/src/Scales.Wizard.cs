@@ -12,8 +12,8 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// The major tick mark of the scale, whether it is linear or circular (the tick-mark page names it both ways).
 		/// </summary>
-		public TickMark LinearTickMark { get { return this is LinearScale ? (TickMark)((LinearScale)this).MajorTickMark : ((CircularScale)this).MajorTickMark; } }
-		public TickMark RadialTickMark { get { return LinearTickMark; } }
+		internal TickMark LinearTickMark { get { return this is LinearScale ? (TickMark)((LinearScale)this).MajorTickMark : ((CircularScale)this).MajorTickMark; } }
+		internal TickMark RadialTickMark { get { return LinearTickMark; } }
 		private Color _borderColor = Color.Empty; public Color BorderColor { get { return _borderColor; } set { _borderColor = value; Invalidate(); } }
 		private GaugeDashStyle _borderStyle = default(GaugeDashStyle); public GaugeDashStyle BorderStyle { get { return _borderStyle; } set { _borderStyle = value; Invalidate(); } }
 		private int _borderWidth = 0; public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Invalidate(); } }
