@@ -38,6 +38,7 @@ namespace EvteTo
 
 				System.Data.DataTable Gauges = ds.Tables[0];
 				foreach (System.Data.DataRow row in Gauges.Rows) {
+					OpenLayoutGauge(row, ds.Tables["DataItems"]);
 				}
 
 
@@ -89,8 +90,6 @@ namespace EvteTo
 				// gives "EvteToSTARTSTOP000004D2".
 				string atomName = "EvteTo" + name + AppDomain.GetCurrentThreadId().ToString("X8");
 				this.hotkeyID = GlobalAddAtom(ref atomName);
-				if (name == "STARTSTOP")
-					HotKeyStartStopID = this.hotkeyID;
 
                 if (this.hotkeyID == 0) {
 					throw new Exception("Unable to generate unique hotkey ID. Error code: " + Marshal.GetLastWin32Error().ToString());
@@ -98,6 +97,7 @@ namespace EvteTo
                 if (RegisterHotKey(this.Handle, this.hotkeyID, modifiers, (int)hotkey) == 0) {
 					throw new Exception("Unable to register hotkey. Error code: " + Marshal.GetLastWin32Error().ToString());
 				}
+				HotKeyNames[this.hotkeyID] = name;
 
 			}
 			catch(Exception ex)
@@ -122,17 +122,20 @@ namespace EvteTo
 
 		private void Form1_Closed(object sender, System.EventArgs e)
 		{
-			UnregisterGlobalHotKey();
+			foreach (short id in HotKeyNames.Keys) {
+				this.hotkeyID = id;
+				UnregisterGlobalHotKey();
+			}
 		}
 
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);
 
-            // 786 is WM_HOTKEY (0x312). The base handler runs first, then the start/stop hot key
-            // toggles logging.
-            if (m.Msg == 786 && m.WParam.ToInt32() == HotKeyStartStopID) {
-				StartStopDataLogger();
+            // 786 is WM_HOTKEY (0x312), its WParam the id of the hot key. The base handler runs first,
+            // then the hot key's menu handler.
+            if (m.Msg == 786 && HotKeyNames.ContainsKey((short)m.WParam.ToInt32())) {
+				HotKeyPressed(HotKeyNames[(short)m.WParam.ToInt32()]);
 			}
 		}
 

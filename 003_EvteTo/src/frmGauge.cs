@@ -88,6 +88,9 @@ namespace EvteTo
             //frmGauge
             //
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            // The callers give the window's size in pixels (the preview's or a layout's), so it is not
+            // scaled again to the font.
+            this.AutoScale = false;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(703, 315);
             this.ContextMenu = this.ContextMenu1;
