@@ -273,5 +273,22 @@ namespace Tests
             Assert.Equal(new[] { 50d, 61 }, Values(history));
             gc.FindForm().Close();
         }
+
+        // Each calculated value over a short known history: the last three of four values, kept by count.
+        [Fact]
+        public void EachCalculatedValueComputesOverItsKeptHistory()
+        {
+            var start = new DateTime(2026, 1, 1);
+            var calculated = new CalculatedValue[] { new CalculatedValueAverage(), new CalculatedValueMin(), new CalculatedValueMax(),
+                new CalculatedValueLinear { Multiplier = 2, Adder = 1 }, new CalculatedValueRateOfChange(), new CalculatedValueIntegral { IntegralBase = 1 } };
+            foreach (CalculatedValue value in calculated)
+            {
+                value.PeriodType = DurationType.Count;
+                value.Period = 3;
+                foreach (var (reading, second) in new[] { (100d, 0), (10d, 0), (20d, 1), (30d, 3) })
+                    value.Feed(reading, start.AddSeconds(second));
+            }
+            Assert.Equal(new[] { 20, 10, 30, 61, 20 / 3d, 1 + 15 + 50d }, Array.ConvertAll(calculated, c => c.Value));
+        }
     }
 }

@@ -339,6 +339,27 @@ namespace Dundas.Gauges.WinControl
 	}
 
 	/// <summary>
+	/// IntegralBase plus the area under the kept values over time (trapezoids), counted in units
+	/// of IntegralInterval IntegralIntervalType.
+	/// </summary>
+	public class CalculatedValueIntegral : CalculatedValue
+	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			double area = 0d;
+			for (int i = 1; i < values.Count; i++)
+			{
+				HistoryEntry before = (HistoryEntry)values[i - 1], entry = (HistoryEntry)values[i];
+				area += (before.Value + entry.Value) / 2d * (entry.TimeStamp - before.TimeStamp).TotalSeconds;
+			}
+			return IntegralBase + area / (IntegralInterval * HistoryCollection.GetSpan(1L, (DurationType)(IntegralIntervalType + 1)).TotalSeconds);
+		}
+		private double _integralBase = 0d; public double IntegralBase { get { return _integralBase; } set { _integralBase = value; Invalidate(); } }
+		private double _integralInterval = 1d; public double IntegralInterval { get { return _integralInterval; } set { _integralInterval = value; Invalidate(); } }
+		private PeriodType _integralIntervalType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType IntegralIntervalType { get { return _integralIntervalType; } set { _integralIntervalType = value; Invalidate(); } }
+	}
+
+	/// <summary>
 	/// Gradient directions of fills.
 	/// </summary>
 	public enum GradientType
