@@ -17,6 +17,7 @@ namespace Dundas.Gauges.WinControl
 		System.Windows.Forms.Button addButton = null;
 		System.Windows.Forms.Button removeButton = null;
 		System.Windows.Forms.ListBox collectionListBox = null;
+		NamedElement createdElement = null;
 
 		// ***************************************************************
 		// ***************   PUBLIC FUNCTIONS   **************************
@@ -144,6 +145,16 @@ namespace Dundas.Gauges.WinControl
 			_form = base.CreateCollectionForm();
 			System.Windows.Forms.Button defaultOkButton = null;
 			System.Windows.Forms.Button defaultCancelButton = null;
+
+			// Mono's collection form leaves its controls unnamed: the ones looked for below are named after its fields.
+			string[] names = { "moveUp", "arrowUp", "moveDown", "arrowDown", "doAdd", "upDownButton", "itemsList", "listbox" };
+			for (int i = 0; i < names.Length; i += 2)
+			{
+				System.Reflection.FieldInfo field = _form.GetType().GetField(names[i], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				System.Windows.Forms.Control named = field != null ? field.GetValue(_form) as System.Windows.Forms.Control : null;
+				if (named != null && named.Name.Length == 0)
+					named.Name = names[i + 1];
+			}
 
 			foreach(System.Windows.Forms.Control control in _form.Controls)
 			{
@@ -291,8 +302,9 @@ namespace Dundas.Gauges.WinControl
                 // Get collection after the element was added
                 object[] newCollection = GetItems(_form.EditValue);
 
-                // Get duplicated (adrress may has been changed in IE!!!)
-                NamedElement element = (NamedElement)newCollection[this.collectionListBox.SelectedIndex];
+                // Get duplicated (adrress may has been changed in IE!!!); a form that keeps the new
+                // element in its list until OK (Mono's) has it from CreateInstance.
+                NamedElement element = this.collectionListBox.SelectedIndex < newCollection.Length ? (NamedElement)newCollection[this.collectionListBox.SelectedIndex] : this.createdElement;
 
                 string typeName = this.CollectionItemType.ToString();
                 // Keeps only the short type name. For "A.B.CircularGauge" this gives
@@ -315,6 +327,7 @@ namespace Dundas.Gauges.WinControl
                     // Common is detached while deserializing and put back afterwards. Errors
                     // during deserialization are swallowed.
                     element.Common = null;
+                    serializationBuffer.Position = 0;
                     serializer.Deserialize(element, serializationBuffer);
                     element.Common = common;
                 }
@@ -382,6 +395,7 @@ namespace Dundas.Gauges.WinControl
 		protected override object CreateInstance(Type itemType) 
 		{
             object element = base.CreateInstance(itemType);
+            this.createdElement = element as NamedElement;
             // New gauges start with one scale, one pointer and one range of the matching circular
             // or linear kind, so they render something right away.
             if (element is CircularGauge)

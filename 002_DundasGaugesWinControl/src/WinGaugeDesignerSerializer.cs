@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Globalization;
 using System.CodeDom;
 using System.ComponentModel.Design;
@@ -37,7 +39,14 @@ namespace Dundas.Gauges.WinControl
 			{
 				// The inherited control serializer writes the code first; this class only rewrites
 				// some of its assignments.
-				codeObject = originalSerializer.Serialize(manager, value);
+				// The elements' own statements (their locals) gather here and go first.
+				GaugeObjectCodeDomSerializer.Register();
+				CodeStatementCollection elements = new CodeStatementCollection();
+				manager.Context.Push(elements);
+				try { codeObject = originalSerializer.Serialize(manager, value); }
+				finally { manager.Context.Pop(); }
+				for (int i = 0; i < elements.Count && codeObject is CodeStatementCollection; i++)
+					((CodeStatementCollection)codeObject).Insert(i, elements[i]);
 				
 				// Replace negative number literals by method calls on culture-independent text
 				if (System.Environment.Version.ToString().StartsWith(StringLookup.DecodeString("ᒚᒗᒙ")) && codeObject is CodeStatementCollection)
@@ -92,4 +101,82 @@ namespace Dundas.Gauges.WinControl
 		}
 
 	} // End of Dundas.Gauges.WinControl.WinGaugeDesignerSerializer
+
+	// Writes a gauge element, or a part of one (a location, a frame), that the container holds: a local
+	// created first, then its properties set on it and its collections' elements added to them, as
+	// designers write such objects. Mono's own CodeDomSerializer serializes the properties before it
+	// records the object's expression, and so serializes the object again without end.
+	internal class GaugeObjectCodeDomSerializer : CodeDomSerializer
+	{
+		static bool registered = false;
+
+		// Names this serializer for each such class of the gauge assembly (an attribute is read
+		// before any serialization provider is asked).
+		internal static void Register()
+		{
+			if (registered)
+				return;
+			registered = true;
+			foreach (Type type in typeof(GaugeContainer).Assembly.GetTypes())
+			{
+				if (type.IsClass && !type.IsAbstract && !typeof(IComponent).IsAssignableFrom(type) && !typeof(ICollection).IsAssignableFrom(type))
+					TypeDescriptor.AddAttributes(type, new DesignerSerializerAttribute(typeof(GaugeObjectCodeDomSerializer), typeof(CodeDomSerializer)));
+			}
+		}
+
+		public override object Serialize(IDesignerSerializationManager manager, object value)
+		{
+			bool complete;
+			CodeExpression creation = SerializeCreationExpression(manager, value, out complete);
+			if (creation == null || complete)
+				return creation;
+			// A part written as content (e.g. the container's BackFrame) is set where it stands.
+			ExpressionContext content = manager.Context[typeof(ExpressionContext)] as ExpressionContext;
+			string name = content != null && content.PresetValue == value ? string.Empty : manager.GetName(value);
+			for (int i = 1; name == null; i++)
+			{
+				name = char.ToLowerInvariant(value.GetType().Name[0]) + value.GetType().Name.Substring(1) + i;
+				if (manager.GetInstance(name) == null)
+					manager.SetName(value, name);
+				else
+					name = null;
+			}
+			CodeExpression local = name.Length == 0 ? content.Expression : new CodeVariableReferenceExpression(name);
+			CodeStatementCollection statements = new CodeStatementCollection();
+			if (name.Length > 0)
+				statements.Add(new CodeVariableDeclarationStatement(value.GetType(), name, creation));
+			SetExpression(manager, value, local);
+			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(value))
+			{
+				if (property.SerializationVisibility == DesignerSerializationVisibility.Hidden)
+					continue;
+				object propertyValue = property.GetValue(value);
+				CodeExpression target = new CodePropertyReferenceExpression(local, property.Name);
+				if (propertyValue is IList)
+				{
+					foreach (object item in (IList)propertyValue)
+					{
+						CodeExpression itemExpression = SerializeToExpression(manager, item);
+						if (itemExpression != null)
+							statements.Add(new CodeMethodInvokeExpression(target, "Add", itemExpression));
+					}
+				}
+				else if (!property.IsReadOnly && property.ShouldSerializeValue(value))
+				{
+					// A value that cannot be written as code (no public constructor, an enum value
+					// that is not defined) is left out, as a designer reports and skips it.
+					try
+					{
+						CodeExpression valueExpression = propertyValue == null ? new CodePrimitiveExpression(null) : SerializeToExpression(manager, propertyValue);
+						if (valueExpression != null)
+							statements.Add(new CodeAssignStatement(target, valueExpression));
+					}
+					catch (ArgumentException)
+					{
+					}
+				}
+			}
+			return statements;
+		}
+	}
 } // End of namespace Dundas.Gauges.WinControl
