@@ -1,0 +1,173 @@
+using System;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Dundas.Gauges.WinControl;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace Tests
+{
+    // The design-time parts driven on the framework's own design host, a DesignSurface, as a forms designer drives them.
+    [Collection("Design")]
+    public class DesignTests
+    {
+        // A forms designer's loader: an empty Form1 to start from, the generated code kept.
+        class Loader : CodeDomDesignerLoader, ITypeResolutionService
+        {
+            public CodeCompileUnit Written;
+            protected override CodeDomProvider CodeDomProvider => new CSharpCodeProvider();
+            protected override ITypeResolutionService TypeResolutionService => this;
+            protected override CodeCompileUnit Parse()
+            {
+                var form = new CodeTypeDeclaration("Form1");
+                form.BaseTypes.Add(typeof(Form));
+                form.Members.Add(new CodeMemberMethod { Name = "InitializeComponent" });
+                var unit = new CodeCompileUnit();
+                unit.Namespaces.Add(new CodeNamespace("Demo") { Types = { form } });
+                return unit;
+            }
+            protected override void Write(CodeCompileUnit unit) => Written = unit;
+            public Assembly GetAssembly(AssemblyName name) => Assembly.Load(name);
+            public Assembly GetAssembly(AssemblyName name, bool t) => Assembly.Load(name);
+            public Type GetType(string name) => GetType(name, false, false);
+            public Type GetType(string name, bool t) => GetType(name, t, false);
+            public Type GetType(string name, bool t, bool ignoreCase) =>
+                AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false, ignoreCase)).FirstOrDefault(x => x != null);
+            public void ReferenceAssembly(AssemblyName name) { }
+            public string GetPathOfAssembly(AssemblyName name) => null;
+        }
+
+        internal static IDesignerHost Host(DesignSurface surface) => (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+
+        // Runs act on the next modal form (dialog, message box) once it shows.
+        internal static void OnModal(Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        internal static Control Find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                var found = match(c) ? c : Find(c, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // A property grid showing the component, as the designer's own grid shows it.
+        internal static PropertyGrid Grid(object component)
+        {
+            var form = new Form();
+            var grid = new PropertyGrid { Dock = DockStyle.Fill };
+            form.Controls.Add(grid);
+            form.Show();
+            grid.SelectedObject = component;
+            return grid;
+        }
+
+        internal static GridItem Item(PropertyGrid grid, params string[] path)
+        {
+            GridItem item = grid.SelectedGridItem;
+            while (item.Parent != null) item = item.Parent;
+            foreach (string label in path)
+            {
+                item.Expanded = true;
+                item = Find(item, label);
+            }
+            return item;
+        }
+
+        static GridItem Find(GridItem parent, string label)
+        {
+            foreach (GridItem g in parent.GridItems)
+            {
+                var found = g.Label == label ? g : Find(g, label);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // What the grid's "..." or drop-down button does: the property's editor edits the value with the grid as its service.
+        internal static void Edit(PropertyGrid grid, GridItem item)
+        {
+            var view = Find(grid, c => c.GetType().Name == "PropertyGridView");
+            item.GetType().GetMethod("EditValue", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(item, new object[] { view });
+        }
+
+        [Fact]
+        public void CollectionEditorDuplicatesTheSelectedElementAndUnlinksTheRemovedOne()
+        {
+            var surface = new DesignSurface(typeof(Form));
+            var gc = (GaugeContainer)Host(surface).CreateComponent(typeof(GaugeContainer));
+            var speed = gc.CircularGauges.Add("Speed");
+            speed.Scales.Add(new CircularScale());
+            speed.BackFrame.BorderWidth = 7;
+            var rpm = gc.CircularGauges.Add("Rpm");
+            var grid = Grid(gc);
+
+            OnModal(f =>
+            {
+                var list = (ListBox)Find(f, c => c.Name == "listbox");
+                var duplicate = f.Controls.OfType<Button>().Single(b => b.Image != null);
+                list.SelectedIndex = 0;
+                duplicate.PerformClick();
+                list.ClearSelected();
+                list.SelectedIndex = 1;
+                ((Button)Find(f, c => c.Text == "Remove")).PerformClick();
+                ((Button)Find(f, c => c.Text == "OK")).PerformClick();
+            });
+            Edit(grid, Item(grid, "CircularGauges"));
+
+            Assert.Equal(2, gc.CircularGauges.Count);
+            Assert.Same(speed, gc.CircularGauges[0]);
+            Assert.NotSame(speed, gc.CircularGauges[1]);
+            Assert.Equal(7, gc.CircularGauges[1].BackFrame.BorderWidth);
+            Assert.Equal(1, gc.CircularGauges[1].Scales.Count);
+            Assert.Null(rpm.Collection);
+            Assert.Null(rpm.Common);
+        }
+
+        [Fact]
+        public void DesignerLoaderWritesTheContainerAndItsElementsAsCode()
+        {
+            var surface = new DesignSurface();
+            var loader = new Loader();
+            surface.BeginLoad(loader);
+            var host = Host(surface);
+            var gc = (GaugeContainer)host.CreateComponent(typeof(GaugeContainer), "gauge1");
+            ((Control)host.RootComponent).Controls.Add(gc);
+            gc.RefreshRate = 12;
+            var speed = gc.CircularGauges.Add("Speed");
+            speed.Scales.Add("Main").Maximum = 240;
+            gc.BackFrame.BorderWidth = 3;
+
+            loader.Flush();
+            var code = new StringWriter();
+            new CSharpCodeProvider().GenerateCodeFromCompileUnit(loader.Written, code, new CodeGeneratorOptions());
+            string text = code.ToString();
+
+            Assert.Contains("this.gauge1.RefreshRate = 12D;", text);
+            Assert.Contains("this.gauge1.BackFrame.BorderWidth = 3;", text);
+            Assert.Contains("circularScale1.Maximum = 240D;", text);
+            Assert.Contains("circularGauge1.Scales.Add(circularScale1);", text);
+            Assert.Contains("circularGauge1.Name = \"Speed\";", text);
+            Assert.Contains("this.gauge1.CircularGauges.Add(circularGauge1);", text);
+        }
+    }
+}
