@@ -14,6 +14,10 @@ using Xunit;
 
 namespace Tests
 {
+    // Dialogs and timers of their own: these run alone, after the other tests.
+    [CollectionDefinition("Design", DisableParallelization = true)]
+    public class DesignCollection { }
+
     // The design-time parts driven on the framework's own design host, a DesignSurface, as a forms designer drives them.
     [Collection("Design")]
     public class DesignTests
@@ -141,6 +145,7 @@ namespace Tests
             Assert.Equal(1, gc.CircularGauges[1].Scales.Count);
             Assert.Null(rpm.Collection);
             Assert.Null(rpm.Common);
+            grid.FindForm().Close();
         }
 
         [Fact]
