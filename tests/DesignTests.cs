@@ -50,13 +50,15 @@ namespace Tests
 
         internal static IDesignerHost Host(DesignSurface surface) => (IDesignerHost)surface.GetService(typeof(IDesignerHost));
 
-        // Runs act on the next modal form (dialog, message box) once it shows.
+        // Runs act on the next form (dialog, message box) once it shows.
         internal static void OnModal(Action<Form> act)
         {
+            Func<Form[]> shown = () => Application.OpenForms.Cast<Form>().SelectMany(f => f.OwnedForms.Concat(new[] { f })).Where(f => f.Visible).ToArray();
+            var before = shown();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                var form = shown().LastOrDefault(f => !before.Contains(f));
                 if (form == null) return;
                 timer.Dispose();
                 act(form);
@@ -101,17 +103,38 @@ namespace Tests
         {
             foreach (GridItem g in parent.GridItems)
             {
-                var found = g.Label == label ? g : Find(g, label);
+                var found = g.PropertyDescriptor != null && g.PropertyDescriptor.Name == label ? g : Find(g, label);
                 if (found != null) return found;
             }
             return null;
         }
+
+        // The converter the property names (Mono's grid entry for a sited component carries a descriptor without it).
+        internal static TypeConverter Converter(object component, GridItem item) => TypeDescriptor.GetProperties(component)[item.PropertyDescriptor.Name].Converter;
 
         // What the grid's "..." or drop-down button does: the property's editor edits the value with the grid as its service.
         internal static void Edit(PropertyGrid grid, GridItem item)
         {
             var view = Find(grid, c => c.GetType().Name == "PropertyGridView");
             item.GetType().GetMethod("EditValue", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(item, new object[] { view });
+        }
+
+        // The grid's drop-down service, the drop-down handed to act (Mono's grid drops it below the row it had selected before).
+        class DropDownService : System.Windows.Forms.Design.IWindowsFormsEditorService
+        {
+            public Action<Control> Act;
+            public void DropDownControl(Control control) => Act(control);
+            public void CloseDropDown() { }
+            public DialogResult ShowDialog(Form form) => form.ShowDialog();
+        }
+
+        internal static void DropDown(GridItem item, object component, Action<Control> act)
+        {
+            var services = new ServiceContainer();
+            services.AddService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService), new DropDownService { Act = act });
+            var editor = (System.Drawing.Design.UITypeEditor)item.PropertyDescriptor.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+            Assert.Equal(System.Drawing.Design.UITypeEditorEditStyle.DropDown, editor.GetEditStyle((ITypeDescriptorContext)item));
+            item.PropertyDescriptor.SetValue(component, editor.EditValue((ITypeDescriptorContext)item, services, item.Value));
         }
 
         [Fact]
@@ -145,6 +168,67 @@ namespace Tests
             Assert.Equal(1, gc.CircularGauges[1].Scales.Count);
             Assert.Null(rpm.Collection);
             Assert.Null(rpm.Common);
+            grid.FindForm().Close();
+        }
+
+        [Fact]
+        public void EditorsNamedByThePropertiesOpenFromTheGrid()
+        {
+            var surface = new DesignSurface(typeof(Form));
+            var gc = (GaugeContainer)Host(surface).CreateComponent(typeof(GaugeContainer));
+            gc.NamedImages.Add("Logo").Image = new System.Drawing.Bitmap(4, 4);
+            var rpm = gc.NumericIndicators.Add("Rpm");
+            var grid = Grid(gc);
+
+            OnModal(f =>
+            {
+                ((ListView)Find(f, c => c is ListView)).Items[0].Selected = true;
+                ((Button)Find(f, c => c is Button && ((Button)c).DialogResult == DialogResult.OK)).PerformClick();
+            });
+            Edit(grid, Item(grid, "TopImage"));
+            Assert.Equal("Logo", gc.TopImage);
+
+            DropDown(Item(grid, "ShadowIntensity"), gc, c => ((TrackBar)c).Value = 40);
+            Assert.Equal(40f, gc.ShadowIntensity);
+            // All (Text | Graphics) stays checked while both its bits are; unchecking it and Text leaves Graphics.
+            DropDown(Item(grid, "AntiAliasing"), gc, c => { ((CheckedListBox)c).SetItemChecked(0, false); ((CheckedListBox)c).SetItemChecked(2, false); });
+            Assert.Equal(AntiAliasing.Graphics, gc.AntiAliasing);
+
+            grid.FindForm().Close();
+            grid = Grid(rpm);
+            OnModal(f =>
+            {
+                ((TabControl)Find(f, c => c is TabControl)).SelectedIndex = 1;
+                Find(f, c => c is TextBox && !((TextBox)c).ReadOnly && c.Visible).Text = "0.00";
+                ((Button)Find(f, c => c is Button && ((Button)c).DialogResult == DialogResult.OK)).PerformClick();
+            });
+            Edit(grid, Item(grid, "FormatString"));
+            Assert.Equal("0.00", rpm.FormatString);
+            grid.FindForm().Close();
+        }
+
+        [Fact]
+        public void ConvertersNamedByThePropertiesListAndConvertInTheGrid()
+        {
+            var surface = new DesignSurface(typeof(Form));
+            var host = Host(surface);
+            var gc = (GaugeContainer)host.CreateComponent(typeof(GaugeContainer));
+            var data = (System.Data.DataSet)host.CreateComponent(typeof(System.Data.DataSet), "dataSet1");
+            data.Tables.Add("Log").Columns.Add("Speed");
+            var value = gc.Values.Add("Default");
+            var grid = Grid(gc);
+
+            var source = Item(grid, "DataSource");
+            Assert.Contains(data, Converter(gc, source).GetStandardValues((ITypeDescriptorContext)source).Cast<object>());
+            gc.DataSource = data;
+            var field = Item(Grid(value), "ValueFieldMember");
+            Assert.Contains("Speed", Converter(value, field).GetStandardValues((ITypeDescriptorContext)field).Cast<object>());
+
+            var frame = Item(grid, "BackFrame");
+            Assert.Equal("", Converter(gc, frame).ConvertToString((ITypeDescriptorContext)frame, frame.Value));
+            Assert.NotEmpty(frame.GridItems.Cast<GridItem>());
+            var rate = Item(grid, "RefreshRate");
+            Assert.Equal(12.5, Converter(gc, rate).ConvertFromInvariantString((ITypeDescriptorContext)rate, "12.5"));
             grid.FindForm().Close();
         }
 

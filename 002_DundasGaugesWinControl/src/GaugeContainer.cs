@@ -388,7 +388,8 @@ namespace Dundas.Gauges.WinControl
 		[
 		Category("Appearance"),
 		Description("The smoothing (antialiasing) mode, applied to all gauge container elements."),
-		DefaultValue(typeof(AntiAliasing), "All")
+		DefaultValue(typeof(AntiAliasing), "All"),
+		Editor(typeof(ObjectValueEditor), typeof(UITypeEditor))
 		]
 		public AntiAliasing AntiAliasing
 		{

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Globalization;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 namespace Dundas.Gauges.WinControl
 {
@@ -34,10 +36,32 @@ namespace Dundas.Gauges.WinControl
 	}
 
 	/// <summary>
-	/// Edits the shadow intensity as a plain number.
+	/// Edits the shadow intensity on a track bar that drops down from the property grid, between the
+	/// property's GaugeBounds (0 to 100 without them).
 	/// </summary>
 	internal class ShadowIntensityEditor : UITypeEditor
 	{
+		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+		{
+			return UITypeEditorEditStyle.DropDown;
+		}
+
+		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+		{
+			IWindowsFormsEditorService service = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+			if (service == null || !(value is float))
+				return value;
+			GaugeBoundsAttribute bounds = context != null && context.PropertyDescriptor != null ? (GaugeBoundsAttribute)context.PropertyDescriptor.Attributes[typeof(GaugeBoundsAttribute)] : null;
+			using (TrackBar bar = new TrackBar())
+			{
+				bar.Minimum = bounds != null ? (int)bounds.X : 0;
+				bar.Maximum = bounds != null ? (int)bounds.Y : 100;
+				bar.TickFrequency = 10;
+				bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, (int)Math.Round((float)value)));
+				service.DropDownControl(bar);
+				return (float)bar.Value;
+			}
+		}
 	}
 
 	/// <summary>

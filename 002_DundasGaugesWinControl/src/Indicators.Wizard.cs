@@ -20,7 +20,7 @@ namespace Dundas.Gauges.WinControl
 		private Color _decimalColor = Color.Empty; public Color DecimalColor { get { return _decimalColor; } set { _decimalColor = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
-		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
+		private string _formatString = string.Empty; [Editor(typeof(LabelFormatEditor), typeof(System.Drawing.Design.UITypeEditor))] public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
 		private Color _ledDimColor = Color.Empty; public Color LedDimColor { get { return _ledDimColor; } set { _ledDimColor = value; Invalidate(); } }
 		private double _maximum = 0d; public double Maximum { get { return _maximum; } set { _maximum = value; Invalidate(); } }
 		private double _minimum = 0d; public double Minimum { get { return _minimum; } set { _minimum = value; Invalidate(); } }

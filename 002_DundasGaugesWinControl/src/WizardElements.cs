@@ -74,7 +74,7 @@ namespace Dundas.Gauges.WinControl
 		private Font _font = new Font("Microsoft Sans Serif", 14F); public Font Font { get { return _font; } set { _font = value; GaugeLocation.InvalidateParent(parent); } }
 		private float _fontAngle = 0f; public float FontAngle { get { return _fontAngle; } set { _fontAngle = value; GaugeLocation.InvalidateParent(parent); } }
 		private FontUnit _fontUnit = FontUnit.Percent; public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; GaugeLocation.InvalidateParent(parent); } }
-		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; GaugeLocation.InvalidateParent(parent); } }
+		private string _formatString = string.Empty; [Editor(typeof(LabelFormatEditor), typeof(System.Drawing.Design.UITypeEditor))] public string FormatString { get { return _formatString; } set { _formatString = value; GaugeLocation.InvalidateParent(parent); } }
 		private double _interval = double.NaN; public double Interval { get { return _interval; } set { _interval = value; GaugeLocation.InvalidateParent(parent); } }
 		private double _intervalOffset = double.NaN; public double IntervalOffset { get { return _intervalOffset; } set { _intervalOffset = value; GaugeLocation.InvalidateParent(parent); } }
 		private Placement _placement = Placement.Inside; public Placement Placement { get { return _placement; } set { _placement = value; GaugeLocation.InvalidateParent(parent); } }
