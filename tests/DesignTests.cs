@@ -138,6 +138,33 @@ namespace Tests
         }
 
         [Fact]
+        public void AddedContainerGetsItsDefaultsAndRemovingItsDataSourceDetachesIt()
+        {
+            var surface = new DesignSurface(typeof(Form));
+            var host = Host(surface);
+            var gc = (GaugeContainer)host.CreateComponent(typeof(GaugeContainer));
+            string asked = null;
+            // No editor is installed here: the designer asks whether to keep opening it; Yes keeps the option.
+            OnModal(f => { asked = f.GetType().Name; ((Button)Find(f, c => c.Text == "Yes")).PerformClick(); });
+            ((ComponentDesigner)host.GetDesigner(gc)).OnSetComponentDefaults();
+
+            Assert.Equal("MessageBoxForm", asked);
+            Assert.Single(gc.Values.Cast<InputValue>());
+            var gauge = gc.CircularGauges.Cast<CircularGauge>().Single();
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { gauge.Scales.Count, gauge.Pointers.Count, gauge.Ranges.Count });
+
+            var data = (System.Data.DataSet)host.CreateComponent(typeof(System.Data.DataSet));
+            var other = (System.Data.DataSet)host.CreateComponent(typeof(System.Data.DataSet));
+            gc.DataSource = data;
+            gc.Values[0].ValueFieldMember = "Speed";
+            host.DestroyComponent(other);
+            Assert.Same(data, gc.DataSource);
+            host.DestroyComponent(data);
+            Assert.Null(gc.DataSource);
+            Assert.Equal("", gc.Values[0].ValueFieldMember);
+        }
+
+        [Fact]
         public void CollectionEditorDuplicatesTheSelectedElementAndUnlinksTheRemovedOne()
         {
             var surface = new DesignSurface(typeof(Form));

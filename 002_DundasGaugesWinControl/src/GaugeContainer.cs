@@ -454,6 +454,15 @@ namespace Dundas.Gauges.WinControl
 		}	
 
 		/// <summary>
+		/// The gauge itself, which the wizard's template dialog saves.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GaugeCore Gauge
+		{
+			get { return gaugeCore; }
+		}
+
+		/// <summary>
 		/// Gets value of XML serialization helper object.
 		/// </summary>
 		[
