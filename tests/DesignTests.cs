@@ -20,8 +20,18 @@ namespace Tests
 
     // The design-time parts driven on the framework's own design host, a DesignSurface, as a forms designer drives them.
     [Collection("Design")]
-    public class DesignTests
+    public class DesignTests : IDisposable
     {
+        // A failure inside a dialog closes it and fails the test when it ends.
+        static Exception modalFailure;
+
+        public void Dispose()
+        {
+            var failure = modalFailure;
+            modalFailure = null;
+            if (failure != null) throw failure;
+        }
+
         // A forms designer's loader: an empty Form1 to start from, the generated code kept.
         class Loader : CodeDomDesignerLoader, ITypeResolutionService
         {
@@ -61,7 +71,8 @@ namespace Tests
                 var form = shown().LastOrDefault(f => !before.Contains(f));
                 if (form == null) return;
                 timer.Dispose();
-                act(form);
+                try { act(form); }
+                catch (Exception failure) { modalFailure = failure; form.Close(); }
             };
             timer.Start();
         }
@@ -162,6 +173,105 @@ namespace Tests
             host.DestroyComponent(data);
             Assert.Null(gc.DataSource);
             Assert.Equal("", gc.Values[0].ValueFieldMember);
+        }
+
+        // The designer's verbs, in its order: Wizard, the template dialog no file holds, Save Template, Reset.
+        // The editor assembly the designer loads from the install the registry names is, in this build,
+        // the gauge assembly itself (it holds the wizard); no install is registered here, so it is handed
+        // to the designer as loaded.
+        static DesignerVerbCollection Verbs(IDesignerHost host, GaugeContainer gc)
+        {
+            var designer = host.GetDesigner(gc);
+            designer.GetType().GetField("editorAssembly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(designer, typeof(GaugeContainer).Assembly);
+            return ((ComponentDesigner)designer).Verbs;
+        }
+
+        [Fact]
+        public void VerbsOpenTheWizardTheTemplateDialogAndTheReset()
+        {
+            var surface = new DesignSurface(typeof(Form));
+            var host = Host(surface);
+            var gc = (GaugeContainer)host.CreateComponent(typeof(GaugeContainer));
+            gc.LinearGauges.Add("Tank").Scales.Add("Main").Maximum = 80;
+            var verbs = Verbs(host, gc);
+            Assert.Equal(4, verbs.Count);
+
+            OnModal(f =>
+            {
+                Assert.IsType<Dundas.Gauges.Wizard.DundasGaugeWizardForm>(f);
+                var preview = (GaugeContainer)typeof(Dundas.Gauges.Wizard.AlriTorForm).GetField("gaugeContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                preview.LinearGauges["Tank"].Scales["Main"].Maximum = 150;
+                ((Button)Find(f, c => c.Name == "_finishButton")).PerformClick();
+            });
+            verbs[0].Invoke();
+            Assert.Equal(150, gc.LinearGauges["Tank"].Scales["Main"].Maximum);
+
+            int forms = Application.OpenForms.Count;
+            verbs[1].Invoke();
+            Assert.Equal(forms, Application.OpenForms.Count);
+
+            string folder = Path.Combine(Path.GetTempPath(), "DesignTemplates");
+            Directory.CreateDirectory(folder);
+            File.Delete(Path.Combine(folder, "tank.dgtx"));
+            OnModal(f =>
+            {
+                Assert.IsType<Dundas.Gauges.Wizard.TemplateSaveForm>(f);
+                Find(f, c => c.Name == "templateFolderTB").Text = folder;
+                Find(f, c => c.Name == "templateFileNameTB").Text = "tank";
+                ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
+            });
+            verbs[2].Invoke();
+            var loaded = new GaugeContainer();
+            loaded.Serializer.Format = SerializationFormat.Binary;
+            loaded.Serializer.Load(Path.Combine(folder, "tank.dgtx"));
+            Assert.Equal(150, loaded.LinearGauges["Tank"].Scales["Main"].Maximum);
+
+            // Resetting all gauge properties empties the container; the designer then gives it a default gauge and value.
+            OnModal(f =>
+            {
+                Assert.IsType<Dundas.Gauges.Wizard.GaugeResetForm>(f);
+                f.Controls.OfType<RadioButton>().Single(r => r.Name != "radioButton1").Checked = true;
+                ((Button)Find(f, c => c.Name == "buttonOk")).PerformClick();
+            });
+            verbs[3].Invoke();
+            Assert.Empty(gc.LinearGauges);
+            Assert.Equal("Default", gc.CircularGauges.Cast<CircularGauge>().Single().Name);
+            Assert.Equal("Default", gc.Values.Cast<InputValue>().Single().Name);
+        }
+
+        [Fact]
+        public void TemplateFormWritesTheContainerAndTheResetFormReportsItsScope()
+        {
+            var gc = new GaugeContainer();
+            gc.CircularGauges.Add("Speed").Scales.Add("Main").Maximum = 240;
+            string folder = Path.Combine(Path.GetTempPath(), "DesignTemplates");
+            Directory.CreateDirectory(folder);
+            var save = new Dundas.Gauges.Wizard.TemplateSaveForm();
+            save.SetGaugeControl(gc, null);
+            OnModal(f =>
+            {
+                Assert.Equal("doc1", Find(f, c => c.Name == "templateFileNameTB").Text);
+                Find(f, c => c.Name == "templateFolderTB").Text = folder;
+                Find(f, c => c.Name == "templateFileNameTB").Text = "speed.DGTZ";
+                ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
+            });
+            save.ShowDialog();
+            var loaded = new GaugeContainer();
+            loaded.Serializer.Format = SerializationFormat.Binary;
+            loaded.Serializer.Load(Path.Combine(folder, "speed.DGTZ"));
+            Assert.Equal(240, loaded.CircularGauges["Speed"].Scales["Main"].Maximum);
+
+            var reset = new Dundas.Gauges.Wizard.GaugeResetForm();
+            bool appearanceFirst = false;
+            OnModal(f =>
+            {
+                appearanceFirst = reset.ResetAppearanceOnly;
+                f.Controls.OfType<RadioButton>().Single(r => r.Name != "radioButton1").Checked = true;
+                ((Button)Find(f, c => c.Name == "buttonOk")).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, reset.ShowDialog());
+            Assert.True(appearanceFirst);
+            Assert.False(reset.ResetAppearanceOnly);
         }
 
         [Fact]

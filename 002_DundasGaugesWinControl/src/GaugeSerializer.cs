@@ -586,8 +586,10 @@ namespace Dundas.Gauges.WinControl
         {
 		    switch(content)
 		    {
-		    // All contributes no names, because an empty filter already means everything.
+		    // All contributes no names, because an empty filter already means everything; so does
+		    // NonSerializable, the designer's whole reset.
 		    case SerializationContent.All:
+		    case SerializationContent.NonSerializable:
 			    return "";
 
 		    case SerializationContent.Appearance:
