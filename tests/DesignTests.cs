@@ -358,7 +358,8 @@ namespace Tests
             var source = Item(grid, "DataSource");
             Assert.Contains(data, Converter(gc, source).GetStandardValues((ITypeDescriptorContext)source).Cast<object>());
             gc.DataSource = data;
-            var field = Item(Grid(value), "ValueFieldMember");
+            var valueGrid = Grid(value);
+            var field = Item(valueGrid, "ValueFieldMember");
             Assert.Contains("Speed", Converter(value, field).GetStandardValues((ITypeDescriptorContext)field).Cast<object>());
 
             var frame = Item(grid, "BackFrame");
@@ -367,6 +368,7 @@ namespace Tests
             var rate = Item(grid, "RefreshRate");
             Assert.Equal(12.5, Converter(gc, rate).ConvertFromInvariantString((ITypeDescriptorContext)rate, "12.5"));
             grid.FindForm().Close();
+            valueGrid.FindForm().Close();
         }
 
         [Fact]
