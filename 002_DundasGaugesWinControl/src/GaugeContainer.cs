@@ -388,7 +388,8 @@ namespace Dundas.Gauges.WinControl
 		[
 		Category("Appearance"),
 		Description("The smoothing (antialiasing) mode, applied to all gauge container elements."),
-		DefaultValue(typeof(AntiAliasing), "All")
+		DefaultValue(typeof(AntiAliasing), "All"),
+		Editor(typeof(ObjectValueEditor), typeof(UITypeEditor))
 		]
 		public AntiAliasing AntiAliasing
 		{
@@ -451,6 +452,15 @@ namespace Dundas.Gauges.WinControl
 			}			
  
 		}	
+
+		/// <summary>
+		/// The gauge itself, which the wizard's template dialog saves.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GaugeCore Gauge
+		{
+			get { return gaugeCore; }
+		}
 
 		/// <summary>
 		/// Gets value of XML serialization helper object.
