@@ -83,5 +83,23 @@ namespace Tests
             Assert.False(Same(before, after, digits));
             Assert.True(Same(before, after, bar));
         }
+
+        // A knob is drawn on the gauge's pivot with its marker turned to its value, and found there.
+        [Fact]
+        public void KnobIsPaintedOnThePivotAndTurnsWithItsValue()
+        {
+            var gc = new GaugeContainer { Size = new Size(200, 200), BackColor = Color.White };
+            var gauge = new CircularGauge();
+            gc.CircularGauges.Add(gauge);
+            gauge.Scales.Add(new CircularScale());
+            var knob = new Knob { CapFillColor = Color.Yellow, FillColor = Color.Red };
+            gauge.Knobs.Add(knob);
+            Bitmap low = Render(gc);
+            knob.Value = 100;
+            Bitmap high = Render(gc);
+            Assert.Equal(Color.Yellow.ToArgb(), low.GetPixel(100, 100).ToArgb());
+            Assert.True(Shows(low, new Rectangle(70, 100, 30, 30), Color.Red) && Shows(high, new Rectangle(100, 100, 30, 30), Color.Red));
+            Assert.Same(knob, gc.HitTest(100, 100).Object);
+        }
     }
 }

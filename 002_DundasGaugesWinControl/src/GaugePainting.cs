@@ -28,6 +28,9 @@ namespace Dundas.Gauges.WinControl
 			foreach (CircularPointer pointer in Pointers)
 				if (pointer.Visible && pointer.GetScale() is CircularScale)
 					pointer.Paint(g, (CircularScale)pointer.GetScale(), pivot, unit);
+			foreach (Knob knob in Knobs)
+				if (knob.Visible && knob.GetScale() is CircularScale)
+					knob.Paint(g, (CircularScale)knob.GetScale(), pivot, unit);
 		}
 	}
 
