@@ -36,29 +36,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public CircularGauge this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (CircularGauge)GetByName((string)obj);
-				if (obj is int)
-					return (CircularGauge)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (CircularGauge)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -105,29 +86,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public LinearGauge this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (LinearGauge)GetByName((string)obj);
-				if (obj is int)
-					return (LinearGauge)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (LinearGauge)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -174,29 +136,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public CircularScale this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (CircularScale)GetByName((string)obj);
-				if (obj is int)
-					return (CircularScale)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (CircularScale)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -243,29 +186,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public LinearScale this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (LinearScale)GetByName((string)obj);
-				if (obj is int)
-					return (LinearScale)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (LinearScale)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -312,29 +236,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public CircularPointer this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (CircularPointer)GetByName((string)obj);
-				if (obj is int)
-					return (CircularPointer)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (CircularPointer)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -381,29 +286,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public LinearPointer this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (LinearPointer)GetByName((string)obj);
-				if (obj is int)
-					return (LinearPointer)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (LinearPointer)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -450,29 +336,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public CircularRange this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (CircularRange)GetByName((string)obj);
-				if (obj is int)
-					return (CircularRange)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (CircularRange)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -519,29 +386,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public LinearRange this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (LinearRange)GetByName((string)obj);
-				if (obj is int)
-					return (LinearRange)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (LinearRange)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -588,29 +436,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public StateIndicator this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (StateIndicator)GetByName((string)obj);
-				if (obj is int)
-					return (StateIndicator)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (StateIndicator)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)
@@ -657,29 +486,10 @@ namespace Dundas.Gauges.WinControl
 			List.Remove(value);
 		}
 
-		/// <summary>
-		/// A string key finds the element by name (null when there is none), an int key by
-		/// index; any other key throws ArgumentException.
-		/// </summary>
 		public NamedImage this[object obj]
 		{
-			get
-			{
-				if (obj is string)
-					return (NamedImage)GetByName((string)obj);
-				if (obj is int)
-					return (NamedImage)List[(int)obj];
-				throw new ArgumentException("Invalid type of specified object");
-			}
-			set
-			{
-				if (obj is string)
-					SetByName((string)obj, value);
-				else if (obj is int)
-					List[(int)obj] = value;
-				else
-					throw new ArgumentException("Invalid type of specified object");
-			}
+			get { return (NamedImage)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetDefaultElementName(NamedElement el)

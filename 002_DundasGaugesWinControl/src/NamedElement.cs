@@ -163,6 +163,29 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// The index of the element with the given name, or -1.
 		/// </summary>
+		/// <summary>
+		/// The element of the typed collections' indexers: a string key finds it by name (null
+		/// when there is none), an int key by index; any other key throws ArgumentException.
+		/// </summary>
+		internal NamedElement GetByKey(object key)
+		{
+			if (key is string)
+				return GetByName((string)key);
+			if (key is int)
+				return (NamedElement)List[(int)key];
+			throw new ArgumentException("Invalid type of specified object");
+		}
+
+		internal void SetByKey(object key, NamedElement value)
+		{
+			if (key is string)
+				SetByName((string)key, value);
+			else if (key is int)
+				List[(int)key] = value;
+			else
+				throw new ArgumentException("Invalid type of specified object");
+		}
+
 		internal int GetIndex(string name)
 		{
 			NamedElement element = FindByName(name);

@@ -224,8 +224,8 @@ namespace Dundas.Gauges.WinControl
 
 		public Knob this[object obj]
 		{
-			get { return (Knob)(obj is string ? GetByName((string)obj) : List[(int)obj]); }
-			set { if (obj is string) SetByName((string)obj, value); else List[(int)obj] = value; }
+			get { return (Knob)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetElementNameFormat(NamedElement el)
@@ -267,8 +267,8 @@ namespace Dundas.Gauges.WinControl
 
 		public CalculatedValue this[object obj]
 		{
-			get { return (CalculatedValue)(obj is string ? GetByName((string)obj) : List[(int)obj]); }
-			set { if (obj is string) SetByName((string)obj, value); else List[(int)obj] = value; }
+			get { return (CalculatedValue)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetElementNameFormat(NamedElement el)
