@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Text;
+using System.Xml;
 using System.Windows.Forms;
 using Dundas.Gauges.Wizard;
 
@@ -387,9 +390,33 @@ namespace Dundas.Gauges.WinControl
 		{
 		}
 
+		/// <summary>
+		/// The elements whose Selected is set: those of the container's collections and the
+		/// scales, ranges, pointers and knobs of its gauges.
+		/// </summary>
 		internal NamedElement[] GetSelectedElements()
 		{
-			return new NamedElement[0];
+			ArrayList selected = new ArrayList();
+			AddSelected(selected, GetCollections());
+			return (NamedElement[])selected.ToArray(typeof(NamedElement));
+		}
+
+		private static void AddSelected(ArrayList selected, NamedCollection[] collections)
+		{
+			foreach (NamedCollection collection in collections)
+			{
+				foreach (NamedElement element in collection)
+				{
+					if (element.Selected)
+						selected.Add(element);
+					CircularGauge circular = element as CircularGauge;
+					LinearGauge linear = element as LinearGauge;
+					if (circular != null)
+						AddSelected(selected, new NamedCollection[] { circular.Scales, circular.Ranges, circular.Pointers, circular.Knobs });
+					else if (linear != null)
+						AddSelected(selected, new NamedCollection[] { linear.Scales, linear.Ranges, linear.Pointers });
+				}
+			}
 		}
 
 		/// <summary>
@@ -406,7 +433,7 @@ namespace Dundas.Gauges.WinControl
 
 		internal void SaveAsImage(string fileName, GaugeImageFormat format)
 		{
-			SaveAsImage(fileName, format, 100);
+			SaveAsImage(fileName, format, 0);
 		}
 
 		internal void SaveAsImage(string fileName, GaugeImageFormat format, int compression)
@@ -419,14 +446,17 @@ namespace Dundas.Gauges.WinControl
 
 		internal void SaveAsImage(Stream stream, GaugeImageFormat format)
 		{
-			SaveAsImage(stream, format, 100);
+			SaveAsImage(stream, format, 0);
 		}
 
 		/// <summary>
-		/// Paints the container into a bitmap of its size and writes it in a raster format.
+		/// Paints the container at its size into the stream: a bitmap in a raster format (Jpeg
+		/// quality 100 less compression), SVG through SvgWriter, or an EMF metafile. Flash has
+		/// no writer.
 		/// </summary>
 		internal void SaveAsImage(Stream stream, GaugeImageFormat format, int compression)
 		{
+			Size size = new Size(Math.Max(1, container.Width), Math.Max(1, container.Height));
 			ImageFormat imageFormat;
 			switch (format)
 			{
@@ -435,15 +465,71 @@ namespace Dundas.Gauges.WinControl
 				case GaugeImageFormat.Bmp: imageFormat = ImageFormat.Bmp; break;
 				case GaugeImageFormat.Tiff: imageFormat = ImageFormat.Tiff; break;
 				case GaugeImageFormat.Gif: imageFormat = ImageFormat.Gif; break;
+				case GaugeImageFormat.Svg: SaveAsSvg(stream, size); return;
+				case GaugeImageFormat.Emf: SaveAsEmf(stream, size); return;
 				default: throw new NotSupportedException(format.ToString());
 			}
-			using (Bitmap bitmap = new Bitmap(Math.Max(1, container.Width), Math.Max(1, container.Height)))
+			using (Bitmap bitmap = new Bitmap(size.Width, size.Height))
 			{
 				using (Graphics g = Graphics.FromImage(bitmap))
 				{
 					Paint(g);
 				}
-				bitmap.Save(stream, imageFormat);
+				if (format != GaugeImageFormat.Jpeg)
+				{
+					bitmap.Save(stream, imageFormat);
+					return;
+				}
+				ImageCodecInfo jpeg = Array.Find(ImageCodecInfo.GetImageEncoders(), codec => codec.FormatID == ImageFormat.Jpeg.Guid);
+				using (EncoderParameters parameters = new EncoderParameters(1))
+				{
+					parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)Math.Max(0, Math.Min(100, 100 - compression)));
+					bitmap.Save(stream, jpeg, parameters);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The same paint as the screen's, each drawing call written as SVG; a bitmap's
+		/// Graphics only measures text. The writer closes what it writes to, so it writes to a
+		/// buffer first.
+		/// </summary>
+		private void SaveAsSvg(Stream stream, Size size)
+		{
+			MemoryStream buffer = new MemoryStream();
+			SvgWriter svg = new SvgWriter();
+			svg.BeginDocument(new XmlTextWriter(buffer, new UTF8Encoding(false)), size, new SvgOpenParameters(false, false, false));
+			using (Bitmap bitmap = new Bitmap(size.Width, size.Height))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				Paint(g, svg);
+			}
+			svg.EndDocument();
+			byte[] data = buffer.ToArray();
+			stream.Write(data, 0, data.Length);
+		}
+
+		/// <summary>
+		/// Records the paint into an enhanced metafile (libgdiplus records nothing).
+		/// </summary>
+		private void SaveAsEmf(Stream stream, Size size)
+		{
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics reference = Graphics.FromImage(bitmap))
+			{
+				IntPtr hdc = reference.GetHdc();
+				try
+				{
+					using (Metafile metafile = new Metafile(stream, hdc, new Rectangle(Point.Empty, size), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
+					using (Graphics g = Graphics.FromImage(metafile))
+					{
+						Paint(g);
+					}
+				}
+				finally
+				{
+					reference.ReleaseHdc(hdc);
+				}
 			}
 		}
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Dundas.Gauges.Wizard;
@@ -30,8 +32,17 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal void Paint(Graphics g)
 		{
+			Paint(g, null);
+		}
+
+		/// <summary>
+		/// Paints the whole container on g, or with svg set, into that SVG writer.
+		/// </summary>
+		internal void Paint(Graphics g, SvgWriter svg)
+		{
 			SizeF size = container != null ? new SizeF(container.Width, container.Height) : g.VisibleClipBounds.Size;
 			currentGraphics = new GaugeGraphics(g, size);
+			currentGraphics.Svg = svg;
 			common.Graphics = currentGraphics;
 			common.Width = (int)size.Width;
 			common.Height = (int)size.Height;
@@ -52,18 +63,37 @@ namespace Dundas.Gauges.WinControl
 
 		/// <summary>
 		/// Paints the visible elements whose parent is parent (null: the container) in area:
-		/// gauges first, then indicators, images and labels, each collection in its order.
+		/// gauges first, then indicators, images and labels, each collection in its order,
+		/// reordered by ZOrder as the wizard's ZOrderSort does: 0 keeps an element's place,
+		/// a positive ZOrder puts it above all of them, a negative one below.
 		/// </summary>
 		private void PaintElements(GaugeGraphics g, NamedElement parent, RectangleF area)
 		{
+			List<NamedElement> elements = new List<NamedElement>();
 			foreach (NamedCollection collection in new NamedCollection[] { circularGauges, linearGauges, numericIndicators, stateIndicators, images, labels })
 			{
 				foreach (NamedElement element in collection)
 				{
 					if (GetPaintParent(element) == parent)
-						PaintElement(g, element, area);
+						elements.Add(element);
 				}
 			}
+			int count = elements.Count;
+			foreach (NamedElement element in elements.Select((e, i) => new { e, i }).OrderBy(x => { int z = GetZOrder(x.e); return z == 0 ? x.i : z > 0 ? z + count : z; }).Select(x => x.e).ToList())
+				PaintElement(g, element, area);
+		}
+
+		private static int GetZOrder(NamedElement element)
+		{
+			if (element is GaugeBase)
+				return ((GaugeBase)element).ZOrder;
+			if (element is NumericIndicator)
+				return ((NumericIndicator)element).ZOrder;
+			if (element is StateIndicator)
+				return ((StateIndicator)element).ZOrder;
+			if (element is GaugeLabel)
+				return ((GaugeLabel)element).ZOrder;
+			return element is GaugeImage ? ((GaugeImage)element).ZOrder : 0;
 		}
 
 		private void PaintElement(GaugeGraphics g, NamedElement element, RectangleF area)
@@ -75,6 +105,15 @@ namespace Dundas.Gauges.WinControl
 			GaugeLocation location = gauge != null ? gauge.Location : placed.Location;
 			GaugeSize size = gauge != null ? gauge.Size : placed.Size;
 			RectangleF rect = new RectangleF(area.X + location.X * area.Width / 100f, area.Y + location.Y * area.Height / 100f, size.Width * area.Width / 100f, size.Height * area.Height / 100f);
+			// With a transparent BackColor the element's outline (its frame's shape, else its
+			// rectangle) is part of the control's window; it lies below the element's region.
+			if (paintedTransparent)
+			{
+				BackFrameShape shape = gauge == null || gauge.BackFrame.Style == BackFrameStyle.None ? BackFrameShape.Rectangular : gauge.BackFrame.Shape;
+				if (shape == BackFrameShape.AutoShape)
+					shape = gauge is CircularGauge ? BackFrameShape.Circular : BackFrameShape.RoundedRectangular;
+				hitRegions.AddRegion(new RegionElement(), GetFramePath(shape, rect));
+			}
 			// The element's region goes first, so the regions of its parts (pointers) and of the
 			// elements placed in it lie above it.
 			GraphicsPath region = new GraphicsPath();
@@ -172,6 +211,26 @@ namespace Dundas.Gauges.WinControl
 				path.AddRectangle(rect);
 			}
 			return path;
+		}
+
+		/// <summary>
+		/// Paints the container into position on g (a printer page) as a bitmap of three times
+		/// its size: libgdiplus leaves out text laid out in a rectangle on a printer page. The
+		/// screen's hit regions come back with the repaint asked for afterwards.
+		/// </summary>
+		internal void PrintPaint(Graphics g, Rectangle position)
+		{
+			const int resolution = 3;
+			using (Bitmap bitmap = new Bitmap(Math.Max(1, container.Width) * resolution, Math.Max(1, container.Height) * resolution))
+			{
+				using (Graphics bitmapGraphics = Graphics.FromImage(bitmap))
+				{
+					bitmapGraphics.ScaleTransform(resolution, resolution);
+					Paint(bitmapGraphics);
+				}
+				g.DrawImage(bitmap, position);
+			}
+			Invalidate();
 		}
 
 		/// <summary>

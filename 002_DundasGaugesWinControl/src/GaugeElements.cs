@@ -440,13 +440,18 @@ namespace Dundas.Gauges.WinControl
 
 		/// <summary>
 		/// Sets Value to the scale value under the mouse at (x, y), origin being the scale's
-		/// origin point in the control.
+		/// origin point in the control; with SnappingEnabled, to the nearest multiple of
+		/// SnappingInterval.
 		/// </summary>
 		internal void DragTo(int x, int y, PointF origin)
 		{
 			ScaleBase scale = GetScale();
-			if (scale != null)
-				Value = scale.GetValue(origin, new PointF(x, y));
+			if (scale == null)
+				return;
+			double value = scale.GetValue(origin, new PointF(x, y));
+			if (SnappingEnabled && SnappingInterval > 0d)
+				value = Math.Round(value / SnappingInterval) * SnappingInterval;
+			Value = value;
 		}
 	}
 

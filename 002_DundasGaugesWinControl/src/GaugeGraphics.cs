@@ -3,6 +3,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace Dundas.Gauges.WinControl
 {
@@ -14,6 +17,12 @@ namespace Dundas.Gauges.WinControl
 	{
 		private Graphics graphics;
 		private SizeF size;
+
+		/// <summary>
+		/// When set (SVG export), every drawing call goes to this writer instead of Graphics;
+		/// Graphics then only measures.
+		/// </summary>
+		internal SvgWriter Svg;
 
 		internal GaugeGraphics(Graphics graphics, SizeF size)
 		{
@@ -74,7 +83,7 @@ namespace Dundas.Gauges.WinControl
 		#region Drawing
 
 		// Elements draw only through these methods, never on Graphics itself, so that one place
-		// decides where each shape goes (the screen, a bitmap, or later another writer).
+		// decides where each shape goes (the screen, a bitmap, a printer page or an SVG writer).
 
 		/// <summary>
 		/// Sets smoothing for shapes and text as the container's AntiAliasing asks.
@@ -86,40 +95,110 @@ namespace Dundas.Gauges.WinControl
 				graphics.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
 			else
 				graphics.TextRenderingHint = quality == TextAntiAliasingQuality.SystemDefault ? TextRenderingHint.SystemDefault : TextRenderingHint.AntiAlias;
+			if (Svg != null)
+			{
+				Svg.SetRenderFlags((antiAliasing & AntiAliasing.Graphics) != 0, true);
+				Svg.SetRenderFlags((antiAliasing & AntiAliasing.Text) != 0, false);
+			}
 		}
 
 		internal void FillRectangle(Color color, RectangleF rect)
 		{
+			if (Svg != null)
+			{
+				Svg.BrushColor = color;
+				Svg.FillRectangle(rect);
+				return;
+			}
 			using (SolidBrush brush = new SolidBrush(color))
 				graphics.FillRectangle(brush, rect);
 		}
 
 		internal void FillEllipse(Color color, RectangleF rect)
 		{
+			if (Svg != null)
+			{
+				Svg.BrushColor = color;
+				Svg.FillEllipse(rect);
+				return;
+			}
 			using (SolidBrush brush = new SolidBrush(color))
 				graphics.FillEllipse(brush, rect);
 		}
 
 		internal void FillPath(Color color, GraphicsPath path)
 		{
+			if (Svg != null)
+			{
+				Svg.BrushColor = color;
+				Svg.FillMode = path.FillMode;
+				foreach (GraphicsPath figure in GetFigures(path))
+					using (figure)
+						Svg.FillPath(figure);
+				return;
+			}
 			using (SolidBrush brush = new SolidBrush(color))
 				graphics.FillPath(brush, path);
 		}
 
 		internal void DrawPath(Color color, float width, GraphicsPath path)
 		{
+			if (Svg != null)
+			{
+				Svg.PenColor = color;
+				Svg.PenWidth = width;
+				foreach (GraphicsPath figure in GetFigures(path))
+					using (figure)
+						Svg.DrawPath(figure);
+				return;
+			}
 			using (Pen pen = new Pen(color, width))
 				graphics.DrawPath(pen, path);
 		}
 
+		/// <summary>
+		/// Each figure of a path as a path of its own: the SVG writer draws a path as one polygon.
+		/// </summary>
+		private static GraphicsPath[] GetFigures(GraphicsPath path)
+		{
+			System.Collections.ArrayList figures = new System.Collections.ArrayList();
+			using (GraphicsPathIterator iterator = new GraphicsPathIterator(path))
+			{
+				bool closed;
+				GraphicsPath figure = new GraphicsPath();
+				while (iterator.NextSubpath(figure, out closed) > 0)
+				{
+					figures.Add(figure);
+					figure = new GraphicsPath();
+				}
+				figure.Dispose();
+			}
+			return (GraphicsPath[])figures.ToArray(typeof(GraphicsPath));
+		}
+
 		internal void DrawLine(Color color, float width, PointF start, PointF end)
 		{
+			if (Svg != null)
+			{
+				Svg.PenColor = color;
+				Svg.PenWidth = width;
+				Svg.DrawLine(start, end);
+				return;
+			}
 			using (Pen pen = new Pen(color, width))
 				graphics.DrawLine(pen, start, end);
 		}
 
 		internal void DrawString(string text, Font font, Color color, RectangleF rect, StringFormat format)
 		{
+			if (Svg != null)
+			{
+				Svg.Font = font;
+				Svg.TextColor = color;
+				Svg.StringFormat = format;
+				Svg.DrawTextBox(text, rect);
+				return;
+			}
 			using (SolidBrush brush = new SolidBrush(color))
 				graphics.DrawString(text, font, brush, rect, format);
 		}
@@ -129,6 +208,11 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal void DrawImage(Image image, RectangleF rect, Color transparentColor)
 		{
+			if (Svg != null)
+			{
+				Svg.DrawImage(image, rect);
+				return;
+			}
 			using (ImageAttributes attributes = new ImageAttributes())
 			{
 				if (!transparentColor.IsEmpty)
@@ -216,22 +300,100 @@ namespace Dundas.Gauges.WinControl
 	}
 
 	/// <summary>
-	/// An element whose shape makes up the control's window when BackColor is Transparent.
+	/// The owner of a hit region that is an element's outline; with BackColor Transparent
+	/// the union of these outlines is the control's window.
 	/// </summary>
 	internal class RegionElement
 	{
 	}
 
 	/// <summary>
-	/// Printing of the container; holds the core it prints.
+	/// Printing of the container through the framework's PrintDocument: one page with the
+	/// container at its size on screen, made smaller where it does not fit the margins.
 	/// </summary>
 	public class PrintingManager
 	{
 		private GaugeCore core;
+		private PrintDocument printDocument;
 
 		public PrintingManager(GaugeCore core)
 		{
 			this.core = core;
+		}
+
+		/// <summary>
+		/// The document that prints the container; its settings are the printer's and page's.
+		/// </summary>
+		[Browsable(false)]
+		public PrintDocument PrintDocument
+		{
+			get
+			{
+				if (printDocument == null)
+				{
+					printDocument = new PrintDocument();
+					printDocument.PrintPage += new PrintPageEventHandler(OnPrintPage);
+				}
+				return printDocument;
+			}
+		}
+
+		/// <summary>
+		/// Shows the page setup dialog for the document.
+		/// </summary>
+		public void PageSetup()
+		{
+			using (PageSetupDialog dialog = new PageSetupDialog())
+			{
+				dialog.Document = PrintDocument;
+				dialog.ShowDialog();
+			}
+		}
+
+		/// <summary>
+		/// Shows the document in the print preview dialog.
+		/// </summary>
+		public void PrintPreview()
+		{
+			using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+			{
+				dialog.Document = PrintDocument;
+				dialog.ShowDialog();
+			}
+		}
+
+		/// <summary>
+		/// Prints the document, after the print dialog when showPrintDialog is set (Cancel prints nothing).
+		/// </summary>
+		public void Print(bool showPrintDialog)
+		{
+			if (showPrintDialog)
+			{
+				using (PrintDialog dialog = new PrintDialog())
+				{
+					dialog.Document = PrintDocument;
+					if (dialog.ShowDialog() != DialogResult.OK)
+						return;
+				}
+			}
+			PrintDocument.Print();
+		}
+
+		/// <summary>
+		/// Paints the container into position on graphics (a page or any other surface).
+		/// </summary>
+		public void PrintPaint(Graphics graphics, Rectangle position)
+		{
+			core.PrintPaint(graphics, position);
+		}
+
+		private void OnPrintPage(object sender, PrintPageEventArgs e)
+		{
+			Rectangle margins = e.MarginBounds;
+			SizeF size = core.Container.Size;
+			float scale = Math.Min(1f, Math.Min(margins.Width / Math.Max(1f, size.Width), margins.Height / Math.Max(1f, size.Height)));
+			PrintPaint(e.Graphics, new Rectangle(margins.X, margins.Y, (int)(size.Width * scale), (int)(size.Height * scale)));
+			e.HasMorePages = false;
 		}
 	}
 

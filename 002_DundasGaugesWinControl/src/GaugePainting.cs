@@ -141,8 +141,9 @@ namespace Dundas.Gauges.WinControl
 		internal void Paint(GaugeGraphics g, PointF pivot, float unit)
 		{
 			float r = Radius * unit, w = Width * unit, outer = r + w / 2f;
-			using (GraphicsPath bar = GetBandPath(pivot, StartAngle, StartAngle + SweepAngle, outer, w, w))
-				g.FillPath(FillColor, bar);
+			GraphicsPath bar = GetBandPath(pivot, StartAngle, StartAngle + SweepAngle, outer, w, w);
+			g.FillPath(FillColor, bar);
+			GetGaugeCore().HitRegions.AddRegion(this, pivot, bar);
 			PaintTicks(g, unit, 4.5f * unit,
 				(value, length) => new PointF[] { GetPoint(pivot, outer, GetAngle(value)), GetPoint(pivot, outer - w - length, GetAngle(value)) },
 				(value, fontSize) => GetPoint(pivot, outer - w - 7f * unit - fontSize * 0.8f, GetAngle(value)));
@@ -198,8 +199,9 @@ namespace Dundas.Gauges.WinControl
 		internal void Paint(GaugeGraphics g, float unit)
 		{
 			float w = Width * unit;
-			using (GraphicsPath bar = GetBandPath(Minimum, Maximum, -w / 2f, w / 2f, -w / 2f, w / 2f))
-				g.FillPath(FillColor, bar);
+			GraphicsPath bar = GetBandPath(Minimum, Maximum, -w / 2f, w / 2f, -w / 2f, w / 2f);
+			g.FillPath(FillColor, bar);
+			GetGaugeCore().HitRegions.AddRegion(this, PaintedStart, bar);
 			bool horizontal = PaintedStart.Y == PaintedEnd.Y;
 			PaintTicks(g, unit, 8f * unit,
 				(value, length) => new PointF[] { GetPoint(value, -w / 2f), GetPoint(value, w / 2f + length) },
@@ -215,8 +217,9 @@ namespace Dundas.Gauges.WinControl
 		internal void Paint(GaugeGraphics g, CircularScale scale, PointF pivot, float unit)
 		{
 			float outer = (scale.Radius - scale.Width / 2f) * unit;
-			using (GraphicsPath path = CircularScale.GetBandPath(pivot, scale.GetAngle(StartValue), scale.GetAngle(EndValue), outer, StartWidth * unit, EndWidth * unit))
-				g.FillPath(FillColor, path);
+			GraphicsPath path = CircularScale.GetBandPath(pivot, scale.GetAngle(StartValue), scale.GetAngle(EndValue), outer, StartWidth * unit, EndWidth * unit);
+			g.FillPath(FillColor, path);
+			GetGaugeCore().HitRegions.AddRegion(this, pivot, path);
 		}
 	}
 
@@ -229,8 +232,39 @@ namespace Dundas.Gauges.WinControl
 		internal void Paint(GaugeGraphics g, LinearScale scale, float unit)
 		{
 			float edge = -scale.Width * unit / 2f;
-			using (GraphicsPath path = scale.GetBandPath(StartValue, EndValue, edge, edge - StartWidth * unit, edge, edge - EndWidth * unit))
-				g.FillPath(FillColor, path);
+			GraphicsPath path = scale.GetBandPath(StartValue, EndValue, edge, edge - StartWidth * unit, edge, edge - EndWidth * unit);
+			g.FillPath(FillColor, path);
+			GetGaugeCore().HitRegions.AddRegion(this, scale.PaintedStart, path);
+		}
+	}
+
+	public abstract partial class PointerBase
+	{
+		private double paintedValue = double.NaN;
+		private DateTime paintedAt;
+
+		/// <summary>
+		/// The value the pointer is drawn at: Value, or with DampeningEnabled a value that moves
+		/// toward Value (held to the scale) by the whole scale in DampeningSweepTime seconds.
+		/// Until it arrives, each paint asks for the next one.
+		/// </summary>
+		internal double GetPaintValue(ScaleBase scale)
+		{
+			DateTime now = DateTime.Now;
+			double target = Math.Max(Math.Min(scale.Minimum, scale.Maximum), Math.Min(Math.Max(scale.Minimum, scale.Maximum), Value));
+			if (!DampeningEnabled || DampeningSweepTime <= 0d || double.IsNaN(paintedValue))
+			{
+				paintedValue = target;
+			}
+			else
+			{
+				double step = Math.Abs(scale.Maximum - scale.Minimum) * (now - paintedAt).TotalSeconds / DampeningSweepTime;
+				paintedValue = Math.Abs(target - paintedValue) <= step ? target : paintedValue + Math.Sign(target - paintedValue) * step;
+				if (paintedValue != target)
+					GetGaugeCore().Invalidate();
+			}
+			paintedAt = now;
+			return paintedValue;
 		}
 	}
 
@@ -242,7 +276,7 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal void Paint(GaugeGraphics g, CircularScale scale, PointF pivot, float unit)
 		{
-			float angle = scale.GetAngle(Value), r = scale.Radius * unit, w = Width * unit;
+			float angle = scale.GetAngle(GetPaintValue(scale)), r = scale.Radius * unit, w = Width * unit;
 			GraphicsPath path = new GraphicsPath();
 			if (Type == CircularPointerType.Bar)
 			{
@@ -283,16 +317,17 @@ namespace Dundas.Gauges.WinControl
 		internal void Paint(GaugeGraphics g, LinearScale scale, float unit)
 		{
 			float w = Width * unit, edge = -scale.Width * unit / 2f;
+			double value = GetPaintValue(scale);
 			GraphicsPath path = new GraphicsPath();
 			if (Type == LinearPointerType.Marker)
 			{
-				PointF tip = scale.GetPoint(Value, edge), back = scale.GetPoint(Value, edge - w);
+				PointF tip = scale.GetPoint(value, edge), back = scale.GetPoint(value, edge - w);
 				float dx = (tip.Y - back.Y) / 2f, dy = (back.X - tip.X) / 2f;
 				path.AddPolygon(new PointF[] { tip, new PointF(back.X + dx, back.Y + dy), new PointF(back.X - dx, back.Y - dy) });
 			}
 			else
 			{
-				path.AddPath(scale.GetBandPath(scale.Minimum, Value, -w / 2f, w / 2f, -w / 2f, w / 2f), false);
+				path.AddPath(scale.GetBandPath(scale.Minimum, value, -w / 2f, w / 2f, -w / 2f, w / 2f), false);
 			}
 			if (Type == LinearPointerType.Thermometer)
 			{
@@ -303,5 +338,27 @@ namespace Dundas.Gauges.WinControl
 			g.DrawPath(Color.DimGray, 1f, path);
 			GetGaugeCore().HitRegions.AddRegion(this, scale.PaintedStart, path);
 		}
+	}
+
+	// The elements a hit test finds give their ToolTip to the container's hover.
+
+	public abstract partial class GaugeBase : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public abstract partial class ScaleBase : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public abstract partial class RangeBase : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public abstract partial class PointerBase : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
 	}
 }

@@ -141,4 +141,24 @@ namespace Dundas.Gauges.WinControl
 				g.DrawImage(GetGaugeCore().LoadImage(Image), rect, TransparentColor);
 		}
 	}
+
+	public partial class NumericIndicator : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public partial class StateIndicator : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public partial class GaugeLabel : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public partial class GaugeImage : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
 }

@@ -1,0 +1,192 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Dundas.Gauges.WinControl;
+using Xunit;
+
+namespace Tests
+{
+    // The gauge control's other jobs: image export, printing, hit test and tooltips, interactive
+    // pointers, the transparent window region. A 200x200 container with one round gauge: its
+    // pivot is at (100, 100), its scale (0..100) at 74 px, value v at 20 + 3.2 v degrees
+    // clockwise from straight down.
+    public class LibraryExportTests
+    {
+        class Probe : GaugeContainer
+        {
+            public void Mouse(string kind, int x, int y, MouseButtons button = MouseButtons.None)
+            {
+                var e = new MouseEventArgs(button, 1, x, y, 0);
+                if (kind == "down") OnMouseDown(e); else if (kind == "up") OnMouseUp(e); else OnMouseMove(e);
+            }
+
+            public string ShownToolTip =>
+                ((ToolTip)typeof(GaugeContainer).GetField("toolTip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).GetToolTip(this);
+        }
+
+        static Form form;
+
+        static Probe Shown(out CircularPointer needle)
+        {
+            var gc = new Probe { Size = new Size(200, 200), BackColor = Color.White };
+            var gauge = gc.CircularGauges.Add("Speed");
+            gauge.Scales.Add("Main");
+            needle = gauge.Pointers.Add("Needle");
+            needle.FillColor = Color.Orange;
+            form?.Dispose();
+            form = new Form { ClientSize = new Size(220, 220) };
+            form.Controls.Add(gc);
+            form.Show();
+            gc.Refresh();
+            return gc;
+        }
+
+        static Point At(double value, float r = 37f)
+        {
+            double a = (20 + 3.2 * value) * Math.PI / 180;
+            return new Point((int)Math.Round(100 - r * Math.Sin(a)), (int)Math.Round(100 + r * Math.Cos(a)));
+        }
+
+        [Fact]
+        public void SavesEachRasterFormatSvgAndRefusesFlash()
+        {
+            var gc = Shown(out _);
+            foreach (var format in new[] { GaugeImageFormat.Jpeg, GaugeImageFormat.Png, GaugeImageFormat.Bmp, GaugeImageFormat.Tiff, GaugeImageFormat.Gif })
+            {
+                var stream = new MemoryStream();
+                gc.SaveAsImage(stream, format);
+                stream.Position = 0;
+                Assert.Equal(new Size(200, 200), new Bitmap(stream).Size);
+            }
+            string file = Path.GetTempFileName();
+            gc.SaveAsImage(file, GaugeImageFormat.Svg);
+            var svg = new XmlDocument();
+            svg.Load(file);
+            Assert.Equal("200", svg.DocumentElement.GetAttribute("width"));
+            Assert.Contains("fill=\"#FFA500\"", svg.OuterXml);   // the needle, as on screen
+            Assert.Throws<NotSupportedException>(() => gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Flash));
+        }
+
+        [Fact]
+        public void JpegCompressionMakesASmallerFile()
+        {
+            var gc = Shown(out _);
+            var none = new MemoryStream();
+            var most = new MemoryStream();
+            gc.SaveAsImage(none, GaugeImageFormat.Jpeg, 0);
+            gc.SaveAsImage(most, GaugeImageFormat.Jpeg, 90);
+            Assert.True(most.Length < none.Length);
+        }
+
+        [Fact]
+        public void PrintingPaintsTheContainerIntoThePagePosition()
+        {
+            var gc = Shown(out _);
+            var page = new Bitmap(300, 300);
+            using (var g = Graphics.FromImage(page))
+                gc.Printing.PrintPaint(g, new Rectangle(100, 100, 100, 100));
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(160, 150).ToArgb());
+            Assert.Equal(0, page.GetPixel(50, 50).A);
+            Assert.NotNull(gc.Printing.PrintDocument);
+        }
+
+        [Fact]
+        public void HitTestNamesTheElementAndHoverShowsItsToolTip()
+        {
+            var gc = Shown(out var needle);
+            needle.ToolTip = "Speed needle";
+            Point onNeedle = At(0, 20);
+            Assert.Equal("Needle", gc.HitTest(onNeedle.X, onNeedle.Y).Name);
+            Assert.Equal("Main", gc.HitTest(At(50, 74).X, At(50, 74).Y).Name);
+            Assert.Equal("Speed", gc.HitTest(100, 60).Name);
+            gc.Mouse("move", onNeedle.X, onNeedle.Y);
+            Assert.Equal("Speed needle", gc.ShownToolTip);
+            gc.Mouse("move", 100, 60);
+            Assert.Equal("", gc.ShownToolTip);
+
+            needle.Selected = true;
+            Assert.Equal(new NamedElement[] { needle }, gc.GetSelectedElements());
+            Assert.Equal(new PointF(100, 50), gc.GetAbsPoint(needle, new PointF(50, 25)));
+            Assert.Equal(new RectangleF(25, 50, 50, 50), gc.GetRelRectangle(needle, new RectangleF(50, 100, 100, 100)));
+        }
+
+        [Fact]
+        public void InteractivePointerFollowsTheMouseWithItsCursor()
+        {
+            var gc = Shown(out var needle);
+            needle.Interactive = true;
+            needle.Cursor = Cursors.Hand;
+            Point start = At(0, 20), top = At(50, 60);
+            gc.Mouse("down", start.X, start.Y, MouseButtons.Left);
+            gc.Mouse("move", top.X, top.Y, MouseButtons.Left);
+            Assert.Equal(50, needle.Value, 0);
+            Assert.Equal(Cursors.Hand, gc.Cursor);
+            gc.Mouse("up", top.X, top.Y, MouseButtons.Left);
+            gc.Mouse("move", 10, 10, MouseButtons.Left);
+            Assert.Equal(50, needle.Value, 0);
+        }
+
+        [Fact]
+        public void SnappingRoundsTheDraggedValueToTheInterval()
+        {
+            var gc = Shown(out var needle);
+            needle.Interactive = true;
+            needle.SnappingEnabled = true;
+            needle.SnappingInterval = 10;
+            Point start = At(0, 20), near = At(37, 60);
+            gc.Mouse("down", start.X, start.Y, MouseButtons.Left);
+            gc.Mouse("move", near.X, near.Y, MouseButtons.Left);
+            Assert.Equal(40, needle.Value);
+        }
+
+        [Fact]
+        public void DampenedPointerSweepsToItsValueInTheSweepTime()
+        {
+            var gc = Shown(out var needle);
+            needle.DampeningEnabled = true;
+            needle.DampeningSweepTime = 1;
+            needle.Value = 100;
+            Point end = At(100, 40);
+            gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Png);
+            Assert.NotEqual("Needle", gc.HitTest(end.X, end.Y).Name);
+            Thread.Sleep(1100);
+            gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Png);
+            Assert.Equal("Needle", gc.HitTest(end.X, end.Y).Name);
+        }
+
+        [Fact]
+        public void HitOrderFollowsZOrder()
+        {
+            var gc = Shown(out _);
+            var below = gc.Labels.Add("Below");
+            var above = gc.Labels.Add("Above");
+            gc.Refresh();
+            Assert.Equal("Above", gc.HitTest(50, 30).Name);
+            below.ZOrder = 1;
+            gc.Refresh();
+            Assert.Equal("Below", gc.HitTest(50, 30).Name);
+            below.ZOrder = 0;
+            above.ZOrder = -1;
+            gc.Refresh();
+            Assert.Equal("Below", gc.HitTest(50, 30).Name);
+        }
+
+        [Fact]
+        public void TransparentBackColorCutsTheWindowToTheGaugeFrame()
+        {
+            var gc = Shown(out _);
+            gc.CircularGauges[0].BackFrame.Style = BackFrameStyle.Simple;
+            gc.BackColor = Color.Transparent;
+            gc.Refresh();
+            Assert.True(gc.Region.IsVisible(100, 100));
+            Assert.False(gc.Region.IsVisible(5, 5));
+            gc.BackColor = Color.White;
+            gc.Refresh();
+            Assert.Null(gc.Region);
+        }
+    }
+}
