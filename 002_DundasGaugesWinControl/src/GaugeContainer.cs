@@ -1353,9 +1353,10 @@ namespace Dundas.Gauges.WinControl
 				this.showToolTipTimer.Interval = 500;
 				this.showToolTipTimer.Enabled = false;
 
-				// With all delays at zero and ShowAlways set, SetToolTip shows the text at once,
-				// even when the form is not active.
-				this.GetToolTip().AutoPopDelay = 0;
+				// With no delays and ShowAlways set, SetToolTip shows the text at once, even when
+				// the form is not active; it stays up as long as the system allows (an AutoPopDelay
+				// of 0 makes Mono's tooltip timer throw on the first tooltip).
+				this.GetToolTip().AutoPopDelay = short.MaxValue;
 				this.GetToolTip().InitialDelay = 0;
 				this.GetToolTip().ReshowDelay = 0;
 				this.GetToolTip().ShowAlways = true;

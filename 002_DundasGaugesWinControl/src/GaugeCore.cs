@@ -510,17 +510,19 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Records the paint into an enhanced metafile (libgdiplus records nothing).
+		/// Records the paint into an enhanced metafile. libgdiplus (Mono) records nothing; then
+		/// this says so rather than write an empty file.
 		/// </summary>
 		private void SaveAsEmf(Stream stream, Size size)
 		{
+			MemoryStream buffer = new MemoryStream();
 			using (Bitmap bitmap = new Bitmap(1, 1))
 			using (Graphics reference = Graphics.FromImage(bitmap))
 			{
 				IntPtr hdc = reference.GetHdc();
 				try
 				{
-					using (Metafile metafile = new Metafile(stream, hdc, new Rectangle(Point.Empty, size), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
+					using (Metafile metafile = new Metafile(buffer, hdc, new Rectangle(Point.Empty, size), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
 					using (Graphics g = Graphics.FromImage(metafile))
 					{
 						Paint(g);
@@ -531,6 +533,9 @@ namespace Dundas.Gauges.WinControl
 					reference.ReleaseHdc(hdc);
 				}
 			}
+			if (buffer.Length == 0)
+				throw new NotSupportedException("This platform's GDI+ records no EMF metafile.");
+			buffer.WriteTo(stream);
 		}
 
 		#endregion
