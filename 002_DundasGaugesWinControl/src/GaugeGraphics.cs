@@ -279,26 +279,6 @@ namespace Dundas.Gauges.WinControl
 		}
 	}
 
-	/// <summary>The arguments of ValueChanged and ValueLimitOverflow.</summary>
-	public class ValueChangedEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of the pointer range and scale events.</summary>
-	public class ValueRangeEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of PlaybackStateChanged.</summary>
-	public class PlaybackStateChangedEventArgs : EventArgs
-	{
-	}
-
-	/// <summary>The arguments of PointerPositionChange.</summary>
-	public class PointerPositionChangeArg : EventArgs
-	{
-	}
-
 	/// <summary>
 	/// The owner of a hit region that is an element's outline; with BackColor Transparent
 	/// the union of these outlines is the control's window.
