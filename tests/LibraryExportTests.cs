@@ -41,8 +41,19 @@ namespace Tests
             form = new Form { ClientSize = new Size(220, 220) };
             form.Controls.Add(gc);
             form.Show();
-            gc.Refresh();
+            Repaint(gc);
             return gc;
+        }
+
+        // Paints the container on screen and waits for it: HitTest answers from the last paint.
+        static void Repaint(GaugeContainer gc)
+        {
+            bool painted = false;
+            GaugePaintEvent done = (s, e) => painted = true;
+            gc.PostPaint += done;
+            gc.Invalidate();
+            for (int i = 0; i < 300 && !painted; i++) { Application.DoEvents(); if (!painted) Thread.Sleep(10); }
+            gc.PostPaint -= done;
         }
 
         static Point At(double value, float r = 37f)
@@ -164,14 +175,14 @@ namespace Tests
             var gc = Shown(out _);
             var below = gc.Labels.Add("Below");
             var above = gc.Labels.Add("Above");
-            gc.Refresh();
+            Repaint(gc);
             Assert.Equal("Above", gc.HitTest(50, 30).Name);
             below.ZOrder = 1;
-            gc.Refresh();
+            Repaint(gc);
             Assert.Equal("Below", gc.HitTest(50, 30).Name);
             below.ZOrder = 0;
             above.ZOrder = -1;
-            gc.Refresh();
+            Repaint(gc);
             Assert.Equal("Below", gc.HitTest(50, 30).Name);
         }
 
@@ -181,11 +192,11 @@ namespace Tests
             var gc = Shown(out _);
             gc.CircularGauges[0].BackFrame.Style = BackFrameStyle.Simple;
             gc.BackColor = Color.Transparent;
-            gc.Refresh();
+            Repaint(gc);
             Assert.True(gc.Region.IsVisible(100, 100));
             Assert.False(gc.Region.IsVisible(5, 5));
             gc.BackColor = Color.White;
-            gc.Refresh();
+            Repaint(gc);
             Assert.Null(gc.Region);
         }
     }
