@@ -73,12 +73,15 @@ namespace Tests
                 stream.Position = 0;
                 Assert.Equal(new Size(200, 200), new Bitmap(stream).Size);
             }
+            gc.NamedImages.Add("Logo").Image = new Bitmap(4, 4);
+            gc.Images.Add("Logo").Image = "Logo";
             string file = Path.GetTempFileName();
             gc.SaveAsImage(file, GaugeImageFormat.Svg);
             var svg = new XmlDocument();
             svg.Load(file);
             Assert.Equal("200", svg.DocumentElement.GetAttribute("width"));
             Assert.Contains("fill=\"#FFA500\"", svg.OuterXml);   // the needle, as on screen
+            Assert.Single(svg.GetElementsByTagName("image"));
             Assert.Throws<NotSupportedException>(() => gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Flash));
         }
 

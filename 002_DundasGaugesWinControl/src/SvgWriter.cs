@@ -98,6 +98,7 @@ namespace Dundas.Gauges.WinControl
 				this.Writer.WriteAttributeString("height", this.PictureSize.Height.ToString());
 			}
 			this.Writer.WriteAttributeString("xmlns", "http://www.w3.org/2000/svg");
+			this.Writer.WriteAttributeString("xmlns:xlink", "http://www.w3.org/1999/xlink");
 			if (this.description.Length > 0)
 			{
 				this.Writer.WriteStartElement("title");
