@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -124,6 +125,10 @@ namespace Tests
 
             needle.Selected = true;
             Assert.Equal(new NamedElement[] { needle }, gc.GetSelectedElements());
+            var stream = new MemoryStream();
+            gc.SaveAsImage(stream, GaugeImageFormat.Png);
+            var shown = new Bitmap(stream);   // the selection's markers at the needle's corners
+            Assert.Contains(Enumerable.Range(0, 200 * 200), i => shown.GetPixel(i % 200, i / 200).ToArgb() == gc.SelectionMarkerColor.ToArgb());
             Assert.Equal(new PointF(100, 50), gc.GetAbsPoint(needle, new PointF(50, 25)));
             Assert.Equal(new RectangleF(25, 50, 50, 50), gc.GetRelRectangle(needle, new RectangleF(50, 100, 100, 100)));
         }

@@ -58,6 +58,8 @@ namespace Dundas.Gauges.WinControl
 			PaintElements(currentGraphics, null, area);
 			if (topImage.Length > 0)
 				currentGraphics.DrawImage(LoadImage(topImage), area, topImageTransColor);
+			foreach (ISelectionDrawable element in GetSelectedElements())
+				element.DrawSelection(currentGraphics, container != null && container.InDesignMode());
 			OnAfterPaint(this, args);
 		}
 
@@ -281,6 +283,49 @@ namespace Dundas.Gauges.WinControl
 		{
 			if (container != null)
 				container.RaisePostPaint(element, e);
+		}
+	}
+
+	public partial class NamedElement : ISelectionDrawable
+	{
+		/// <summary>
+		/// A selected element's bounds (those of its region of this paint) in the container's
+		/// SelectionBorderColor, with a marker in SelectionMarkerColor at each corner and side.
+		/// </summary>
+		void ISelectionDrawable.DrawSelection(GaugeGraphics g, bool designTimeSelection)
+		{
+			GaugeCore core = GetGaugeCore();
+			int index = core.HitRegions.IndexOfOwner(this);
+			if (index < 0)
+				return;
+			RectangleF bounds = RectangleF.Empty;
+			foreach (GraphicsPath path in ((HitRegion)core.HitRegions.Regions[index]).Paths)
+				bounds = bounds.IsEmpty ? path.GetBounds() : RectangleF.Union(bounds, path.GetBounds());
+			// The regions are in device pixels; the drawing goes through the paint's transform.
+			PointF[] corners = new PointF[] { bounds.Location, new PointF(bounds.Right, bounds.Bottom) };
+			using (Matrix inverse = g.Transform)
+			{
+				inverse.Invert();
+				inverse.TransformPoints(corners);
+			}
+			bounds = RectangleF.FromLTRB(corners[0].X, corners[0].Y, corners[1].X, corners[1].Y);
+			using (GraphicsPath border = new GraphicsPath())
+			{
+				border.AddRectangle(bounds);
+				g.DrawPath(core.SelectionBorderColor, 1f, border);
+			}
+			for (int i = 0; i < 9; i++)
+			{
+				if (i == 4)
+					continue;
+				RectangleF marker = new RectangleF(bounds.X + bounds.Width * (i % 3) / 2f - 3f, bounds.Y + bounds.Height * (i / 3) / 2f - 3f, 6f, 6f);
+				g.FillRectangle(core.SelectionMarkerColor, marker);
+				using (GraphicsPath edge = new GraphicsPath())
+				{
+					edge.AddRectangle(marker);
+					g.DrawPath(core.SelectionBorderColor, 1f, edge);
+				}
+			}
 		}
 	}
 }
