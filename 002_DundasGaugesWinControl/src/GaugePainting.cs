@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.ComponentModel;
 using System.Globalization;
 
 namespace Dundas.Gauges.WinControl
@@ -345,6 +346,11 @@ namespace Dundas.Gauges.WinControl
 	public abstract partial class GaugeBase : IToolTipProvider
 	{
 		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+
+		private int zOrder = 0;
+
+		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
+		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
 	}
 
 	public abstract partial class ScaleBase : IToolTipProvider

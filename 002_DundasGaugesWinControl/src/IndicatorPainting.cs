@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.ComponentModel;
 using System.Globalization;
 
 namespace Dundas.Gauges.WinControl
@@ -155,10 +156,20 @@ namespace Dundas.Gauges.WinControl
 	public partial class GaugeLabel : IToolTipProvider
 	{
 		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+
+		private int zOrder = 0;
+
+		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
+		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
 	}
 
 	public partial class GaugeImage : IToolTipProvider
 	{
 		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+
+		private int zOrder = 0;
+
+		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
+		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
 	}
 }
