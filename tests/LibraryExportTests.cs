@@ -117,6 +117,7 @@ namespace Tests
             Point onNeedle = At(0, 20);
             Assert.Equal("Needle", gc.HitTest(onNeedle.X, onNeedle.Y).Name);
             Assert.Equal("Main", gc.HitTest(At(50, 74).X, At(50, 74).Y).Name);
+            Assert.Equal(50, gc.HitTest(At(50, 74).X, At(50, 74).Y).ScaleValue, 0);
             Assert.Equal("Speed", gc.HitTest(100, 60).Name);
             gc.Mouse("move", onNeedle.X, onNeedle.Y);
             Assert.Equal("Speed needle", gc.ShownToolTip);
