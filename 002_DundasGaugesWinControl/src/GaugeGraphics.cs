@@ -362,7 +362,7 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// Paints the container into position on graphics (a page or any other surface).
 		/// </summary>
-		public void PrintPaint(Graphics graphics, Rectangle position)
+		internal void PrintPaint(Graphics graphics, Rectangle position)
 		{
 			core.PrintPaint(graphics, position);
 		}
