@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.ComponentModel;
 using System.Globalization;
 
 namespace Dundas.Gauges.WinControl
@@ -140,5 +141,35 @@ namespace Dundas.Gauges.WinControl
 			if (Image.Length > 0)
 				g.DrawImage(GetGaugeCore().LoadImage(Image), rect, TransparentColor);
 		}
+	}
+
+	public partial class NumericIndicator : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public partial class StateIndicator : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+	}
+
+	public partial class GaugeLabel : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+
+		private int zOrder = 0;
+
+		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
+		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
+	}
+
+	public partial class GaugeImage : IToolTipProvider
+	{
+		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
+
+		private int zOrder = 0;
+
+		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
+		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
 	}
 }
