@@ -388,7 +388,8 @@ namespace Dundas.Gauges.WinControl
 		[
 		Category("Appearance"),
 		Description("The smoothing (antialiasing) mode, applied to all gauge container elements."),
-		DefaultValue(typeof(AntiAliasing), "All")
+		DefaultValue(typeof(AntiAliasing), "All"),
+		Editor(typeof(ObjectValueEditor), typeof(UITypeEditor))
 		]
 		public AntiAliasing AntiAliasing
 		{
@@ -451,6 +452,15 @@ namespace Dundas.Gauges.WinControl
 			}			
  
 		}	
+
+		/// <summary>
+		/// The gauge itself, which the wizard's template dialog saves.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GaugeCore Gauge
+		{
+			get { return gaugeCore; }
+		}
 
 		/// <summary>
 		/// Gets value of XML serialization helper object.
@@ -1353,9 +1363,10 @@ namespace Dundas.Gauges.WinControl
 				this.showToolTipTimer.Interval = 500;
 				this.showToolTipTimer.Enabled = false;
 
-				// With all delays at zero and ShowAlways set, SetToolTip shows the text at once,
-				// even when the form is not active.
-				this.GetToolTip().AutoPopDelay = 0;
+				// With no delays and ShowAlways set, SetToolTip shows the text at once, even when
+				// the form is not active; it stays up as long as the system allows (an AutoPopDelay
+				// of 0 makes Mono's tooltip timer throw on the first tooltip).
+				this.GetToolTip().AutoPopDelay = short.MaxValue;
 				this.GetToolTip().InitialDelay = 0;
 				this.GetToolTip().ReshowDelay = 0;
 				this.GetToolTip().ShowAlways = true;

@@ -19,7 +19,7 @@ namespace Dundas.Gauges.WinControl
 		private double _dampeningSweepTime = 0d; public double DampeningSweepTime { get { return _dampeningSweepTime; } set { _dampeningSweepTime = value; Invalidate(); } }
 		private Font _font = new Font("Microsoft Sans Serif", 8.25F); public Font Font { get { return _font; } set { _font = value; Invalidate(); } }
 		private FontUnit _fontUnit = default(FontUnit); public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; Invalidate(); } }
-		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
+		private string _formatString = string.Empty; [Editor(typeof(LabelFormatEditor), typeof(System.Drawing.Design.UITypeEditor))] public string FormatString { get { return _formatString; } set { _formatString = value; Invalidate(); } }
 		private double _maximum = 0d; public double Maximum { get { return _maximum; } set { _maximum = value; Invalidate(); } }
 		private double _minimum = 0d; public double Minimum { get { return _minimum; } set { _minimum = value; Invalidate(); } }
 		private double _multiplier = 0d; public double Multiplier { get { return _multiplier; } set { _multiplier = value; Invalidate(); } }

@@ -53,7 +53,7 @@ namespace Dundas.Gauges.WinControl
 		private Font _font = new Font("Microsoft Sans Serif", 14F); public Font Font { get { return _font; } set { _font = value; GaugeLocation.InvalidateParent(parent); } }
 		private float _fontAngle = 0f; public float FontAngle { get { return _fontAngle; } set { _fontAngle = value; GaugeLocation.InvalidateParent(parent); } }
 		private FontUnit _fontUnit = FontUnit.Percent; public FontUnit FontUnit { get { return _fontUnit; } set { _fontUnit = value; GaugeLocation.InvalidateParent(parent); } }
-		private string _formatString = string.Empty; public string FormatString { get { return _formatString; } set { _formatString = value; GaugeLocation.InvalidateParent(parent); } }
+		private string _formatString = string.Empty; [Editor(typeof(LabelFormatEditor), typeof(System.Drawing.Design.UITypeEditor))] public string FormatString { get { return _formatString; } set { _formatString = value; GaugeLocation.InvalidateParent(parent); } }
 		private double _interval = double.NaN; public double Interval { get { return _interval; } set { _interval = value; GaugeLocation.InvalidateParent(parent); } }
 		private Placement _placement = Placement.Inside; public Placement Placement { get { return _placement; } set { _placement = value; GaugeLocation.InvalidateParent(parent); } }
 		private bool _showEndLabels = true; public bool ShowEndLabels { get { return _showEndLabels; } set { _showEndLabels = value; GaugeLocation.InvalidateParent(parent); } }
@@ -224,8 +224,8 @@ namespace Dundas.Gauges.WinControl
 
 		public Knob this[object obj]
 		{
-			get { return (Knob)(obj is string ? GetByName((string)obj) : List[(int)obj]); }
-			set { if (obj is string) SetByName((string)obj, value); else List[(int)obj] = value; }
+			get { return (Knob)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetElementNameFormat(NamedElement el)
@@ -267,8 +267,8 @@ namespace Dundas.Gauges.WinControl
 
 		public CalculatedValue this[object obj]
 		{
-			get { return (CalculatedValue)(obj is string ? GetByName((string)obj) : List[(int)obj]); }
-			set { if (obj is string) SetByName((string)obj, value); else List[(int)obj] = value; }
+			get { return (CalculatedValue)GetByKey(obj); }
+			set { SetByKey(obj, value); }
 		}
 
 		internal override string GetElementNameFormat(NamedElement el)
@@ -336,6 +336,27 @@ namespace Dundas.Gauges.WinControl
 				max = Math.Max(max, entry.Value);
 			return max;
 		}
+	}
+
+	/// <summary>
+	/// IntegralBase plus the area under the kept values over time (trapezoids), counted in units
+	/// of IntegralInterval IntegralIntervalType.
+	/// </summary>
+	public class CalculatedValueIntegral : CalculatedValue
+	{
+		internal override double Calculate(ArrayList values, double last)
+		{
+			double area = 0d;
+			for (int i = 1; i < values.Count; i++)
+			{
+				HistoryEntry before = (HistoryEntry)values[i - 1], entry = (HistoryEntry)values[i];
+				area += (before.Value + entry.Value) / 2d * (entry.TimeStamp - before.TimeStamp).TotalSeconds;
+			}
+			return IntegralBase + area / (IntegralInterval * HistoryCollection.GetSpan(1L, (DurationType)(IntegralIntervalType + 1)).TotalSeconds);
+		}
+		private double _integralBase = 0d; public double IntegralBase { get { return _integralBase; } set { _integralBase = value; Invalidate(); } }
+		private double _integralInterval = 1d; public double IntegralInterval { get { return _integralInterval; } set { _integralInterval = value; Invalidate(); } }
+		private PeriodType _integralIntervalType = Dundas.Gauges.WinControl.PeriodType.Seconds; public PeriodType IntegralIntervalType { get { return _integralIntervalType; } set { _integralIntervalType = value; Invalidate(); } }
 	}
 
 	/// <summary>
