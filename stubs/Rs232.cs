@@ -68,12 +68,16 @@ namespace EvteTo
                     byte[] buffer = new byte[256];
                     try
                     {
-                        for (int n; (n = stream.Read(buffer, 0, buffer.Length)) > 0;)
-                            lock (ptyInput)
-                            {
-                                for (int i = 0; i < n; i++) ptyInput.Enqueue(buffer[i]);
-                                Monitor.PulseAll(ptyInput);
-                            }
+                        // At the end of a plain file it waits for more, as for a device that is quiet.
+                        for (int n; pty == stream;)
+                            if ((n = stream.Read(buffer, 0, buffer.Length)) == 0)
+                                Thread.Sleep(10);
+                            else
+                                lock (ptyInput)
+                                {
+                                    for (int i = 0; i < n; i++) ptyInput.Enqueue(buffer[i]);
+                                    Monitor.PulseAll(ptyInput);
+                                }
                     }
                     catch (Exception) { } // the file was closed
                 });

@@ -93,16 +93,17 @@ namespace Tests
         // Clicks Start DataLogger, runs each action on a later pass of the logging loop, then clicks Stop.
         public static void WhileLogging(frmMain f, params Action[] actions) => WhileLogging(f, () => true, actions);
 
-        // The same, stopping only once until() holds after the actions.
+        // The same, stopping once until() holds after the actions, or 20 seconds after the start.
         public static void WhileLogging(frmMain f, Func<bool> until, params Action[] actions)
         {
             int next = 0;
+            DateTime giveUp = DateTime.Now.AddSeconds(20);
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 if (EvteTo.Globals.dsLogData.Tables[0].Rows.Count == 0) return;
                 if (next < actions.Length) actions[next++]();
-                else if (until()) { timer.Stop(); f.cmdStartStopDataLogger.PerformClick(); }
+                else if (until() || DateTime.Now > giveUp) { timer.Stop(); f.cmdStartStopDataLogger.PerformClick(); }
             };
             timer.Start();
             f.cmdStartStopDataLogger.PerformClick();

@@ -106,7 +106,8 @@ namespace Tests
         public void WidebandReadsTheChosenPortAndTheLogModeWritesItsRawBytes()
         {
             string device = Path.GetTempFileName();
-            File.WriteAllBytes(device, new byte[] { 0x74, 0x81, 0x13, 0x03, 0x74, 0x81, 0x13, 0x03, 0x74 });
+            // The wideband sends once the port is open (opening clears what came before).
+            Action send = () => { using (var port = new FileStream(device, FileMode.Append)) port.Write(new byte[] { 0x74, 0x81, 0x13, 0x03, 0x74, 0x81, 0x13, 0x03, 0x74 }, 0, 9); };
             Environment.SetEnvironmentVariable("EVTETO_COM3", device);
             frmMain f = App.NewMain();
             foreach (System.Windows.Forms.ListViewItem item in f.ListView1.Items) item.Checked = (string)item.Tag == "WideBandAF";
@@ -114,12 +115,13 @@ namespace Tests
             f.wdLC1.PerformClick();
             f.wdLM1.PerformClick();
             Assert.Equal(new[] { "COM3", "LM1" }, new[] { f.GetWidebandComPort(), f.GetWideband() });
-            App.WhileLogging(f, () => App.Reading(f, "WideBandAF") != "");
+            App.WhileLogging(f, () => App.Reading(f, "WideBandAF") != "", send);
             Assert.Equal("14.7", App.Reading(f, "WideBandAF"));
 
             f.wdLog.PerformClick();
             Assert.Equal("LOG", f.GetWideband());
-            App.WhileLogging(f, () => Directory.GetFiles(App.Path(), "EvteToWideBandLog_*.csv").Any()); // the bytes may come a pass later
+            File.WriteAllBytes(device, new byte[0]);
+            App.WhileLogging(f, () => Directory.GetFiles(App.Path(), "EvteToWideBandLog_*.csv").Any(), send);
             string raw = Directory.GetFiles(App.Path(), "EvteToWideBandLog_*.csv").Single();
             Assert.Equal(new[] { "74", "81", "13", "3" }, File.ReadAllLines(raw).Take(4).Select(l => l.Split(',')[1]));
         }
