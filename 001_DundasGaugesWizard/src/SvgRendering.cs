@@ -1,4 +1,3 @@
-using Dundas.Gauges.WinControl;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -34,8 +33,8 @@ namespace Dundas.Gauges.Wizard
         private bool toolTipsEnabled = false;
         private bool hasClipRegion = false; // HasClipRegion
         private bool resizable = false; // Resizable
-        private string toolTipScript = StringLookup.DecodeString("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᓀᓒᓗᓍᓘᓠᑶᑳᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒉᒦᒉᓝᓑᓒᓜᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᒪᓝᓝᓛᓒᓋᓞᓝᓎᓜᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒉᒦᒉᒚᒙᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒼᓌᓊᓕᓎᒑᒒᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓛᓊᓗᓜᓕᓊᓝᓎᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒲᓗᓒᓝᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᒬᓛᓎᓊᓝᓎᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᒤᑶᑳᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑶᑳᑲᑲᑲᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒗᒙᒉᒘᒝᒗᒙᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓠᓒᓍᓝᓑᒉᒦᒉᒚᒗᒙᒤᑶᑳᑲᑲᑲᓑᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓛᓎᓌᓝᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓡᒌᒌᒕᒉᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓢᒌᒌᒕᒉᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓍᓝᓑᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒕᒉᓑᓎᓒᓐᓑᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓜᓝᓛᓘᓔᓎᒣᓋᓕᓊᓌᓔᒤᓏᓒᓕᓕᒣᒌᓎᓍᓎᓏᓌᒛᒤᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓙᓛᓘᓝᓘᓝᓢᓙᓎᒗᒬᓛᓎᓊᓝᓎᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᒉᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒽᓎᓡᓝᒷᓘᓍᓎᒑᒉᒌᒌᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓝᓎᓡᓝᒌᒌᒉᒒᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢᒣᒪᓛᓒᓊᓕᒤᒉᓏᓘᓗᓝᒖᓜᓒᓣᓎᒣᒌᒌᒉᒔᒉᒚᒙᒉᒔᒉᒌᒌᒤᓏᓒᓕᓕᒣᓋᓕᓊᓌᓔᒤᒌᒌᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓐᒌᒌᒉᒒᒕᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒪᓌᓝᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓟᓊᓛᒉᒉᓡᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓁᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓁᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒔᒉᒉᒙᒗᒛᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒕᑶᑳᑲᑲᑲᑲᓢᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓂᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓂᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓍᓘᓌᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᒼᒿᒰᒻᓘᓘᓝᒉᒦᒉᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᓀᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᒱᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓊᓛᓐᓎᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓗᓘᓍᓎᒗᓜᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒽᓎᓡᓝᒸᓏᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒒᒒᒒᒤᑶᑳᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒦᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᓀᒉᒥᒉᓡᒉᒔᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᓜᓟᓐᓀᒉᒖᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᒱᒉᒥᒉᓢᒉᒔᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᓜᓟᓐᒱᒉᒖᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓢᒉᒥᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᒝᒉᒓᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓡᒉᒥᒉᒙᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᒙᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓝᓛᓊᓗᓜᓏᓘᓛᓖᒌᒌᒕᒉᒌᒌᓝᓛᓊᓗᓜᓕᓊᓝᓎᒑᒌᒌᒉᒔᒉᓡᒉᒔᒉᒌᒌᒕᒌᒌᒉᒔᒉᓢᒉᒔᒉᒌᒌᒒᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓟᓒᓜᓒᓋᓕᓎᒌᒌᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒹᓊᓜᓜᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓑᓒᓍᓍᓎᓗᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓗᓞᓕᓕᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒻᓎᓐᓒᓜᓝᓎᓛᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒻᓎᓐᓒᓜᓝᓎᓛᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑲᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒦᒉᒙᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒥᒉᓎᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒔᒔᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒉᒏᒏᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒷᓊᓖᓎᒑᒒᒉᒦᒦᒉᒌᒌᓝᓒᓝᓕᓎᒌᒌᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓎᓡᓝᒸᓏᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒉᒨᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒉᒣᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓌᓑᓒᓕᓍᓜᒉᒏᒏᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒜᒒᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒒᒤᑶᑳᒉᒉᒉᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᒌᒌᒌᒌᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓒᓏᒉᒑᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒉᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒉᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓗᓎᓠᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓎᓟᓎᓗᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
-        private string defaultScript = StringLookup.DecodeString("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
+        private string toolTipScript = Demeanor.StringEncryptor.a("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᓀᓒᓗᓍᓘᓠᑶᑳᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒉᒦᒉᓝᓑᓒᓜᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒽᓘᓘᓕᒉᒽᓒᓙᒉᒪᓝᓝᓛᓒᓋᓞᓝᓎᓜᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒉᒦᒉᒚᒙᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒼᓌᓊᓕᓎᒑᒒᒤᑶᑳᑲᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒉᒦᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓛᓊᓗᓜᓕᓊᓝᓎᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᒘᒘᒉᒲᓗᓒᓝᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᒬᓛᓎᓊᓝᓎᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒉᒒᒤᑶᑳᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑶᑳᑲᑲᑲᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒗᒙᒉᒘᒝᒗᒙᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒦᒉᒖᒚᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᓠᓒᓍᓝᓑᒉᒦᒉᒚᒗᒙᒤᑶᑳᑲᑲᑲᓑᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓛᓎᓌᓝᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓡᒌᒌᒕᒉᓡᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓢᒌᒌᒕᒉᓢᒬᓘᓘᓛᓍᓒᓗᓊᓝᓎᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓍᓝᓑᒉᒒᒤᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒕᒉᓑᓎᓒᓐᓑᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓜᓝᓛᓘᓔᓎᒣᓋᓕᓊᓌᓔᒤᓏᓒᓕᓕᒣᒌᓎᓍᓎᓏᓌᒛᒤᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓛᓎᓌᓝᓊᓗᓐᓕᓎᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᓙᓛᓘᓝᓘᓝᓢᓙᓎᒗᒬᓛᓎᓊᓝᓎᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒑᒉᓍᓘᓌᒉᒒᑶᑳᑲᑲᓤᒉᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒦᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒬᓛᓎᓊᓝᓎᒽᓘᓘᓕᒽᓒᓙᒻᓎᓌᓝᓊᓗᓐᓕᓎᒑᒉᓍᓘᓌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒽᓎᓡᓝᒷᓘᓍᓎᒑᒉᒌᒌᒌᒌᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓝᓎᓡᓝᒌᒌᒉᒒᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒉᒌᒌᓜᓝᓢᓕᓎᒌᒌᒕᒉᒌᒌᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢᒣᒪᓛᓒᓊᓕᒤᒉᓏᓘᓗᓝᒖᓜᓒᓣᓎᒣᒌᒌᒉᒔᒉᒚᒙᒉᒔᒉᒌᒌᒤᓏᓒᓕᓕᒣᓋᓕᓊᓌᓔᒤᒌᒌᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓗᓘᓍᓎᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒦᒉᓍᓘᓌᒗᓌᓛᓎᓊᓝᓎᒮᓕᓎᓖᓎᓗᓝᒑᒉᒌᒌᓐᒌᒌᒉᒒᒕᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒉᒒᒤᑶᑳᑲᑲᑲᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒉᒒᒤᑶᑳᑶᑳᑲᑲᑲᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒗᓊᓙᓙᓎᓗᓍᒬᓑᓒᓕᓍᒑᒉᓝᓑᓒᓜᒗᓐᓛᓘᓞᓙᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒪᓌᓝᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓟᓊᓛᒉᒉᓡᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓁᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓁᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒔᒉᒉᒙᒗᒛᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒕᑶᑳᑲᑲᑲᑲᓢᒉᒦᒉᒑᓎᓟᓝᒗᓐᓎᓝᒬᓕᓒᓎᓗᓝᓂᒑᒒᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓝᓛᓊᓗᓜᓕᓊᓝᓎᒗᓐᓎᓝᓂᒑᒒᒒᒘᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓌᓊᓕᓎᒉᒖᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓍᓘᓌᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᒼᒿᒰᒻᓘᓘᓝᒉᒦᒉᓍᓘᓌᒗᓐᓎᓝᒭᓘᓌᓞᓖᓎᓗᓝᒮᓕᓎᓖᓎᓗᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᓀᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᓜᓟᓐᒱᒉᒦᒉᓙᓊᓛᓜᓎᒲᓗᓝᒑᒼᒿᒰᒻᓘᓘᓝᒗᓐᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓑᓎᓒᓐᓑᓝᒌᒌᒒᒒᒤᑶᑳᑲᑲᑲᑲᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓎᓟᓝᒗᓐᓎᓝᒬᓞᓛᓛᓎᓗᓝᒽᓊᓛᓐᓎᓝᒑᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓗᓘᓍᓎᒗᓜᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒽᓎᓡᓝᒸᓏᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒒᒒᒒᒤᑶᑳᑲᑲᑲᑲᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒦᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑲᑲᑲᑲᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒦᒉᒚᒗᒛᒞᒉᒓᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒤᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᓀᒉᒥᒉᓡᒉᒔᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᓜᓟᓐᓀᒉᒖᒉᓛᓎᓌᓝᓀᓒᓍᓝᓑᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓜᓟᓐᒱᒉᒥᒉᓢᒉᒔᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᓜᓟᓐᒱᒉᒖᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓢᒉᒥᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓢᒉᒦᒉᒝᒉᒓᒉᓛᓎᓌᓝᒱᓎᓒᓐᓑᓝᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓒᓏᒑᒉᓡᒉᒥᒉᒙᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓡᒉᒦᒉᒙᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓛᓎᓌᓝᓊᓗᓐᓕᓎᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓠᓒᓍᓝᓑᒌᒌᒕᒉᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓝᓎᓡᓝᒮᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒬᓘᓖᓙᓞᓝᓎᓍᒽᓎᓡᓝᒵᓎᓗᓐᓝᓑᒑᒒᒉᒔᒉᒙᒗᒞᒓᒽᓘᓘᓕᒽᓒᓙᓜᒗᓜᓒᓣᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓝᓛᓊᓗᓜᓏᓘᓛᓖᒌᒌᒕᒉᒌᒌᓝᓛᓊᓗᓜᓕᓊᓝᓎᒑᒌᒌᒉᒔᒉᓡᒉᒔᒉᒌᒌᒕᒌᒌᒉᒔᒉᓢᒉᒔᒉᒌᒌᒒᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓟᓒᓜᓒᓋᓕᓎᒌᒌᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒹᓊᓜᓜᓒᓟᓊᓝᓎᒑᓎᓟᓝᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓐᓛᓘᓞᓙᒗᓜᓎᓝᒪᓝᓝᓛᓒᓋᓞᓝᓎᒑᒌᒌᓟᓒᓜᓒᓋᓒᓕᓒᓝᓢᒌᒌᒕᒉᒌᒌᓑᓒᓍᓍᓎᓗᒌᒌᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓛᓎᓖᓘᓟᓎᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓞᓝᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓘᓙᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᑲᑲᓠᓒᓗᓍᓘᓠᒗᓜᓟᓐᒽᓘᓘᓕᒽᓒᓙᒗᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓗᓞᓕᓕᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᒽᓘᓘᓕᒽᓒᓙᓜᒗᒻᓎᓐᓒᓜᓝᓎᓛᒉᒦᒉᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓒᓝᓕᓎᓈᒻᓎᓐᓒᓜᓝᓎᓛᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓒᓏᒉᒑᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒒᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑲᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒉᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓎᓕᓎᓖᓎᓗᓝᒉᒦᒉᓜᓟᓐᒹᓛᓒᓖᓒᓝᓒᓟᓎᓜᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒦᒉᒙᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒥᒉᓎᓕᓎᓖᓎᓗᓝᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒔᒔᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒉᒏᒏᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒗᓐᓎᓝᒷᓘᓍᓎᒷᓊᓖᓎᒑᒒᒉᒦᒦᒉᒌᒌᓝᓒᓝᓕᓎᒌᒌᒉᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓎᓕᓎᓖᓎᓗᓝᒗᓒᓝᓎᓖᒑᒉᓒᓝᓎᓖᒲᓗᓍᓎᓡᒉᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒽᓎᓡᓝᒸᓏᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒉᒨᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒉᒣᒉᓗᓞᓕᓕᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓌᓑᓒᓕᓍᓜᒉᒏᒏᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒜᒒᑶᑳᑲᑲᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒿᓊᓕᓞᓎᒑᒒᒤᑶᑳᒉᒉᒉᑶᑳᑲᑲᑲᓛᓎᓝᓞᓛᓗᒉᒌᒌᒌᒌᒤᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓎᓕᓎᓖᒒᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓟᓊᓛᒉᓌᓑᓒᓕᓍᓜᒉᒦᒉᓎᓕᓎᓖᒗᓐᓎᓝᒬᓑᓒᓕᓍᒷᓘᓍᓎᓜᒑᒒᒤᑶᑳᑶᑳᑲᑲᑲᓏᓘᓛᒉᒑᓟᓊᓛᒉᓒᒦᒙᒤᒉᓒᒥᓌᓑᓒᓕᓍᓜᒗᓐᓎᓝᒵᓎᓗᓐᓝᓑᒑᒒᒤᒉᓒᒔᒔᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓒᓏᒉᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒗᓐᓎᓝᒷᓘᓍᓎᒽᓢᓙᓎᒑᒒᒉᒦᒦᒉᒚᒒᑶᑳᑲᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᑲᒪᓍᓍᒽᓒᓝᓕᓎᒮᓟᓎᓗᓝᓜᒑᓌᓑᓒᓕᓍᓜᒗᓒᓝᓎᓖᒑᓒᒒᒒᒤᑶᑳᑲᑲᑲᑲᓦᑶᑳᑲᑲᑲᓦᑶᑳᑶᑳᑲᑲᑲᓒᓏᒉᒑᒉᒰᓎᓝᒽᓘᓘᓕᒽᓒᓙᒑᓎᓕᓎᓖᒒᒉᒊᒦᒉᓗᓞᓕᓕᒉᒒᑶᑳᑲᑲᑲᓤᑶᑳᑲᑲᑲᑲᓎᓕᓎᓖᒗᓊᓍᓍᒮᓟᓎᓗᓝᒵᓒᓜᓝᓎᓗᓎᓛᒑᒉᒌᒌᓖᓘᓞᓜᓎᓘᓟᓎᓛᒌᒌᒕᒉᒽᓘᓘᓕᒽᓒᓙᓜᒗᒼᓝᓊᓛᓝᒕᒉᓏᓊᓕᓜᓎᒉᒒᒤᑶᑳᑲᑲᑲᓦᑶᑳᑲᑲᓦᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᑲᓗᓎᓠᒉᒽᓘᓘᓕᒽᓒᓙᓜᒑᒉᓎᓟᓎᓗᓝᒗᓐᓎᓝᒽᓊᓛᓐᓎᓝᒑᒒᒗᓐᓎᓝᒸᓠᓗᓎᓛᒭᓘᓌᓞᓖᓎᓗᓝᒑᒒᒉᒒᒤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
+        private string defaultScript = Demeanor.StringEncryptor.a("ᑶᑳᑶᑳᑲᑲᓏᓞᓗᓌᓝᓒᓘᓗᒉᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᒉᓎᓟᓎᓗᓝᒉᒒᒉᑶᑳᑲᑲᓤᑶᑳᑲᑲᓦᑶᑳᑲᑶᑳ");
 
         #endregion
 
@@ -80,14 +79,14 @@ namespace Dundas.Gauges.Wizard
             // rejected call leaves the writer untouched.
             if (svgWriter == null)
                 throw new ArgumentException(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒽᓎᓡᓝᒉᓀᓛᓒᓝᓎᓛᒗ"),
-                    StringLookup.DecodeString("ᓜᓟᓐᓀᓛᓒᓝᓎᓛ"));
+                    Demeanor.StringEncryptor.a("ᓜᓟᓐᓀᓛᓒᓝᓎᓛ"));
             if (pictureSize.IsEmpty || pictureSize.Width <= 0 || pictureSize.Height <= 0)
                 throw new ArgumentException(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒼᒿᒰᒉᒹᓒᓌᓝᓞᓛᓎᒉᒼᓒᓣᓎᒗ"),
-                    StringLookup.DecodeString("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
+                    Demeanor.StringEncryptor.a("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
 
 
             // Set Parameters
@@ -98,9 +97,9 @@ namespace Dundas.Gauges.Wizard
             // Formatting is set after WriteStartDocument and before the first element, so the
             // whole body is indented.
             xmlWriter.Formatting = Formatting.Indented;
-            xmlWriter.WriteComment(StringLookup.DecodeString(
+            xmlWriter.WriteComment(Demeanor.StringEncryptor.a(
             "ᒭᓞᓗᓍᓊᓜᒉᒼᓘᓏᓝᓠᓊᓛᓎᒉᒼᒿᒰᒉᓌᓘᓗᓟᓎᓛᓝᓎᓛ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓜᓟᓐ"));
             
             // A resizable picture gets a view box instead of a fixed width and height. The view
@@ -112,19 +111,19 @@ namespace Dundas.Gauges.Wizard
                 // view box may then stretch on each axis on its own.
                 if (!extraParameters.preserveAspectRatio)
                     xmlWriter.WriteAttributeString(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓙᓛᓎᓜᓎᓛᓟᓎᒪᓜᓙᓎᓌᓝᒻᓊᓝᓒᓘ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓗᓘᓗᓎ"));
                 xmlWriter.WriteAttributeString(
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓟᓒᓎᓠᒫᓘᓡ"),
-                StringLookup.DecodeString(
-                "ᒙᒉᒙᒉ") + PictureSize.Width.ToString() + StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
+                "ᒙᒉᒙᒉ") + PictureSize.Width.ToString() + Demeanor.StringEncryptor.a(
                 "ᒉ") + PictureSize.Height.ToString());
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓡᓖᓕᒣᓜᓙᓊᓌᓎ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓙᓛᓎᓜᓎᓛᓟᓎ"));
                 // Resizable output turns tooltips off. BeginSvgSelection checks this flag and then
                 // never turns them back on.
@@ -135,15 +134,15 @@ namespace Dundas.Gauges.Wizard
             {
                 // With a fixed size, the width and height are written as whole numbers from
                 // PictureSize.
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓠᓒᓍᓝᓑ"), PictureSize.Width.ToString());
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓑᓎᓒᓐᓑᓝ"), PictureSize.Height.ToString());
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓠᓒᓍᓝᓑ"), PictureSize.Width.ToString());
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓑᓎᓒᓐᓑᓝ"), PictureSize.Height.ToString());
             }
             // The root element always gets this event attribute. Close always writes a script
             // block, with or without tooltips, and that block defines the handler.
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓘᓗᓕᓘᓊᓍ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᒵᓘᓊᓍᒱᓊᓗᓍᓕᓎᓛᒑᓎᓟᓝᒒ"));
 
 
@@ -151,7 +150,7 @@ namespace Dundas.Gauges.Wizard
             // The title is written only if SetTitle gave a non-empty string before Open.
             if (documentTitle.Length > 0)
             {
-                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓝᓒᓝᓕᓎ"));
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓝᓒᓝᓕᓎ"));
                 xmlWriter.WriteString(documentTitle);
                 xmlWriter.WriteEndElement();
 
@@ -166,7 +165,7 @@ namespace Dundas.Gauges.Wizard
         {
             if (xmlWriter == null)
                 throw new InvalidOperationException(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒼᓟᓐᒉᒸᓞᓝᓙᓞᓝᒉᓀᓛᓒᓝᓎᓛᒉᓒᓜᒉᓗᓞᓕᓕᒗ"));
             // These are the same rules Open applies. Each nested check must pass in turn before
             // the method returns normally.
@@ -176,9 +175,9 @@ namespace Dundas.Gauges.Wizard
                         return;
 
             throw new ArgumentException(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᒼᓟᓐᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᒸᓋᓓᓎᓌᓝᒉᒖᒉᒲᓗᓟᓊᓕᓒᓍᒉᒼᒿᒰᒉᒹᓒᓌᓝᓞᓛᓎᒉᒼᓒᓣᓎᒗ"),
-                    StringLookup.DecodeString("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
+                    Demeanor.StringEncryptor.a("ᓙᓒᓌᓝᓞᓛᓎᒼᓒᓣᓎ"));
 
         }
 
@@ -196,16 +195,16 @@ namespace Dundas.Gauges.Wizard
                 // The script is stored with a two-character placeholder that is swapped for a
                 // single character before it is written. The result is assigned back to the field,
                 // so a second Close would find nothing to replace.
-                toolTipScript = toolTipScript.Replace(StringLookup.DecodeString("ᒌᒌ"), StringLookup.DecodeString("ᒋ"));
-                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓌᓛᓒᓙᓝ"));
+                toolTipScript = toolTipScript.Replace(Demeanor.StringEncryptor.a("ᒌᒌ"), Demeanor.StringEncryptor.a("ᒋ"));
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓌᓛᓒᓙᓝ"));
                 // The script is written as CDATA so its characters are not escaped as XML text.
                 xmlWriter.WriteCData(toolTipScript);
                 xmlWriter.WriteEndElement();
             }
             else
             {
-                defaultScript = defaultScript.Replace(StringLookup.DecodeString("ᒌᒌ"), StringLookup.DecodeString("ᒋ"));
-                xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓌᓛᓒᓙᓝ"));
+                defaultScript = defaultScript.Replace(Demeanor.StringEncryptor.a("ᒌᒌ"), Demeanor.StringEncryptor.a("ᒋ"));
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓌᓛᓒᓙᓝ"));
                 xmlWriter.WriteCData(defaultScript);
                 xmlWriter.WriteEndElement();
             }
@@ -230,22 +229,22 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓕᓒᓗᓎ"));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᒚ"),
             GetX(point1));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢᒚ"),
             GetY(point1));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᒛ"),
             GetX(point2));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢᒛ"),
             GetY(point2));
             // The extra rendering hint goes only on lines that are exactly horizontal or vertical,
@@ -254,9 +253,9 @@ namespace Dundas.Gauges.Wizard
             if ((point1.X == point2.X) || (point1.Y == point2.Y))
                 if (IsTransformIdentity())
                 xmlWriter.WriteAttributeString(
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓜᓑᓊᓙᓎᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             // The title child must come before the element is ended, so that the title belongs to
             // this element.
@@ -274,19 +273,19 @@ namespace Dundas.Gauges.Wizard
             CheckOpen();			
         
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓘᓕᓢᓕᓒᓗᓎ"));
             // Each point adds "x,y" followed by a separator. Two points therefore give four
             // numbers and two separators, including one trailing separator after the last point.
             string p = string.Empty;
             foreach (PointF point in points)
             {
-                p += GetX(point) + StringLookup.DecodeString(
-                    "ᒕ") + GetY(point) + StringLookup.DecodeString(
+                p += GetX(point) + Demeanor.StringEncryptor.a(
+                    "ᒕ") + GetY(point) + Demeanor.StringEncryptor.a(
                     "ᒉ");
             }
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓙᓘᓒᓗᓝᓜ"),
             p);
             WriteSelectionTitle();
@@ -312,20 +311,20 @@ namespace Dundas.Gauges.Wizard
         private void WriteRectangle(RectangleF rect)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓛᓎᓌᓝ"));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡ"),
             GetX(rect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢ"),
             GetY(rect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(rect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(rect));
             WriteSelectionTitle();
@@ -349,17 +348,17 @@ namespace Dundas.Gauges.Wizard
         private void WritePolygon(PointF[] points)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓘᓕᓢᓐᓘᓗ"));
             string p = string.Empty;
             foreach (PointF point in points)
             {
-                p += GetX(point) + StringLookup.DecodeString(
-                    "ᒕ") + GetY(point) + StringLookup.DecodeString(
+                p += GetX(point) + Demeanor.StringEncryptor.a(
+                    "ᒕ") + GetY(point) + Demeanor.StringEncryptor.a(
                     "ᒉ");
             }
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓙᓘᓒᓗᓝᓜ"),
             p);
             WriteSelectionTitle();
@@ -374,7 +373,7 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓊᓝᓑ"));	
             
             // The path is used only to find the end points. An empty path would make index zero
@@ -390,22 +389,22 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty; 
-            d = StringLookup.DecodeString(
-                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
+            d = Demeanor.StringEncryptor.a(
+                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt1);
             // The radii are half the rectangle's size. A 100 x 60 rectangle gives radii 50 and 30.
-            d += StringLookup.DecodeString(
-                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += StringLookup.DecodeString(
-                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
                 "ᒕᒚᒉ");
             // The end point is written as an offset from the start, so the arc command must be the
             // relative form.
-            d += GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
+            d += GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt2.Y - pt1.Y);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍ"),d);
             WriteSelectionTitle();
             xmlWriter.WriteEndElement();
@@ -431,7 +430,7 @@ namespace Dundas.Gauges.Wizard
         private void WritePie(RectangleF rect, float startAngle, float sweepAngle)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓊᓝᓑ"));
             
 
@@ -450,21 +449,21 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty;
-            d = StringLookup.DecodeString(
-                "ᒶ") + GetX(ptCenter) + StringLookup.DecodeString(
-                "ᒕ") + GetY(ptCenter) + StringLookup.DecodeString(
-                "ᒉᓕ") +  GetX(relPt1)  + StringLookup.DecodeString(
-                "ᒕ") + GetY(relPt1)  + StringLookup.DecodeString(
-                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
+            d = Demeanor.StringEncryptor.a(
+                "ᒶ") + GetX(ptCenter) + Demeanor.StringEncryptor.a(
+                "ᒕ") + GetY(ptCenter) + Demeanor.StringEncryptor.a(
+                "ᒉᓕ") +  GetX(relPt1)  + Demeanor.StringEncryptor.a(
+                "ᒕ") + GetY(relPt1)  + Demeanor.StringEncryptor.a(
+                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += StringLookup.DecodeString(
-                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
-                "ᒕᒚᒉ") + GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
-                "ᒕ") + (pt2.Y - pt1.Y) + StringLookup.DecodeString(
-                "ᒉᓕ") + GetX(relPt2) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
+                "ᒕᒚᒉ") + GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
+                "ᒕ") + (pt2.Y - pt1.Y) + Demeanor.StringEncryptor.a(
+                "ᒉᓕ") + GetX(relPt2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(relPt2);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍ"),
             d);
             WriteSelectionTitle();
@@ -489,22 +488,22 @@ namespace Dundas.Gauges.Wizard
         private void WriteEllipse(RectangleF rect)
         {
             CheckOpen();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓎᓕᓕᓒᓙᓜᓎ"));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓌᓡ"),
             GetX(rect.X + rect.Width / 2));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓌᓢ"),
             GetY(rect.Y + rect.Height / 2));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓛᓡ"),
             GetX(rect.Width / 2));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓛᓢ"),
             GetY(rect.Height / 2));
             WriteSelectionTitle();
@@ -519,23 +518,23 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(false, true);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓊᓝᓑ"));
             string d = string.Empty;
-            d = StringLookup.DecodeString(
-                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
+            d = Demeanor.StringEncryptor.a(
+                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt1);
-            d += StringLookup.DecodeString(
-                "ᒉᒬ") + GetX(pt2) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᒬ") + GetX(pt2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt2);
-            d += StringLookup.DecodeString(
-                "ᒉ") + GetX(pt3) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉ") + GetX(pt3) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt3);
-            d += StringLookup.DecodeString(
-                "ᒉ") + GetX(pt4) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉ") + GetX(pt4) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt4);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍ"),
             d);
 
@@ -674,29 +673,29 @@ namespace Dundas.Gauges.Wizard
             graphic.DrawImage(image, new Rectangle(0, 0, destRect.Width, destRect.Height), srcX, srcY, srcWidth,
                               srcHeight, srcUnit, imageAttr);
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓒᓖᓊᓐᓎ"));
             // The image is encoded as a string before the element's other attributes are written.
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢ"),
             GetY(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             // The image element gets no group or transform, and no selection title.
@@ -715,26 +714,26 @@ namespace Dundas.Gauges.Wizard
             Image img = new Bitmap(image, (int)destRect.Width, (int)destRect.Height);
             Graphics graphic = Graphics.FromImage(img);
             graphic.DrawImage(image, new RectangleF(0, 0, destRect.Width, destRect.Height));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -754,26 +753,26 @@ namespace Dundas.Gauges.Wizard
             graphic.DrawImage(image, new Rectangle(0, 0, destRect.Width, destRect.Height), srcX, srcY, srcWidth,
                               srcHeight, srcUnit, imageAttrs);
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -794,26 +793,26 @@ namespace Dundas.Gauges.Wizard
             Graphics graphic = Graphics.FromImage(img);
             graphic.FillRectangle(textureBrush, destRect);
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓒᓖᓊᓐᓎ"));
             string imgStr = ImageToString(img);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍᓊᓝᓊᒣᓒᓖᓊᓐᓎᒘᓓᓙᓎᓐᒤᓋᓊᓜᓎᒟᒝᒕ") + imgStr);
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓡ"),
             GetX(destRect));
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓢ"),
             GetY(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓠᓒᓍᓝᓑ"),
             GetWidth(destRect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓑᓎᓒᓐᓑᓝ"),
             GetHeight(destRect));
             xmlWriter.WriteEndElement();
@@ -840,7 +839,7 @@ namespace Dundas.Gauges.Wizard
             catch
             {
                 throw new InvalidOperationException(
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᒼᓟᓐᒉᒻᓎᓗᓍᓎᓛᓒᓗᓐᒉᒖᒉᓀᓛᓊᓙᒉᒼᓝᓛᓒᓗᓐᒉᒮᓛᓛᓘᓛᒗ"));
             }
 
@@ -891,57 +890,57 @@ namespace Dundas.Gauges.Wizard
                 else
                     verticalAlignPoint += layoutRect.Height;
 
-                xmlWriter.WriteStartElement(StringLookup.DecodeString(
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
                 "ᓝᓎᓡᓝ"));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓡ"), ToUSString(xPoint));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓢ"), ToUSString(yPoint + verticalAlignPoint + estimateHeight));
 
                 WriteTextAlignment(StringFormat);
 
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢ"), Font.FontFamily.Name);
                 // The font size is written in points with a units suffix, using US number
                 // formatting.
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
-                "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+                "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + Demeanor.StringEncryptor.a(
                 "ᓙᓝ"));
                 // Text opacity comes from the alpha of the text colour: A / 255.
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(TextColor));
                 if (Font.Italic)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓏᓘᓗᓝᒖᓜᓝᓢᓕᓎ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓒᓝᓊᓕᓒᓌ"));
                 if (Font.Bold)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓏᓘᓗᓝᒖᓠᓎᓒᓐᓑᓝ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓋᓘᓕᓍ"));
                 // Underline and strikeout cannot both be written: underline wins.
                 if (Font.Underline)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓞᓗᓍᓎᓛᓕᓒᓗᓎ"));
                 else if (Font.Strikeout)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓕᓒᓗᓎᒖᓝᓑᓛᓘᓞᓐᓑ"));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓏᓒᓕᓕ"), GetColorString(TextColor));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓜᓝᓛᓘᓔᓎ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓗᓘᓗᓎ"));
                 // The text rendering hint is added only when text anti-aliasing is off.
                 if (!textAntiAlias)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                     "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
                 // WriteString escapes markup characters in the line.
                 xmlWriter.WriteString(stringLine);
@@ -960,52 +959,52 @@ namespace Dundas.Gauges.Wizard
         public void DrawString(string text, PointF point)
         {
             WriteTransform();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓝᓎᓡᓝ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓡ"), ToUSString(point.X));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓢ"), ToUSString(point.Y));
 
             WriteTextAlignment(StringFormat);
 
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓏᓘᓗᓝᒖᓏᓊᓖᓒᓕᓢ"), Font.FontFamily.Name);
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
-            "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
+            "ᓏᓘᓗᓝᒖᓜᓒᓣᓎ"), ToUSString(Font.SizeInPoints) + Demeanor.StringEncryptor.a(
             "ᓙᓝ"));
             if (Font.Italic)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓏᓘᓗᓝᒖᓜᓝᓢᓕᓎ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓒᓝᓊᓕᓒᓌ"));
             if (Font.Bold)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓏᓘᓗᓝᒖᓠᓎᓒᓐᓑᓝ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓋᓘᓕᓍ"));
             if (Font.Underline)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓞᓗᓍᓎᓛᓕᓒᓗᓎ"));
             else if (Font.Strikeout)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓝᓎᓡᓝᒖᓍᓎᓌᓘᓛᓊᓝᓒᓘᓗ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓕᓒᓗᓎᒖᓝᓑᓛᓘᓞᓐᓑ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(TextColor));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓏᓒᓕᓕ"), GetColorString(TextColor));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓜᓝᓛᓘᓔᓎ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓗᓘᓗᓎ"));
             if (!textAntiAlias)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓝᓎᓡᓝᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             xmlWriter.WriteString(text);
             WriteSelectionTitle();
@@ -1081,30 +1080,30 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(true, false);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓊᓝᓑ"));
             string d = string.Empty;
-            d = StringLookup.DecodeString(
-                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
+            d = Demeanor.StringEncryptor.a(
+                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt1);
-            d += StringLookup.DecodeString(
-                "ᒉᒬ") + GetX(pt2) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᒬ") + GetX(pt2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt2);
-            d += StringLookup.DecodeString(
-                "ᒉ") + GetX(pt3) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉ") + GetX(pt3) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt3);
-            d += StringLookup.DecodeString(
-                "ᒉ") + GetX(pt4) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉ") + GetX(pt4) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt4);
             // When the first two points differ, a closing segment to pt4 is added.
             if (!pt1.Equals(pt2))
             {
-                d += StringLookup.DecodeString(
-                    "ᒉᒉᒵ") + GetX(pt4) + StringLookup.DecodeString(
+                d += Demeanor.StringEncryptor.a(
+                    "ᒉᒉᒵ") + GetX(pt4) + Demeanor.StringEncryptor.a(
                     "ᒕ") + GetY(pt4);
             }
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍ"),
             d);
 
@@ -1131,7 +1130,7 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
             BeginShape(true, false);
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓙᓊᓝᓑ"));
 
             
@@ -1143,27 +1142,27 @@ namespace Dundas.Gauges.Wizard
             if (sweepAngle > 180)
                 flagA = 1;
             string d = string.Empty; 
-            d = StringLookup.DecodeString(
-                "ᒶ") + GetX(pt1) + StringLookup.DecodeString(
+            d = Demeanor.StringEncryptor.a(
+                "ᒶ") + GetX(pt1) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt1);
-            d += StringLookup.DecodeString(
-                "ᒉᓊ") + GetX(rect.Width / 2) + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᓊ") + GetX(rect.Width / 2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(rect.Height / 2);
-            d += StringLookup.DecodeString(
-                "ᒉᒙᒕ") + flagA + StringLookup.DecodeString(
+            d += Demeanor.StringEncryptor.a(
+                "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
                 "ᒕᒚᒉ");
-            d += GetX(pt2.X - pt1.X) + StringLookup.DecodeString(
+            d += GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(pt2.Y - pt1.Y);
             // The closing line is written only if the start and end points differ. A full circle
             // has no separate line.
             if(!pt1.Equals(pt2))
             {
-                d += StringLookup.DecodeString(
-                    "ᒉᒉᒵ") + GetX(pt1) + StringLookup.DecodeString(
+                d += Demeanor.StringEncryptor.a(
+                    "ᒉᒉᒵ") + GetX(pt1) + Demeanor.StringEncryptor.a(
                     "ᒕ") + GetY(pt1);
             }
             xmlWriter.WriteAttributeString(
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓍ"),
             d);
             WriteSelectionTitle();
@@ -1235,7 +1234,7 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private string[] SplitWords(string h)
         {
-            h = h.Replace(StringLookup.DecodeString("ᑳ"), StringLookup.DecodeString("ᒉᑳ"));
+            h = h.Replace(Demeanor.StringEncryptor.a("ᑳ"), Demeanor.StringEncryptor.a("ᒉᑳ"));
             return h.Split(
             ' ');
         }
@@ -1268,62 +1267,62 @@ namespace Dundas.Gauges.Wizard
             switch (dashStyle)
             {
                 case SvgParameters.SvgDashStyle.DashDashDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒡᒕᒜᒕᒡᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashHalfdashDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒝᒕᒜᒕᒝᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DashDotDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒡᒕᒜᒕᒛᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DashDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒡᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashDotDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒝᒕᒜᒕᒛᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.HalfdashDot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒝᒕᒜᒕᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Doubledash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒚᒟᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashDoubledashHalfdash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒚᒟᒕᒜᒕᒚᒟᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashHalfdashHalfdash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒚᒟᒕᒜᒕᒝᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.DoubledashHalfdash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒚᒟᒕᒜᒕᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Halfdash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒝᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Dash:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒡᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Dot:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒛᒕᒜ");
                     break;
                 case SvgParameters.SvgDashStyle.Solid:
-                    str = StringLookup.DecodeString("");
+                    str = Demeanor.StringEncryptor.a("");
                     break;
                 default:
-                    str = StringLookup.DecodeString(
+                    str = Demeanor.StringEncryptor.a(
                         "ᒝᒕᒞ");
                     break;
             }
@@ -1347,12 +1346,12 @@ namespace Dundas.Gauges.Wizard
         internal string GetColorString(Color color)
         {
             string red = color.R.ToString(
-                StringLookup.DecodeString("ᓡᒛ"));
+                Demeanor.StringEncryptor.a("ᓡᒛ"));
             string green = color.G.ToString(
-                StringLookup.DecodeString("ᓡᒛ"));
+                Demeanor.StringEncryptor.a("ᓡᒛ"));
             string blue = color.B.ToString(
-                StringLookup.DecodeString("ᓡᒛ"));
-            return StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a("ᓡᒛ"));
+            return Demeanor.StringEncryptor.a(
                 "ᒌ") + red + green + blue;
         }
 
@@ -1365,26 +1364,26 @@ namespace Dundas.Gauges.Wizard
                 verticalText = true;
 
             if (verticalText)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                 "ᓠᓛᓒᓝᓒᓗᓐᒖᓖᓘᓍᓎ"),
-                StringLookup.DecodeString(
+                Demeanor.StringEncryptor.a(
                 "ᓝᓋ"));
 
             // Draw Align
             if (stringFormat.Alignment == StringAlignment.Center)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , StringLookup.DecodeString(
+                    , Demeanor.StringEncryptor.a(
                         "ᓖᓒᓍᓍᓕᓎ"));
             else if (stringFormat.Alignment == StringAlignment.Near)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , StringLookup.DecodeString(
+                    , Demeanor.StringEncryptor.a(
                         "ᓜᓝᓊᓛᓝ"));
             else
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓎᓡᓝᒖᓊᓗᓌᓑᓘᓛ")
-                    , StringLookup.DecodeString(
+                    , Demeanor.StringEncryptor.a(
                         "ᓎᓗᓍ"));
         }
 
@@ -1403,13 +1402,13 @@ namespace Dundas.Gauges.Wizard
                 // Passing true saves the written matrix, so the next IsTransformChanged compares
                 // against it.
                 string strTransform = GetMatrixString(Transform, true);
-                xmlWriter.WriteStartElement(StringLookup.DecodeString(
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
                     "ᓐ"));
                 transformGroupOpen = true;
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓝᓛᓊᓗᓜᓏᓘᓛᓖ"),
-                    StringLookup.DecodeString(
-                        "ᓖᓊᓝᓛᓒᓡᒑ") + strTransform + StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
+                        "ᓖᓊᓝᓛᓒᓡᒑ") + strTransform + Demeanor.StringEncryptor.a(
                         "ᒒ"));
             }
         }
@@ -1436,7 +1435,7 @@ namespace Dundas.Gauges.Wizard
             {
                 if (save)
                     savedTransform[i] = Transform.Elements[i];
-                strTransform += ToUSString(matrix.Elements[i]) + StringLookup.DecodeString("ᒉ");
+                strTransform += ToUSString(matrix.Elements[i]) + Demeanor.StringEncryptor.a("ᒉ");
             }
             return strTransform;
         }
@@ -1475,19 +1474,19 @@ namespace Dundas.Gauges.Wizard
 
                 // An hRef without one of the two accepted scheme prefixes gets a default prefix.
                 // The check ignores case.
-                if (!hRef.ToLower().StartsWith(StringLookup.DecodeString("ᓑᓝᓝᓙ")) && !hRef.ToLower().StartsWith(StringLookup.DecodeString("ᓓᓊᓟᓊᓜᓌᓛᓒᓙᓝ")))
-                    hRef = StringLookup.DecodeString("ᓑᓝᓝᓙᒣᒘᒘ") + hRef;
+                if (!hRef.ToLower().StartsWith(Demeanor.StringEncryptor.a("ᓑᓝᓝᓙ")) && !hRef.ToLower().StartsWith(Demeanor.StringEncryptor.a("ᓓᓊᓟᓊᓜᓌᓛᓒᓙᓝ")))
+                    hRef = Demeanor.StringEncryptor.a("ᓑᓝᓝᓙᒣᒘᒘ") + hRef;
 
 
-                xmlWriter.WriteStartElement(StringLookup.DecodeString(
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
                     "ᓊ"));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓡᓕᓒᓗᓔᒣᓑᓛᓎᓏ"), hRef);
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓡᓕᓒᓗᓔᒣᓜᓑᓘᓠ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᓗᓎᓠ"));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓡᓕᓒᓗᓔᒣᓝᓒᓝᓕᓎ"), title);
                 // The link stays open until EndSvgSelection.
                 selectionOpen = true;
@@ -1520,7 +1519,7 @@ namespace Dundas.Gauges.Wizard
         {
             if (selectionTitle.Length > 0)
             {
-                xmlWriter.WriteStartElement(StringLookup.DecodeString(
+                xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
                     "ᓝᓒᓝᓕᓎ"));
                 xmlWriter.WriteString(selectionTitle);
                 xmlWriter.WriteEndElement();
@@ -1536,20 +1535,20 @@ namespace Dundas.Gauges.Wizard
         {
             PrepareFill(drawFill, drawBorder);
             WriteTransform();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
                 "ᓐ"));
             if (!shapeAntiAlias)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓜᓑᓊᓙᓎᒖᓛᓎᓗᓍᓎᓛᓒᓗᓐ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᓘᓙᓝᓒᓖᓒᓣᓎᒼᓙᓎᓎᓍ"));
             
             // The clip reference uses the current clipCount, so it points to the latest SetClip.
             if (hasClipRegion)
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓌᓕᓒᓙᒖᓙᓊᓝᓑ"),
-                    StringLookup.DecodeString(
-                        "ᓞᓛᓕᒑᒌᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount + StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
+                        "ᓞᓛᓕᒑᒌᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount + Demeanor.StringEncryptor.a(
                         "ᒒ"));
 
             if (drawFill)
@@ -1557,60 +1556,60 @@ namespace Dundas.Gauges.Wizard
                 // Winding fill mode maps to the rule given here. Alternate writes no rule and
                 // keeps the default.
                 if (FillMode == System.Drawing.Drawing2D.FillMode.Winding)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓏᓒᓕᓕᒖᓛᓞᓕᓎ"),
-                        StringLookup.DecodeString(
+                        Demeanor.StringEncryptor.a(
                             "ᓎᓟᓎᓗᓘᓍᓍ"));
                 // Fill types other than Gradient and Solid write no fill attribute.
                 if (FillType == SvgParameters.SvgFillType.Gradient)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓏᓒᓕᓕ"),
-                        StringLookup.DecodeString(
-                            "ᓞᓛᓕᒑᒌ") + gradientId + StringLookup.DecodeString(
+                        Demeanor.StringEncryptor.a(
+                            "ᓞᓛᓕᒑᒌ") + gradientId + Demeanor.StringEncryptor.a(
                             "ᒒ"));
                 else if (FillType == SvgParameters.SvgFillType.Solid)
                 {
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓏᓒᓕᓕᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(BrushColor));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓏᓒᓕᓕ"), GetColorString(BrushColor));
                 }
             }
             else
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓏᓒᓕᓕ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᓗᓘᓗᓎ"));
 
             if (drawBorder)
             {
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓜᓝᓛᓘᓔᓎᒖᓘᓙᓊᓌᓒᓝᓢ"), GetOpacity(PenColor));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓜᓝᓛᓘᓔᓎ"), GetColorString(PenColor));
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓜᓝᓛᓘᓔᓎᒖᓠᓒᓍᓝᓑ"), ToUSString(PenWidth));
 
                 // The pattern is looked up twice. An empty result leaves the dash attribute off.
                 if (GetDashArray(DashStyle).Length!=0)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓜᓝᓛᓘᓔᓎᒖᓍᓊᓜᓑᓊᓛᓛᓊᓢ"), GetDashArray(DashStyle));
 
                 if (SvgLineCap == SvgParameters.SvgLineCapStyle.Square)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓜᓝᓛᓘᓔᓎᒖᓕᓒᓗᓎᓌᓊᓙ"),
-                        StringLookup.DecodeString(
+                        Demeanor.StringEncryptor.a(
                             "ᓜᓚᓞᓊᓛᓎ"));
                 else if (SvgLineCap == SvgParameters.SvgLineCapStyle.Round)
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓜᓝᓛᓘᓔᓎᒖᓕᓒᓗᓎᓌᓊᓙ"),
-                        StringLookup.DecodeString(
+                        Demeanor.StringEncryptor.a(
                             "ᓛᓘᓞᓗᓍ"));
             }
             else
-                xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+                xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                     "ᓜᓝᓛᓘᓔᓎ"),
-                    StringLookup.DecodeString(
+                    Demeanor.StringEncryptor.a(
                         "ᓗᓘᓗᓎ"));
 
         }
@@ -1629,25 +1628,25 @@ namespace Dundas.Gauges.Wizard
             // The counter is checked before it is incremented, so it cannot overflow.
             if (gradientCount == int.MaxValue)
                 throw new InvalidOperationException(
-                    StringLookup.DecodeString("ᒉᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒽᓑᓎᒉᓖᓊᓡᓒᓖᓞᓖᒉᓗᓞᓖᓋᓎᓛᒉᓏᓘᓛᒉᓐᓛᓊᓍᓒᓎᓗᓝᓜᒉᓒᓜᒣ") + int.MaxValue);
+                    Demeanor.StringEncryptor.a("ᒉᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒽᓑᓎᒉᓖᓊᓡᓒᓖᓞᓖᒉᓗᓞᓖᓋᓎᓛᒉᓏᓘᓛᒉᓐᓛᓊᓍᓒᓎᓗᓝᓜᒉᓒᓜᒣ") + int.MaxValue);
 
 
 
             if (gradientType == SvgParameters.SvgGradientType.None)
-                return StringLookup.DecodeString("");
+                return Demeanor.StringEncryptor.a("");
 
 
             if (gradientType == SvgParameters.SvgGradientType.Center)
             {
                 gradientCount++;
-                string strGradientID = StringLookup.DecodeString("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
+                string strGradientID = Demeanor.StringEncryptor.a("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
                 WriteRadialGradient(strGradientID, startColor, endColor);
                 return strGradientID;
             }
             else
             {
                 gradientCount++;
-                string strGradientID = StringLookup.DecodeString("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
+                string strGradientID = Demeanor.StringEncryptor.a("ᒰᓛᓊᓍᓒᓎᓗᓝᒲᒭᒷᓞᓖᓋᓎᓛ") + gradientCount;
                 WriteLinearGradient(strGradientID, startColor, endColor, gradientType);
                 return strGradientID;
             }
@@ -1659,32 +1658,32 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteRadialGradient(string nm, Color clr1, Color clr2)
         {
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓛᓊᓍᓒᓊᓕᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓘᓏᓏᓜᓎᓝ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
             xmlWriter.WriteEndElement();
-            xmlWriter.WriteStartElement(StringLookup.DecodeString(
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
             "ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓘᓏᓏᓜᓎᓝ"),
-            StringLookup.DecodeString(
+            Demeanor.StringEncryptor.a(
             "ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString(
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
             "ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1697,63 +1696,63 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteLinearGradient(string nm, Color clr1, Color clr2, SvgParameters.SvgGradientType gradType)
         {
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓍᓎᓏᓜ"));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), nm);
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓘᓋᓓᓎᓌᓝᒫᓘᓞᓗᓍᓒᓗᓐᒫᓘᓡ"));
 
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), StringLookup.DecodeString("ᓛᓎᓏᓕᓎᓌᓝ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), Demeanor.StringEncryptor.a("ᓛᓎᓏᓕᓎᓌᓝ"));
 
             switch (gradType)
             {
                 case SvgParameters.SvgGradientType.LeftRight:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.DiagonalLeft:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.DiagonalRight:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.TopBottom:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.HorizontalCenter:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒞᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒞᒙᒎ"));
                     break;
                 case SvgParameters.SvgGradientType.VerticalCenter:
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), StringLookup.DecodeString("ᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), StringLookup.DecodeString("ᒞᒙᒎ"));
-                    xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), StringLookup.DecodeString("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), Demeanor.StringEncryptor.a("ᒞᒙᒎ"));
+                    xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
                     break;
                 default:
-                    throw new InvalidOperationException(StringLookup.DecodeString("ᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒰᓛᓊᓍᓒᓎᓗᓝᒉᓝᓢᓙᓎᒉᓒᓜᒉᓗᓘᓝᒉᓍᓎᓏᓒᓗᓎᓍᒗ"));
+                    throw new InvalidOperationException(Demeanor.StringEncryptor.a("ᒼᒿᒰᒉᒰᓛᓊᓙᓑᓒᓌᓜᒉᓘᓋᓓᓎᓌᓝᒉᒖᒉᒰᓛᓊᓍᓒᓎᓗᓝᒉᓝᓢᓙᓎᒉᓒᓜᒉᓗᓘᓝᒉᓍᓎᓏᓒᓗᓎᓍᒗ"));
             }
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr1));
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(clr2));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1765,27 +1764,27 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         private void WriteLinearGradient(string nm, LinearGradientBrush brush)
         {
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓍᓎᓏᓜ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), nm);
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), StringLookup.DecodeString("ᓛᓎᓏᓕᓎᓌᓝ"));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓍᓎᓏᓜ"));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓕᓒᓗᓎᓊᓛᒰᓛᓊᓍᓒᓎᓗᓝ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), nm);
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓙᓛᓎᓊᓍᒶᓎᓝᓑᓘᓍ"), Demeanor.StringEncryptor.a("ᓛᓎᓏᓕᓎᓌᓝ"));
 
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒚ"), GetX((double)brush.Rectangle.X));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒚ"), GetY((double)brush.Rectangle.Y));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡᒛ"), GetX((double)(brush.Rectangle.X + brush.Rectangle.Width)));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢᒛ"), GetY((double)(brush.Rectangle.Y + brush.Rectangle.Height)));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒚ"), GetX((double)brush.Rectangle.X));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒚ"), GetY((double)brush.Rectangle.Y));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡᒛ"), GetX((double)(brush.Rectangle.X + brush.Rectangle.Width)));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢᒛ"), GetY((double)(brush.Rectangle.Y + brush.Rectangle.Height)));
 
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓐᓛᓊᓍᓒᓎᓗᓝᒽᓛᓊᓗᓜᓏᓘᓛᓖ"), StringLookup.DecodeString("ᓛᓘᓝᓊᓝᓎᒑᒢᒙᒒ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓐᓛᓊᓍᓒᓎᓗᓝᒽᓛᓊᓗᓜᓏᓘᓛᓖ"), Demeanor.StringEncryptor.a("ᓛᓘᓝᓊᓝᓎᒑᒢᒙᒒ"));
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[0]));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒙᒎ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[0]));
             xmlWriter.WriteEndElement();
 
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓜᓝᓘᓙ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓘᓏᓏᓜᓎᓝ"), StringLookup.DecodeString("ᒚᒙᒙᒎ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[1]));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓘᓏᓏᓜᓎᓝ"), Demeanor.StringEncryptor.a("ᒚᒙᒙᒎ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓜᓝᓘᓙᒖᓌᓘᓕᓘᓛ"), GetColorString(brush.LinearColors[1]));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
@@ -1799,14 +1798,14 @@ namespace Dundas.Gauges.Wizard
         {
             clipCount++;
             hasClipRegion = true;
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓌᓕᓒᓙᒹᓊᓝᓑ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓒᓍ"), StringLookup.DecodeString("ᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount);
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓌᓕᓒᓙᒹᓊᓝᓑᒾᓗᓒᓝᓜ"), StringLookup.DecodeString("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
-            xmlWriter.WriteStartElement(StringLookup.DecodeString("ᓛᓎᓌᓝ"));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓡ"), GetX(rect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓢ"), GetY(rect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓠᓒᓍᓝᓑ"), GetWidth(rect));
-            xmlWriter.WriteAttributeString(StringLookup.DecodeString("ᓑᓎᓒᓐᓑᓝ"), GetHeight(rect));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓌᓕᓒᓙᒹᓊᓝᓑ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓒᓍ"), Demeanor.StringEncryptor.a("ᒬᓑᓊᓛᓝᒬᓕᓒᓙᒲᒭ") + clipCount);
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓌᓕᓒᓙᒹᓊᓝᓑᒾᓗᓒᓝᓜ"), Demeanor.StringEncryptor.a("ᓞᓜᓎᓛᒼᓙᓊᓌᓎᒸᓗᒾᓜᓎ"));
+            xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a("ᓛᓎᓌᓝ"));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓡ"), GetX(rect));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓢ"), GetY(rect));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓠᓒᓍᓝᓑ"), GetWidth(rect));
+            xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a("ᓑᓎᓒᓐᓑᓝ"), GetHeight(rect));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteEndElement();
         }
