@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System.Collections;
 using System.Drawing.Design;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 namespace Dundas.Gauges.Wizard
 {
 	/// <summary>
@@ -10,7 +11,7 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         public GaugeLabelConverter()
         {
-            CollectionType = typeof(GaugeLabel);
+            _itemType = typeof(GaugeLabel);
         }
 
     }

@@ -6,6 +6,7 @@ namespace Dundas.Gauges.Wizard
 	using System.Drawing;
 	using System.Drawing.Design;
 	using System.ComponentModel;
+	using Dundas.Gauges.WinControl;
 
 	#endregion
 

@@ -1,3 +1,4 @@
+using Dundas.Gauges.WinControl;
 using System;
 
 
@@ -14,7 +15,7 @@ namespace Dundas.Gauges.Wizard
 		public InputValueConverter()
 		{
 			// Tells the base converter which collection item type it describes.
-			itemType = typeof(InputValue);
+			_itemType = typeof(InputValue);
 		}
 	}
 }
