@@ -1139,8 +1139,8 @@ namespace Dundas.Gauges.Wizard
             get
             {
                 string[] names = new string[4];
-                // Shape and Placement both point to the same group box; the linear and radial
-                // entries share the other group box.
+                // Both tick-mark entries open this step control; both label entries open
+                // StepScaleLabels.
                 names[0] = "StepScaleTickMarks";
                 names[1] = "StepScaleTickMarks";
                 names[2] = "StepScaleLabels";

@@ -895,7 +895,7 @@ namespace Dundas.Gauges.Wizard
 		{
 			get 
 			{ 
-				// Both sub-step buttons map back to this same step control.
+				// Each sub-step button opens its own page: this step control, its states, its appearance.
 				return new string[] {
 										"StepStateIndicators",
 										"StepStateIndicatorStates",

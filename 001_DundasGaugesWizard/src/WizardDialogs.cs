@@ -566,8 +566,8 @@ namespace Dundas.Gauges.Wizard
 
                     _editorService.ShowDialog(editorForm);  
 
-                    // The dialog's result isn't checked. Whatever the form's _value holds after it
-                    // closes is returned.
+                    // The dialog's result isn't checked. Whatever the form's TextFormatResult holds
+                    // after it closes is returned.
                     value = editorForm.TextFormatResult;                   
                     
                 }

@@ -1374,7 +1374,7 @@ namespace Dundas.Gauges.WinControl
 
 			HitTestResult htr = HitTest(e.X, e.Y);
 
-			// Only elements that implement ToolTipSource supply text. An empty string from
+			// Only elements that implement IToolTipProvider supply text. An empty string from
 			// GetToolTip counts as no tooltip.
 			if(htr.Success && htr.Object is IToolTipProvider )
 			{
