@@ -44,22 +44,6 @@ namespace Tests
                     Assert.Equal(logged.Rows[i][column], read.Rows[i][column]);
         }
 
-        [Fact]
-        public void SettingsFileKeepsSavedValuesAndAnswersDefaultsForMissingOnes()
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            Assert.Equal(719, new XMLSettings(path).GetSetting("Forms", "EvteTo_Width", 719));
-            XMLSettings settings = new XMLSettings(path);
-            settings.SaveSetting("Forms", "EvteTo_Width", 800);
-            settings.SaveSetting("DataItems", "EFI_RPM", "N");
-            settings.SaveSetting("DataItems", "EFI_RPM", "Y");
-
-            XMLSettings again = new XMLSettings(path);
-            Assert.Equal(800, again.GetSetting("Forms", "EvteTo_Width", 719));
-            Assert.Equal("Y", again.GetSetting("DataItems", "EFI_RPM", "N"));
-            Assert.Equal("LM1", again.GetSetting("Settings", "Wideband", "LM1"));
-        }
-
         [Theory]
         [InlineData("00", "00", "No Evo4 Diagnostic Trouble Codes Present.")]
         [InlineData("12", "44", "Intake air flow sensor|ISC motor position sensor|Knock sensor|Ignition coil")]

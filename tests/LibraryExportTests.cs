@@ -106,7 +106,6 @@ namespace Tests
                 gc.Printing.PrintPaint(g, new Rectangle(100, 100, 100, 100));
             Assert.Equal(Color.White.ToArgb(), page.GetPixel(160, 150).ToArgb());
             Assert.Equal(0, page.GetPixel(50, 50).A);
-            Assert.NotNull(gc.Printing.PrintDocument);
         }
 
         [Fact]

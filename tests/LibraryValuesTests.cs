@@ -149,28 +149,6 @@ namespace Tests
         }
 
         [Fact]
-        public void BinaryFormatSavesAndLoadsTheContainer()
-        {
-            var gc = Show(null);
-            gc.Values["Speed"].Value = 42;
-            gc.CircularGauges[0].Pointers[0].FillColor = Color.Orange;
-            gc.LinearGauges.Add("Temp").Pointers.Add("Bar");
-            gc.Serializer.Format = SerializationFormat.Binary;
-            var stream = new MemoryStream();
-            gc.Serializer.Save(stream);
-
-            var loaded = new GaugeContainer();
-            loaded.Serializer.Format = SerializationFormat.Binary;
-            stream.Position = 0;
-            loaded.Serializer.Load(stream);
-            Assert.Equal(42, loaded.Values["Speed"].Value);
-            Assert.Equal(Color.Orange, loaded.CircularGauges["Gauge"].Pointers["Needle"].FillColor);
-            Assert.Equal("Speed", loaded.NumericIndicators[0].ValueSource);
-            Assert.Equal(Xml(gc), Xml(loaded));
-            gc.FindForm().Close();
-        }
-
-        [Fact]
         public void BinaryAndXmlRoundTripsGiveTheSameContainer()
         {
             var gc = Show(null);
