@@ -38,12 +38,24 @@ namespace Dundas.Gauges.WinControl
 
 	public partial class GaugeBase
 	{
-		internal NamedElement ParentObject { get { return FindParentElement(Parent); } }
+		internal NamedElement ParentObject
+		{
+			get
+			{
+				return FindParentElement(Parent);
+			}
+		}
 	}
 
 	public partial class PlacedElement
 	{
-		internal NamedElement ParentObject { get { return FindParentElement(Parent); } }
+		internal NamedElement ParentObject
+		{
+			get
+			{
+				return FindParentElement(Parent);
+			}
+		}
 
 		/// <summary>
 		/// The location and size, in percent.
