@@ -113,6 +113,43 @@ namespace Tests
             }
         }
 
+        // On the gauge, numeric indicator and state indicator pages, pressing the element in the
+        // preview and moving the mouse drags it.
+        [Fact]
+        public void PressAndMoveInThePreviewDragsTheElementOfThePage()
+        {
+            using (var f = Open(null))
+            {
+                GaugeContainer preview = Preview(f);
+                CircularGauge gauge = preview.CircularGauges[0];
+                NumericIndicator digits = preview.NumericIndicators.Add("Digits");
+                StateIndicator lamp = preview.StateIndicators.Add("Lamp");
+                digits.Location.X = lamp.Location.Y = 2;
+                digits.Location.Y = 30;
+                lamp.Location.X = 80;
+                var pages = new (string page, NamedElement element, GaugeLocation at)[] {
+                    ("StepGauges", gauge, gauge.Location), ("StepNumericIndicators", digits, digits.Location),
+                    ("StepStateIndicators", lamp, lamp.Location) };
+                MethodInfo[] mouse = { typeof(Control).GetMethod("OnMouseDown", Private),
+                    typeof(Control).GetMethod("OnMouseMove", Private), typeof(Control).GetMethod("OnMouseUp", Private) };
+                foreach (var p in pages)
+                {
+                    while (Page(f).GetType().Name != p.page)
+                        Call(f, "NavigateGaugeWizard", true);
+                    preview.Refresh();
+                    int x = 0, y = 0;
+                    for (int i = preview.Width + 1; i < preview.Width * preview.Height; i += 3)
+                        if (preview.HitTest(x = i % preview.Width, y = i / preview.Width).Object == p.element)
+                            break;
+                    float before = p.at.X;
+                    mouse[0].Invoke(preview, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                    mouse[1].Invoke(preview, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x + 20, y, 0) });
+                    mouse[2].Invoke(preview, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x + 20, y, 0) });
+                    Assert.True(p.at.X > before, p.page);
+                }
+            }
+        }
+
         // New adds an element under the collection's next free name; renaming selects it.
         [Fact]
         public void BrowserAddsWithNewNameAndRenames()

@@ -14,16 +14,29 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void OnGaugeMouseDown(object sender, MouseEventArgs e)
 		{
-			if (e.Button != MouseButtons.Left || this.mainForm.selectedObjectsList == null || this.mainForm.selectedObjectsList.Count != 1)
-				return;
-			GaugeBase gauge = this.mainForm.selectedObjectsList[0] as GaugeBase;
-			HitTestResult hit = this.gaugeContainer.HitTest(e.X, e.Y);
-			if (gauge == null || hit == null || hit.Object != gauge)
+			GaugeBase gauge = StartDrag<GaugeBase>(this.mainForm, this.gaugeContainer, e);
+			if (gauge == null)
 				return;
 			this.startRelPoint = new PointF(gauge.Location.X, gauge.Location.Y);
 			this.mousePoint = new Point(e.X, e.Y);
-			this.mainForm.currentMouseCursor = Cursors.NoMove2D;
-			this.gaugeContainer.Cursor = Cursors.NoMove2D;
+		}
+
+		/// <summary>
+		/// The drag start of the gauge, numeric indicator and state indicator pages: when the left
+		/// button presses the one selected element, of type T, in the preview, shows the move
+		/// cursor and returns the element (the page keeps where the drag starts); else null.
+		/// </summary>
+		internal static T StartDrag<T>(AlriTorForm form, GaugeContainer container, MouseEventArgs e) where T : NamedElement
+		{
+			if (e.Button != MouseButtons.Left || form.SelectedElements == null || form.SelectedElements.Count != 1)
+				return null;
+			T element = form.SelectedElements[0] as T;
+			HitTestResult hit = container.HitTest(e.X, e.Y);
+			if (element == null || hit == null || hit.Object != element)
+				return null;
+			form.MouseCursor = Cursors.NoMove2D;
+			container.Cursor = Cursors.NoMove2D;
+			return element;
 		}
 	}
 }

@@ -12,16 +12,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		void GaugeContainer_MouseDown(object sender, MouseEventArgs e)
 		{
-			if (e.Button != MouseButtons.Left || m_form.SelectedElements == null || m_form.SelectedElements.Count != 1)
-				return;
-			NumericIndicator indicator = m_form.SelectedElements[0] as NumericIndicator;
-			HitTestResult hit = m_gaugeContainer.HitTest(e.X, e.Y);
-			if (indicator == null || hit == null || hit.Object != indicator)
+			NumericIndicator indicator = StepGauges.StartDrag<NumericIndicator>(m_form, m_gaugeContainer, e);
+			if (indicator == null)
 				return;
 			m_initialLocation = new PointF(indicator.Location.X, indicator.Location.Y);
 			m_moveCursorPosition = new Point(e.X, e.Y);
-			m_form.MouseCursor = Cursors.NoMove2D;
-			m_gaugeContainer.Cursor = Cursors.NoMove2D;
 		}
 	}
 }

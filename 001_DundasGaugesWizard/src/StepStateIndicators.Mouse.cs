@@ -12,16 +12,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void gaugeContainer_MouseDown(object sender, MouseEventArgs e)
 		{
-			if (e.Button != MouseButtons.Left || this.alriTorForm.seletedElements == null || this.alriTorForm.seletedElements.Count != 1)
-				return;
-			StateIndicator indicator = this.alriTorForm.seletedElements[0] as StateIndicator;
-			HitTestResult hit = this.gaugeContainer.HitTest(e.X, e.Y);
-			if (indicator == null || hit == null || hit.Object != indicator)
+			StateIndicator indicator = StepGauges.StartDrag<StateIndicator>(this.alriTorForm, this.gaugeContainer, e);
+			if (indicator == null)
 				return;
 			this.pointStartPosition = new PointF(indicator.Location.X, indicator.Location.Y);
 			this.ptMouseDown = new Point(e.X, e.Y);
-			this.alriTorForm.selectedCursor = Cursors.NoMove2D;
-			this.gaugeContainer.Cursor = Cursors.NoMove2D;
 		}
 	}
 }
