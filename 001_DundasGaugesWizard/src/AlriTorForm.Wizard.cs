@@ -41,26 +41,162 @@ namespace Dundas.Gauges.Wizard
 		}
 
 		// The pages read the one selection list under these names.
-		internal ArrayList selectedObjectsList { get { return _selectableElements; } }
-		internal ArrayList SelectedGaugeElements { get { return _selectableElements; } }
-		internal ArrayList SelectableElements { get { return _selectableElements; } }
-		internal ArrayList linearScales { get { return _selectableElements; } }
-		internal ArrayList selectedItems { get { return _selectableElements; } }
-		internal ArrayList RangeArray { get { return _selectableElements; } }
-		internal ArrayList bei { get { return _selectableElements; } }
-		internal ArrayList m_selectedPointers { get { return _selectableElements; } }
-		internal ArrayList _selectedElements { get { return _selectableElements; } }
-		internal ArrayList m_activeGaugeElementsList { get { return _selectableElements; } }
-		internal ArrayList SelectedElements { get { return _selectableElements; } }
-		internal ArrayList gaugeLabels { get { return _selectableElements; } }
-		internal ArrayList selectedElements { get { return _selectableElements; } }
-		internal ArrayList seletedElements { get { return _selectableElements; } }
-		internal ArrayList SelectedIndicators { get { return _selectableElements; } }
+		internal ArrayList selectedObjectsList
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList SelectedGaugeElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList SelectableElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList linearScales
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList selectedItems
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList RangeArray
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList bei
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList m_selectedPointers
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList _selectedElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList m_activeGaugeElementsList
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList SelectedElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList gaugeLabels
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList selectedElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList seletedElements
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
+
+		internal ArrayList SelectedIndicators
+		{
+			get
+			{
+				return _selectableElements;
+			}
+		}
 
 		// ... and set the preview's cursor under these.
-		internal Cursor currentMouseCursor { get { return savedCursor; } set { savedCursor = value; } }
-		internal Cursor MouseCursor { get { return savedCursor; } set { savedCursor = value; } }
-		internal Cursor selectedCursor { get { return savedCursor; } set { savedCursor = value; } }
+		internal Cursor currentMouseCursor
+		{
+			get
+			{
+				return savedCursor;
+			}
+			set
+			{
+				savedCursor = value;
+			}
+		}
+
+		internal Cursor MouseCursor
+		{
+			get
+			{
+				return savedCursor;
+			}
+			set
+			{
+				savedCursor = value;
+			}
+		}
+
+		internal Cursor selectedCursor
+		{
+			get
+			{
+				return savedCursor;
+			}
+			set
+			{
+				savedCursor = value;
+			}
+		}
 
 		/// <summary>
 		/// The element browser selects through this name.

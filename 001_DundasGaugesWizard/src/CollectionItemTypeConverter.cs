@@ -9,6 +9,16 @@ namespace Dundas.Gauges.Wizard
 	/// </summary>
 	internal class CollectionItemTypeConverter : DescriptorBase
 	{
-		internal Type m_type { get { return _itemType; } set { _itemType = value; } }
+		internal Type m_type
+		{
+			get
+			{
+				return _itemType;
+			}
+			set
+			{
+				_itemType = value;
+			}
+		}
 	}
 }

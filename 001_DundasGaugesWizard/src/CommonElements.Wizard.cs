@@ -9,10 +9,31 @@ namespace Dundas.Gauges.Wizard
 		/// The pages ask for the elements an element can be placed in under these names; all
 		/// give the one list of ParentList.
 		/// </summary>
-		internal ParentList Provider { get { return new ParentList(this); } }
-		internal ParentList ObjectManager { get { return new ParentList(this); } }
-		internal ParentList GetParentNames() { return new ParentList(this); }
-		internal ArrayList GetSortedIndexArray(StateIndicator indicator) { return new ParentList(this).GetParentItems(indicator); }
+		internal ParentList Provider
+		{
+			get
+			{
+				return new ParentList(this);
+			}
+		}
+
+		internal ParentList ObjectManager
+		{
+			get
+			{
+				return new ParentList(this);
+			}
+		}
+
+		internal ParentList GetParentNames()
+		{
+			return new ParentList(this);
+		}
+
+		internal ArrayList GetSortedIndexArray(StateIndicator indicator)
+		{
+			return new ParentList(this).GetParentItems(indicator);
+		}
 	}
 
 	/// <summary>

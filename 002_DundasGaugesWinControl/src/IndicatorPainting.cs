@@ -160,7 +160,18 @@ namespace Dundas.Gauges.WinControl
 		private int zOrder = 0;
 
 		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
-		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
+		public int ZOrder
+		{
+			get
+			{
+				return zOrder;
+			}
+			set
+			{
+				zOrder = value;
+				Invalidate();
+			}
+		}
 	}
 
 	public partial class GaugeImage : IToolTipProvider
@@ -170,6 +181,17 @@ namespace Dundas.Gauges.WinControl
 		private int zOrder = 0;
 
 		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
-		public int ZOrder { get { return zOrder; } set { zOrder = value; Invalidate(); } }
+		public int ZOrder
+		{
+			get
+			{
+				return zOrder;
+			}
+			set
+			{
+				zOrder = value;
+				Invalidate();
+			}
+		}
 	}
 }
