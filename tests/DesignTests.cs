@@ -275,7 +275,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CollectionEditorDuplicatesTheSelectedElementAndUnlinksTheRemovedOne()
+        public void CollectionEditorDuplicatesTheSelectedElementUnderItsOwnNameAndUnlinksTheRemovedOne()
         {
             var surface = new DesignSurface(typeof(Form));
             var gc = (GaugeContainer)Host(surface).CreateComponent(typeof(GaugeContainer));
@@ -305,6 +305,13 @@ namespace Tests
             Assert.Equal(1, gc.CircularGauges[1].Scales.Count);
             Assert.Null(rpm.Collection);
             Assert.Null(rpm.Common);
+            Assert.NotEqual("Speed", gc.CircularGauges[1].Name);
+            var saved = new MemoryStream();
+            gc.Serializer.Save(saved);
+            saved.Position = 0;
+            var loaded = new GaugeContainer();
+            loaded.Serializer.Load(saved);
+            Assert.Equal(2, loaded.CircularGauges.Count);
             grid.FindForm().Close();
         }
 

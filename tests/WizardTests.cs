@@ -134,6 +134,32 @@ namespace Tests
             }
         }
 
+        // A name another gauge holds, an empty one or one with a '.' is refused with the browser's
+        // message, and the gauge keeps its name.
+        [Fact]
+        public void BrowserRefusesATakenEmptyOrBadName()
+        {
+            using (var f = Open(null))
+            {
+                object browser = Get(f, "elemBrowser");
+                TreeView tree = (TreeView)Get(browser, "elementTreeView");
+                browser.GetType().GetMethod("ShowBrowser").Invoke(browser, new object[] { Preview(f), typeof(GaugeBase), null });
+                tree.SelectedNode = tree.Nodes[0];
+                Call(browser, "linkLabelNew_LinkClicked", null, null);
+                foreach (string name in new[] { "Default", "", "Oil.Temp" })
+                {
+                    string shown = null;
+                    DesignTests.OnModal(m => { shown = m.Text; m.Close(); });
+                    tree.SelectedNode.BeginEdit();
+                    DesignTests.Find(tree, c => c is TextBox).Text = name;
+                    tree.SelectedNode.EndEdit(false);
+                    Assert.Equal("Dundas Gauges", shown);
+                    Assert.Equal("CircularGauge1", Preview(f).CircularGauges[1].Name);
+                    Assert.Equal("CircularGauge1", tree.SelectedNode.Text);
+                }
+            }
+        }
+
         // Finish and Apply write the design into the host; Cancel after Apply puts the host's
         // design from before back.
         [Fact]

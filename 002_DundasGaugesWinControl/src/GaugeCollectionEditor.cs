@@ -330,6 +330,8 @@ namespace Dundas.Gauges.WinControl
                     serializationBuffer.Position = 0;
                     serializer.Deserialize(element, serializationBuffer);
                     element.Common = common;
+                    // The copy has the selected element's values under a name of its own.
+                    element.Name = ((NamedCollection)_form.EditValue).GenerateUniqueName(element);
                 }
                 catch {}
 

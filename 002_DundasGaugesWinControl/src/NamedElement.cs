@@ -19,7 +19,9 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// The element's name; a collection gives an unnamed element its default name.
+		/// The element's name; a collection gives an unnamed element its default name. A new name
+		/// that another element of the collection holds, an empty one, or one with any of
+		/// . , / ; | ( ) { } is refused with ArgumentException.
 		/// </summary>
 		[Category("Misc"), Description("The name of the element.")]
 		public virtual string Name
@@ -27,7 +29,9 @@ namespace Dundas.Gauges.WinControl
 			get { return name; }
 			set
 			{
-				name = value == null ? string.Empty : value;
+				if (value != name && (string.IsNullOrEmpty(value) || value.IndexOfAny(".,/;|(){}".ToCharArray()) >= 0 || (collection != null && collection.FindByName(value) != null)))
+					throw new ArgumentException("The name '" + value + "' is not valid: it must be unique in its collection, have at least 1 character and hold none of . , / ; | ( ) { }");
+				name = value;
 				Invalidate();
 			}
 		}
