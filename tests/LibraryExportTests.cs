@@ -163,12 +163,14 @@ namespace Tests
             Assert.Equal(40, needle.Value);
         }
 
+        // The sweep starts when the value changes, however long the needle rested before.
         [Fact]
         public void DampenedPointerSweepsToItsValueInTheSweepTime()
         {
             var gc = Shown(out var needle);
             needle.DampeningEnabled = true;
             needle.DampeningSweepTime = 1;
+            Thread.Sleep(1500);
             needle.Value = 100;
             Point end = At(100, 40);
             gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Png);

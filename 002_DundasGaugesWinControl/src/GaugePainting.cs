@@ -246,10 +246,12 @@ namespace Dundas.Gauges.WinControl
 	{
 		private double paintedValue = double.NaN;
 		private DateTime paintedAt;
+		private bool resting = true;
 
 		/// <summary>
 		/// The value the pointer is drawn at: Value, or with DampeningEnabled a value that moves
-		/// toward Value (held to the scale) by the whole scale in DampeningSweepTime seconds.
+		/// toward Value (held to the scale) by the whole scale in DampeningSweepTime seconds,
+		/// from its last paint, or from the change of Value when it was at rest (SetPosition).
 		/// Until it arrives, each paint asks for the next one.
 		/// </summary>
 		internal double GetPaintValue(ScaleBase scale)
@@ -268,6 +270,7 @@ namespace Dundas.Gauges.WinControl
 					GetGaugeCore().Invalidate();
 			}
 			paintedAt = now;
+			resting = paintedValue == target;
 			return paintedValue;
 		}
 	}

@@ -118,6 +118,9 @@ namespace Dundas.Gauges.WinControl
 			}
 			double oldValue = value;
 			value = newValue;
+			if (resting)
+				paintedAt = DateTime.Now;
+			resting = false;
 			Invalidate();
 			if (container != null)
 				RaiseMoveEvents(container, oldValue);
