@@ -274,21 +274,46 @@ namespace Tests
             gc.FindForm().Close();
         }
 
-        // Each calculated value over a short known history: the last three of four values, kept by count.
+        // Each calculated value over a short known history, bound from a table with its dates:
+        // the last three of four values, kept by count.
         [Fact]
         public void EachCalculatedValueComputesOverItsKeptHistory()
         {
-            var start = new DateTime(2026, 1, 1);
+            var gc = Show(null);
+            var speed = gc.Values["Speed"];
             var calculated = new CalculatedValue[] { new CalculatedValueAverage(), new CalculatedValueMin(), new CalculatedValueMax(),
                 new CalculatedValueLinear { Multiplier = 2, Adder = 1 }, new CalculatedValueRateOfChange(), new CalculatedValueIntegral { IntegralBase = 1 } };
             foreach (CalculatedValue value in calculated)
             {
                 value.PeriodType = DurationType.Count;
                 value.Period = 3;
-                foreach (var (reading, second) in new[] { (100d, 0), (10d, 0), (20d, 1), (30d, 3) })
-                    value.Feed(reading, start.AddSeconds(second));
+                speed.CalculatedValues.Add(value);
             }
+            var table = new DataTable();
+            table.Columns.Add("When", typeof(DateTime));
+            table.Columns.Add("Kmh", typeof(double));
+            var start = new DateTime(2026, 1, 1);
+            foreach (var (reading, second) in new[] { (100d, 0), (10d, 0), (20d, 1), (30d, 3) })
+                table.Rows.Add(start.AddSeconds(second), reading);
+            speed.DateFieldMember = "When";
+            speed.ValueFieldMember = "Kmh";
+            gc.DataSource = table;
+            gc.DataBind();
             Assert.Equal(new[] { 20, 10, 30, 61, 20 / 3d, 1 + 15 + 50d }, Array.ConvertAll(calculated, c => c.Value));
+            gc.FindForm().Close();
+        }
+
+        // A value set again reaches the calculated values, as it reaches the history.
+        [Fact]
+        public void CalculatedValueTakesARepeatedValue()
+        {
+            var gc = Show(null);
+            var average = new CalculatedValueAverage { PeriodType = DurationType.Count, Period = 3 };
+            gc.Values["Speed"].CalculatedValues.Add(average);
+            foreach (var v in new[] { 30, 30, 90 })
+                gc.Values["Speed"].Value = v;
+            Assert.Equal(50, average.Value);
+            gc.FindForm().Close();
         }
     }
 }

@@ -242,10 +242,13 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Adds the value to the history, except while the history is played back.
+		/// Hands the value, as of its time, to the calculated values, and adds it to the history,
+		/// except while the history is played back.
 		/// </summary>
 		internal override void RecordValue()
 		{
+			foreach (CalculatedValue calculated in CalculatedValues)
+				calculated.Feed(Value, ((IValueProvider)this).GetDate());
 			if (GetGaugeCore().PlaybackActive)
 				return;
 			history.Add(new HistoryEntry(((IValueProvider)this).GetDate(), Value));
