@@ -134,6 +134,25 @@ namespace Tests
             Assert.Equal(new RectangleF(25, 50, 50, 50), gc.GetRelRectangle(needle, new RectangleF(50, 100, 100, 100)));
         }
 
+        // A gauge's coordinates convert in its own rectangle, also for a gauge placed in a gauge.
+        [Fact]
+        public void CoordinatesConvertInTheGivenElementsFrame()
+        {
+            var gc = Shown(out _);
+            var speed = gc.CircularGauges[0];
+            speed.Location.X = 50;
+            speed.Size.Width = 50;
+            var inner = gc.CircularGauges.Add("Inner");
+            inner.Parent = "CircularGauges.Speed";
+            inner.Location.Y = 50;
+            inner.Size.Height = 50;
+            Repaint(gc);
+            Assert.Equal(new PointF(150, 100), gc.GetAbsPoint(speed, new PointF(50, 50)));
+            Assert.Equal(new PointF(50, 50), gc.GetRelPoint(speed, new PointF(150, 100)));
+            Assert.Equal(new PointF(150, 150), gc.GetAbsPoint(inner, new PointF(50, 50)));
+            Assert.Equal(new RectangleF(100, 100, 50, 100), gc.GetAbsRectangle(speed, new RectangleF(0, 50, 50, 50)));
+        }
+
         [Fact]
         public void InteractivePointerFollowsTheMouseWithItsCursor()
         {

@@ -259,11 +259,20 @@ namespace Dundas.Gauges.WinControl
 		}
 
 		/// <summary>
-		/// Paint arguments that convert between percent and pixels as the last paint did.
+		/// Paint arguments that convert between percent and pixels as the last paint did, in
+		/// the frame that the element's relative coordinates were painted in: a gauge's,
+		/// indicator's, label's or image's rectangle, else the whole container.
 		/// </summary>
 		internal GaugePaintEventArgs GetCurrentPaintArgs(NamedElement element)
 		{
-			GaugeGraphics g = currentGraphics != null ? currentGraphics : new GaugeGraphics(null, new SizeF(container.Width, container.Height));
+			GaugeGraphics g = new GaugeGraphics(null, currentGraphics != null ? currentGraphics.Size : new SizeF(container.Width, container.Height));
+			int index = element is GaugeBase || element is PlacedElement ? hitRegions.IndexOfOwner(element) : -1;
+			if (index >= 0)
+			{
+				RectangleF frame = ((HitRegion)hitRegions.Regions[index]).Paths[0].GetBounds();
+				g.Origin = frame.Location;
+				g.Size = frame.Size;
+			}
 			return new GaugePaintEventArgs(container, g);
 		}
 

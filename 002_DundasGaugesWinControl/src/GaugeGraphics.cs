@@ -24,6 +24,12 @@ namespace Dundas.Gauges.WinControl
 		/// </summary>
 		internal SvgWriter Svg;
 
+		/// <summary>
+		/// The pixel point that 0 percent stands for: the corner of the frame in which an
+		/// element's coordinates are converted (GaugeCore.GetCurrentPaintArgs); empty in a paint.
+		/// </summary>
+		internal PointF Origin;
+
 		internal GaugeGraphics(Graphics graphics, SizeF size)
 		{
 			this.graphics = graphics;
@@ -52,22 +58,22 @@ namespace Dundas.Gauges.WinControl
 
 		internal PointF GetAbsolutePoint(PointF point)
 		{
-			return new PointF(point.X * size.Width / 100f, point.Y * size.Height / 100f);
+			return new PointF(Origin.X + point.X * size.Width / 100f, Origin.Y + point.Y * size.Height / 100f);
 		}
 
 		internal PointF GetRelativePoint(PointF point)
 		{
-			return new PointF(size.Width == 0f ? 0f : point.X * 100f / size.Width, size.Height == 0f ? 0f : point.Y * 100f / size.Height);
+			return new PointF(size.Width == 0f ? 0f : (point.X - Origin.X) * 100f / size.Width, size.Height == 0f ? 0f : (point.Y - Origin.Y) * 100f / size.Height);
 		}
 
 		internal SizeF GetAbsoluteSize(SizeF relative)
 		{
-			return new SizeF(GetAbsolutePoint(new PointF(relative.Width, relative.Height)));
+			return new SizeF(relative.Width * size.Width / 100f, relative.Height * size.Height / 100f);
 		}
 
 		internal SizeF GetRelativeSize(SizeF absolute)
 		{
-			return new SizeF(GetRelativePoint(new PointF(absolute.Width, absolute.Height)));
+			return new SizeF(size.Width == 0f ? 0f : absolute.Width * 100f / size.Width, size.Height == 0f ? 0f : absolute.Height * 100f / size.Height);
 		}
 
 		internal RectangleF GetAbsoluteRectangle(RectangleF relative)
