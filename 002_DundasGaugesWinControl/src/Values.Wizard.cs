@@ -9,6 +9,21 @@ namespace Dundas.Gauges.WinControl
 {
 	public partial class InputValue
 	{
-		private CalculatedValueCollection _calculatedValues; public CalculatedValueCollection CalculatedValues { get { if (_calculatedValues == null) _calculatedValues = new CalculatedValueCollection(this, null); return _calculatedValues; } set { _calculatedValues = value; Invalidate(); } }
+		private CalculatedValueCollection _calculatedValues;
+
+		public CalculatedValueCollection CalculatedValues
+		{
+			get
+			{
+				if (_calculatedValues == null)
+					_calculatedValues = new CalculatedValueCollection(this, null);
+				return _calculatedValues;
+			}
+			set
+			{
+				_calculatedValues = value;
+				Invalidate();
+			}
+		}
 	}
 }
