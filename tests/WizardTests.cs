@@ -84,6 +84,21 @@ namespace Tests
             }
         }
 
+        // Next and Previous leave the preview box 5 px under the element panel, at the same top and height.
+        [Fact]
+        public void StepChangesLeaveThePreviewBoxInPlace()
+        {
+            using (var f = Open(null))
+            {
+                Control box = (Control)Get(f, "_gaugeControlBorders");
+                System.Drawing.Rectangle first = box.Bounds;
+                for (int i = 0; i < 12; i++)
+                    Call(f, "NavigateGaugeWizard", i < 6);
+                Assert.Equal(first, box.Bounds);
+                Assert.Equal(((Control)Get(f, "elemBrowserPanel")).Bottom + 5, box.Top);
+            }
+        }
+
         [Fact]
         public void ScalePageEditShowsInThePreviewAtOnce()
         {

@@ -386,7 +386,7 @@ namespace Dundas.Gauges.Wizard
 			// 
 			// _gaugeControlBorders
 			// 
-			this._gaugeControlBorders.Anchor = System.Windows.Forms.AnchorStyles.None;
+			this._gaugeControlBorders.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this._gaugeControlBorders.BackColor = System.Drawing.Color.FromArgb(207, 223, 250);
 			this._gaugeControlBorders.Controls.AddRange(new System.Windows.Forms.Control[] {
 				this.gaugeContainer});
