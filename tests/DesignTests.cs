@@ -274,6 +274,31 @@ namespace Tests
             Assert.False(reset.ResetAppearanceOnly);
         }
 
+        // The XML choice writes the container's gauge as XML that loads back as the binary one does.
+        [Fact]
+        public void TemplateFormSavesAsXml()
+        {
+            var gc = new GaugeContainer();
+            gc.CircularGauges.Add("Speed").Scales.Add("Main").Maximum = 240;
+            gc.Values.Add(new InputValue { Name = "Rpm", Value = 3000 });
+            string file = Path.Combine(Path.GetTempPath(), "DesignTemplates", "speed.dgtx");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            var save = new Dundas.Gauges.Wizard.TemplateSaveForm();
+            save.SetGaugeControl(gc, null);
+            OnModal(f =>
+            {
+                Find(f, c => c.Name == "templateFolderTB").Text = Path.GetDirectoryName(file);
+                Find(f, c => c.Name == "templateFileNameTB").Text = "speed";
+                ((RadioButton)Find(f, c => c.Name == "xml")).Checked = true;
+                ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
+            });
+            save.ShowDialog();
+            var loaded = new GaugeContainer();
+            loaded.Serializer.Load(file);
+            Assert.Equal(240, loaded.CircularGauges["Speed"].Scales["Main"].Maximum);
+            Assert.Equal(3000, loaded.Values["Rpm"].Value);
+        }
+
         [Fact]
         public void CollectionEditorDuplicatesTheSelectedElementAndUnlinksTheRemovedOne()
         {

@@ -597,10 +597,10 @@ namespace Dundas.Gauges.Wizard
 
                                 // Reset the cached image state when not saving in binary format
                                 PropertyInfo cacheDefaultState = gauge.GetType().GetProperty("Dundas.Gauges.WinControl.CachedGaugeImage+gaugeImage");
-                                // The cached image is cleared only for XML saves.
+                                // The cached image is cleared only for XML saves, on a gauge that has it.
                                 if (!binary.Checked)
                                 {
-                                    cacheDefaultState.SetValue(gauge, "", null);
+                                    cacheDefaultState?.SetValue(gauge, "", null);
                                 }
 
                                 // Set the 'TemplateVersion' property in the template
