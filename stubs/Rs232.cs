@@ -3,11 +3,13 @@
 // setting EVTETO_COM<n> (an environment variable) names, e.g. EVTETO_COM1=/dev/pts/3 for one end of a
 // socat pseudo-terminal pair; without it, /dev/ttyS<n-1>. Mono's SerialPort cannot open a pseudo-terminal
 // (it fails to set DTR, which such a device lacks), so a device that it refuses is read and written as a
-// plain file instead, with a thread that gathers the bytes that come in.
+// plain file instead, with a thread that gathers the bytes that come in. That thread waits for them with
+// libc's poll, a few milliseconds at a time, so that closing the port ends it before the file is closed.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 
@@ -28,6 +30,11 @@ namespace EvteTo
         private FileStream pty;
         private readonly Queue<byte> ptyInput = new Queue<byte>();
         private Timer poll;
+        private Thread reader;
+
+        // fds holds one struct pollfd: the descriptor, then the events (POLLIN = 1) and the events that came.
+        [DllImport("libc", EntryPoint = "poll")]
+        private static extern int Poll(int[] fds, int count, int timeout);
 
         public int Port { get; set; } = 1;
         public int BaudRate { get; set; } = 9600;
@@ -63,14 +70,17 @@ namespace EvteTo
                 port = null;
                 pty = new FileStream(DevicePath(Port), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
                 FileStream stream = pty;
-                Thread reader = new Thread(() =>
+                reader = new Thread(() =>
                 {
                     byte[] buffer = new byte[256];
+                    int[] fds = { (int)stream.SafeFileHandle.DangerousGetHandle(), 1 };
                     try
                     {
                         // At the end of a plain file it waits for more, as for a device that is quiet.
                         for (int n; pty == stream;)
-                            if ((n = stream.Read(buffer, 0, buffer.Length)) == 0)
+                            if (Poll(fds, 1, 10) <= 0)
+                                continue;
+                            else if ((n = stream.Read(buffer, 0, buffer.Length)) == 0)
                                 Thread.Sleep(10);
                             else
                                 lock (ptyInput)
@@ -79,7 +89,7 @@ namespace EvteTo
                                     Monitor.PulseAll(ptyInput);
                                 }
                     }
-                    catch (Exception) { } // the file was closed
+                    catch (Exception) { } // the device is gone
                 });
                 reader.IsBackground = true;
                 reader.Start();
@@ -90,8 +100,11 @@ namespace EvteTo
         {
             DisableEvents();
             if (port != null) port.Close();
-            if (pty != null) pty.Close();
+            FileStream stream = pty;
             pty = null;
+            // A reader left waiting on a pseudo-terminal would take the next chunk from a new open.
+            if (reader != null) reader.Join();
+            if (stream != null) stream.Close();
         }
 
         public void Write(string data)

@@ -126,6 +126,32 @@ namespace Tests
             Assert.Equal(new[] { "74", "81", "13", "3" }, File.ReadAllLines(raw).Take(4).Select(l => l.Split(',')[1]));
         }
 
+        // The wideband on one end of a socat pair: Stop closes its port; each Start opens it again and reads the one
+        // packet sent after it opens.
+        [Fact]
+        public void WidebandReadsTheFirstChunkOnEachStart()
+        {
+            string device = Path.Combine(Path.GetTempPath(), "evteto-wb-" + Guid.NewGuid().ToString("N"));
+            Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + device + "0 pty,raw,echo=0,link=" + device + "1");
+            while (!File.Exists(device + "1")) System.Threading.Thread.Sleep(10);
+            Environment.SetEnvironmentVariable("EVTETO_COM3", device + "0");
+            frmMain f = App.NewMain();
+            foreach (System.Windows.Forms.ListViewItem item in f.ListView1.Items) item.Checked = (string)item.Tag == "WideBandAF";
+            f.wdCom3.PerformClick();
+            f.wdLM1.PerformClick();
+            try
+            {
+                foreach (byte voltage in new byte[] { 0x13, 0x0C, 0x0D, 0x0E })
+                {
+                    string afr = ((128 + voltage) / 10.0).ToString();
+                    Action send = () => { using (var wideband = new FileStream(device + "1", FileMode.Open, FileAccess.Write)) wideband.Write(new byte[] { 0x81, voltage, 0x03, 0x74 }, 0, 4); };
+                    App.WhileLogging(f, () => App.Reading(f, "WideBandAF") == afr, send);
+                    Assert.Equal(afr, App.Reading(f, "WideBandAF"));
+                }
+            }
+            finally { socat.Kill(); }
+        }
+
         [Fact]
         public void OptionsAreKeptAndExitSavesTheWindowAndChoicesForTheNextStart()
         {
