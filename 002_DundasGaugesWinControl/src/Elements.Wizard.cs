@@ -69,6 +69,34 @@ namespace Dundas.Gauges.WinControl
 		{
 			return GetFloat();
 		}
+
+		private ResizeMode _resizeMode = default(ResizeMode);
+		public ResizeMode ResizeMode
+		{
+			get
+			{
+				return _resizeMode;
+			}
+			set
+			{
+				_resizeMode = value;
+				Invalidate();
+			}
+		}
+
+		private string _toolTip = string.Empty;
+		public string ToolTip
+		{
+			get
+			{
+				return _toolTip;
+			}
+			set
+			{
+				_toolTip = value;
+				Invalidate();
+			}
+		}
 	}
 
 	public partial class StateIndicator

@@ -89,13 +89,7 @@ namespace Dundas.Gauges.WinControl
 		{
 			if (element is GaugeBase)
 				return ((GaugeBase)element).ZOrder;
-			if (element is NumericIndicator)
-				return ((NumericIndicator)element).ZOrder;
-			if (element is StateIndicator)
-				return ((StateIndicator)element).ZOrder;
-			if (element is GaugeLabel)
-				return ((GaugeLabel)element).ZOrder;
-			return element is GaugeImage ? ((GaugeImage)element).ZOrder : 0;
+			return element is PlacedElement ? ((PlacedElement)element).ZOrder : 0;
 		}
 
 		private void PaintElement(GaugeGraphics g, NamedElement element, RectangleF area)

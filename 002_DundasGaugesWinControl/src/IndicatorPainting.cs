@@ -143,38 +143,7 @@ namespace Dundas.Gauges.WinControl
 		}
 	}
 
-	public partial class NumericIndicator : IToolTipProvider
-	{
-		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
-	}
-
-	public partial class StateIndicator : IToolTipProvider
-	{
-		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
-	}
-
-	public partial class GaugeLabel : IToolTipProvider
-	{
-		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
-
-		private int zOrder = 0;
-
-		[DefaultValue(0), Category("Position"), Description("The drawing order among the elements in the same parent: 0 keeps the collection order, higher is drawn later.")]
-		public int ZOrder
-		{
-			get
-			{
-				return zOrder;
-			}
-			set
-			{
-				zOrder = value;
-				Invalidate();
-			}
-		}
-	}
-
-	public partial class GaugeImage : IToolTipProvider
+	public abstract partial class PlacedElement : IToolTipProvider
 	{
 		string IToolTipProvider.GetToolTip(HitTestResult ht) { return ToolTip; }
 

@@ -220,20 +220,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private ResizeMode _resizeMode = default(ResizeMode);
-		public ResizeMode ResizeMode
-		{
-			get
-			{
-				return _resizeMode;
-			}
-			set
-			{
-				_resizeMode = value;
-				Invalidate();
-			}
-		}
-
 		private float _shadowOffset = 0f;
 		public float ShadowOffset
 		{
@@ -290,20 +276,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private string _toolTip = string.Empty;
-		public string ToolTip
-		{
-			get
-			{
-				return _toolTip;
-			}
-			set
-			{
-				_toolTip = value;
-				Invalidate();
-			}
-		}
-
 		private ValueLink _valueLinkSupport;
 		internal ValueLink ValueLinkSupport
 		{
@@ -334,19 +306,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private int _zOrder = 0;
-		public int ZOrder
-		{
-			get
-			{
-				return _zOrder;
-			}
-			set
-			{
-				_zOrder = value;
-				Invalidate();
-			}
-		}
 	}
 
 	public partial class StateIndicator
@@ -516,20 +475,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private ResizeMode _resizeMode = default(ResizeMode);
-		public ResizeMode ResizeMode
-		{
-			get
-			{
-				return _resizeMode;
-			}
-			set
-			{
-				_resizeMode = value;
-				Invalidate();
-			}
-		}
-
 		private float _shadowOffset = 0f;
 		public float ShadowOffset
 		{
@@ -558,20 +503,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private string _toolTip = string.Empty;
-		public string ToolTip
-		{
-			get
-			{
-				return _toolTip;
-			}
-			set
-			{
-				_toolTip = value;
-				Invalidate();
-			}
-		}
-
 		private string _valueSource = string.Empty;
 		public string ValueSource
 		{
@@ -586,19 +517,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private int _zOrder = 0;
-		public int ZOrder
-		{
-			get
-			{
-				return _zOrder;
-			}
-			set
-			{
-				_zOrder = value;
-				Invalidate();
-			}
-		}
 	}
 
 	public partial class State
@@ -838,20 +756,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private ResizeMode _resizeMode = default(ResizeMode);
-		public ResizeMode ResizeMode
-		{
-			get
-			{
-				return _resizeMode;
-			}
-			set
-			{
-				_resizeMode = value;
-				Invalidate();
-			}
-		}
-
 		private ContentAlignment _textAlignment = default(ContentAlignment);
 		public ContentAlignment TextAlignment
 		{
@@ -880,19 +784,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private string _toolTip = string.Empty;
-		public string ToolTip
-		{
-			get
-			{
-				return _toolTip;
-			}
-			set
-			{
-				_toolTip = value;
-				Invalidate();
-			}
-		}
 	}
 
 	public partial class GaugeImage
@@ -911,20 +802,6 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private ResizeMode _resizeMode = default(ResizeMode);
-		public ResizeMode ResizeMode
-		{
-			get
-			{
-				return _resizeMode;
-			}
-			set
-			{
-				_resizeMode = value;
-				Invalidate();
-			}
-		}
-
 		private float _shadowOffset = 0f;
 		public float ShadowOffset
 		{
@@ -939,18 +816,5 @@ namespace Dundas.Gauges.WinControl
 			}
 		}
 
-		private string _toolTip = string.Empty;
-		public string ToolTip
-		{
-			get
-			{
-				return _toolTip;
-			}
-			set
-			{
-				_toolTip = value;
-				Invalidate();
-			}
-		}
 	}
 }
