@@ -37,9 +37,8 @@ namespace Dundas.Gauges.Wizard
 		}
 		void Item(int index, State value)
 		{
-			// Setting by position inserts, shifting later states up and growing the count; nothing
-			// is replaced.
-			List.Insert(index, value);
+			// Setting by position replaces the state at that index; the count does not change.
+			List[index] = value;
 		}
 		State Item(string name)
 		{

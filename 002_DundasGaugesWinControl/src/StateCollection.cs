@@ -77,9 +77,8 @@ namespace Dundas.Gauges.WinControl
 
 		private void This(int index, State value)
 		{
-			// Inserts rather than replaces: setting [1] on three states leaves four, and the old
-			// [1] moves to [2].
-			List.Insert(index, value);
+			// Replaces the state at that index; the count does not change.
+			List[index] = value;
 		}
 
 		private new State This(string name)
