@@ -170,6 +170,8 @@ namespace Dundas.Gauges.Wizard
 
 				// Draw the background image on the parent control
 				graphics.DrawImage(backgroundImage, -1, -1);
+				g.Dispose();
+				backgroundImage.Dispose();
 			}
 			else if(this.BackgroundImage == null)
 			{
