@@ -231,6 +231,8 @@ namespace Dundas.Gauges.Wizard
 						info.Invoke(frm, new object[2] {gaugeContainer, host});
 
 						frm.ShowDialog( this.Control);
+
+						base.RaiseComponentChanged(null, null, null);
 					}
 					catch
 					{
@@ -405,10 +407,10 @@ namespace Dundas.Gauges.Wizard
 			{
 				if (showError)
 				{
-					// Despite the message text, answering No is what writes EnableWizard = 0, and
-					// only under the evaluation key.
+					// Answering Yes is what writes EnableWizard = 0, and only under the evaluation
+					// key.
 					if (MessageBox.Show("The Gauge Wizard is missing or is unable to run.  If you click Yes, the designer will stop complaining and you will get no help from the Gauge Wizard.  If you do this, and still want to deal with the Gauge Wizard, open up the registry key: " + @"HKEY_LOCAL_MACHINE\SOFTWARE\Dundas Software\AlriTor\EnableWizard and set it to DWORD 1" ,
-						"Can't find Gauge Wizard",MessageBoxButtons.YesNo) == DialogResult.No)
+						"Can't find Gauge Wizard",MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
 						try
 						{
