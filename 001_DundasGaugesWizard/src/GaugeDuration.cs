@@ -195,13 +195,13 @@ namespace Dundas.Gauges.Wizard
 
         internal TimeSpan GetTimeSpan()
         {
-            // Undefined and zero durations return an empty span without reading or refreshing the
-            // cache.
-            if( this.IsDefined() == false || this.IsZero() )
-                return new TimeSpan(0);
-
-            else if( this.IsInfinite() )
+            // Infinite returns the maximum span. Other undefined and zero durations return an empty
+            // span without reading or refreshing the cache.
+            if( this.IsInfinite() )
                 return new TimeSpan( TimeSpan.MaxValue.Ticks );
+
+            else if( this.IsDefined() == false || this.IsZero() )
+                return new TimeSpan(0);
 
             // The span is rebuilt only when the count or the unit has changed since the last call.
             if( isDirty == true )
