@@ -319,21 +319,26 @@ namespace Dundas.Gauges.Wizard
 			// Starts to initialize the control
 			this.Gauge.BeginInit();
 
-			// First set control to serialization mode. This is needed,
-			// because some properties have custom implementation through
-			// serialization code vs. normal code.
-			if (this.Gauge != null)
-				this.Gauge.SerializationMode = true;
+			try
+			{
+				// First set control to serialization mode. This is needed,
+				// because some properties have custom implementation through
+				// serialization code vs. normal code.
+				if (this.Gauge != null)
+					this.Gauge.SerializationMode = true;
 
-			// Deserialize object
-			this.innerSerializer.Deserialize(this.Gauge, fileName);
+				// Deserialize object
+				this.innerSerializer.Deserialize(this.Gauge, fileName);
+			}
+			finally
+			{
+				// Set control back to the normal mode from serialization one.
+				if (this.Gauge != null)
+					this.Gauge.SerializationMode = false;
 
-			// Set control back to the normal mode from serialization one.
-			if (this.Gauge != null)
-				this.Gauge.SerializationMode = false;
-
-			// Ends initialization
-			this.Gauge.EndInit();
+				// Ends initialization
+				this.Gauge.EndInit();
+			}
 		}
 		
 		/// <summary>
