@@ -50,7 +50,7 @@ namespace Dundas.Gauges.Wizard
 							fg = (Color)p.GetValue(e.Context.Instance, null);
 
 						p = e.Context.Instance.GetType().GetProperty("PointForeColor");
-						if(p != null)
+						if(p != null && p.PropertyType == typeof(Color))
 							bg = (Color)p.GetValue(e.Context.Instance, null);
 					} 
 					else if(e.Context.PropertyDescriptor.Name == "CursorBackColor")
@@ -60,7 +60,7 @@ namespace Dundas.Gauges.Wizard
 							fg = (Color)p.GetValue(e.Context.Instance, null);
 
 						p = e.Context.Instance.GetType().GetProperty("CursorBackColor");
-						if(p != null)
+						if(p != null && p.PropertyType == typeof(Color))
 							bg = (Color)p.GetValue(e.Context.Instance, null);
 					}
 					else if(e.Context.PropertyDescriptor.Name == "PointForegroundColor")
