@@ -73,16 +73,16 @@ namespace Dundas.Gauges.Wizard
         {
             get
             {
-                // Bounds are computed lazily once, as the intersection of all path bounds, and
+                // Bounds are computed lazily once, as the union of all path bounds, and
                 // cached; an explicitly set empty rectangle triggers recomputation. Pathes must be
                 // non-null here or this throws.
                 if (m_Bounds == RectangleF.Empty && m_Pathes.Length > 0)
                 {
                     RectangleF r = m_Pathes[0].GetBounds();
-                    // Each path narrows the rectangle, so for paths bounded by 0,0,10,10 and
-                    // 5,5,10,10 the result is 5,5,5,5.
+                    // Each path widens the rectangle, so for paths bounded by 0,0,10,10 and
+                    // 5,5,10,10 the result is 0,0,15,15.
                     for (int i = 1; i < m_Pathes.Length; i++)
-                        r.Intersect(m_Pathes[i].GetBounds());
+                        r = RectangleF.Union(r, m_Pathes[i].GetBounds());
                     m_Bounds = r;
                 }
                 return m_Bounds;
@@ -213,9 +213,11 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         public SizeF GetAbsSize(SizeF relSize)
         {
-            // A size is converted as a point, so the matrix offset is added to width and height as
-            // well as the scaling.
-            return new SizeF(this.GetAbsPoint(relSize.ToPointF()));
+            // A size is converted as a vector, so only the scaling applies and the matrix offset
+            // is not added.
+            m_hitTestPoints[0] = relSize.ToPointF();
+            m_InverseMatrix.TransformVectors(m_hitTestPoints);
+            return new SizeF(m_hitTestPoints[0]);
         }
 
         /// <summary>
@@ -223,7 +225,9 @@ namespace Dundas.Gauges.Wizard
         /// </summary>
         internal SizeF GetRelSize(SizeF size)
         {
-            return new SizeF(this.GetRelPoint(size.ToPointF()));
+            m_hitTestPoints[0] = size.ToPointF();
+            m_Matrix.TransformVectors(m_hitTestPoints);
+            return new SizeF(m_hitTestPoints[0]);
         }
 
         #endregion
