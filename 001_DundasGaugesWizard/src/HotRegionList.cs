@@ -104,7 +104,7 @@ namespace Dundas.Gauges.Wizard
                     }
             }
             else
-                Common.Graphics.Transform = new Matrix();
+                Common.Graphics.Transform = m = new Matrix();
             hrNew.Pathes = paths;
             // Calculate pin point taking into account offset
             if (!pinPoint.IsEmpty)

@@ -110,7 +110,7 @@ namespace Dundas.Gauges.WinControl
             {
                 // When the graphics transform is null, an identity transform is installed so the
                 // later transform calculations have a matrix to read.
-                Common.Graphics.Transform = new Matrix();
+                Common.Graphics.Transform = m = new Matrix();
             }
             hit.Paths = paths;
             //translate scaleOrigin
