@@ -109,6 +109,8 @@ namespace Dundas.Gauges.Wizard
 
 				// Draw the background image on the parent control
 				graphics.DrawImage(backgroundImage, -1, -1);
+				g.Dispose();
+				backgroundImage.Dispose();
 			}
 			else if(this.BackgroundImage == null)
 			{
@@ -136,21 +138,24 @@ namespace Dundas.Gauges.Wizard
 				remapTable[0].OldColor = Color.FromArgb(132,157,206);
 				remapTable[0].NewColor = Color.Transparent;
 
+				Image stateImage = this.ImageList.Images[state];
 				ImageAttributes backImageAttributes = new ImageAttributes();
 				backImageAttributes.SetRemapTable(remapTable);
 				// The state image is stretched to the whole control, whatever its own size.
 				graphics.DrawImage(
 
 
-					this.ImageList.Images[state], 
+					stateImage, 
 					new Rectangle(0, 0, this.Width, this.Height),
 					0, 
 					0, 
-					this.ImageList.Images[state].Width, 
-					this.ImageList.Images[state].Height,
+					stateImage.Width, 
+					stateImage.Height,
 					GraphicsUnit.Pixel,
 					backImageAttributes
 				);
+				backImageAttributes.Dispose();
+				stateImage.Dispose();
 			}
 		}
 	}
