@@ -82,9 +82,8 @@ namespace Dundas.Gauges.Wizard
 			}
 			set 
 			{
-				// Setting inserts at index rather than replacing, so later items shift up and
-				// Count grows.
-				List.Insert(index, value);
+				// Setting replaces the item at index; later items and Count stay the same.
+				List[index] = value;
 			}
 		}
 		

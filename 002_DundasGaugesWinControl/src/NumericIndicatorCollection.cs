@@ -70,9 +70,8 @@ namespace Dundas.Gauges.WinControl
 
 		private void SetByIndex(int index, NumericIndicator value)
 		{
-			// Setting by index inserts the value and moves later items along; it does not replace
-			// the item at that index.
-			base.List.Insert(index, value);
+			// Setting by index replaces the item at that index; later items and Count stay the same.
+			base.List[index] = value;
 		}
 
 		private NumericIndicator GetByName(string name)
