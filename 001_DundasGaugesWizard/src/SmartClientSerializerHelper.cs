@@ -3033,7 +3033,7 @@ namespace Dundas.Gauges.Wizard
           return new Dundas.Gauges.Wizard.CalculatedValueMax();
         else if(val == (short) hcp.GetHashCode("calculatedvaluemin"))
           return new Dundas.Gauges.Wizard.CalculatedValueMin();
-        else if(val == (short) hcp.GetHashCode("calculatedvalueratechange"))
+        else if(val == (short) hcp.GetHashCode("calculatedvaluerateofchange"))
           return new Dundas.Gauges.Wizard.CalculatedValueRateOfChange();
         else
           throw new System.InvalidOperationException(strUnExpectedIndex +
