@@ -594,7 +594,7 @@ namespace Dundas.Gauges.Wizard
 					foreach(string s in names)
 						comboBoxPeriodType.Items.Add(s);
 					comboBoxRateOfChangeType.Items.Clear();
-					names = Enum.GetNames(typeof(DurationType));
+					names = Enum.GetNames(typeof(PeriodType));
 					foreach(string s in names)
 						comboBoxRateOfChangeType.Items.Add(s);
 
