@@ -22,9 +22,9 @@ namespace Dundas.Gauges.Wizard
 		}
 
 		/// <summary>
-		/// The drag start of the gauge, numeric indicator and state indicator pages: when the left
-		/// button presses the one selected element, of type T, in the preview, shows the move
-		/// cursor and returns the element (the page keeps where the drag starts); else null.
+		/// The drag start of the gauge, label, numeric indicator and state indicator pages: when
+		/// the left button presses the one selected element, of type T, in the preview, shows the
+		/// move cursor and returns the element (the page keeps where the drag starts); else null.
 		/// </summary>
 		internal static T StartDrag<T>(AlriTorForm form, GaugeContainer container, MouseEventArgs e) where T : NamedElement
 		{

@@ -700,6 +700,14 @@ namespace Dundas.Gauges.Wizard
         {
             // Reset mouse click position
             this.currentFixedOrigin = Point.Empty;
+
+            // Remember where the drag of the single selected label starts when it is pressed
+            GaugeLabel label = StepGauges.StartDrag<GaugeLabel>(this.alriTorForm, this.gaugeContainer, e);
+            if(label != null)
+            {
+                this.currentFixedOrigin = new Point(e.X, e.Y);
+                this.currentMouseClickPosition = new PointF(label.Location.X, label.Location.Y);
+            }
         }
         #endregion
 
