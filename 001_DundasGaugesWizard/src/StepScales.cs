@@ -1280,6 +1280,8 @@ namespace Dundas.Gauges.Wizard
         {
             // Setting the interval spinner to NaN fires intervalChanged, which copies NaN into
             // every selected scale. LoadDataFromGauge treats an interval of NaN as automatic mode.
+            if(!this.radioButtonAutIntervals.Checked)
+                return;
             linearInterval.Value = double.NaN;
             this.linearInterval.Enabled = false;
         }
