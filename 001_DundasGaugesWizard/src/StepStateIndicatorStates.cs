@@ -925,8 +925,11 @@ namespace Dundas.Gauges.Wizard
                 m_BorderColorLabel.BackColor = state.BorderColor;
                 label6.BackColor = state.FillColor;
                 label4.BackColor = state.FillGradientEndColor;
+                bool ignoreFillChanges = this.m_IgnoreChanges;
+                this.m_IgnoreChanges = true;
                 m_GradientTypeCombo.SelectedIndex = (int)state.FillGradientType;
                 m_HatchStyleCombo.SelectedIndex = (int)state.FillHatchStyle;
+                this.m_IgnoreChanges = ignoreFillChanges;
                 this.m_TextTextBox.Text = state.Text;
                 label14.BackColor = state.FillColor;
                 this.m_FontNameLabel.Text = state.Font.Name + ", " + state.Font.Size.ToString();
@@ -943,10 +946,9 @@ namespace Dundas.Gauges.Wizard
             {
                 if (this.m_MainForm.SelectedIndicators != null && this.m_MainForm.SelectedIndicators.Count > 0 )
                 {
-                    // When defaults are shown while the page is loading, the controls are not
-                    // refilled here; otherwise the flag is set so the handlers do not push the
-                    // values back to all indicators.
-                    if (this.m_IgnoreChanges == false)
+                    // The flag is set while the controls are refilled so the handlers do not push
+                    // the values back to all indicators, then restored to its earlier value.
+                    bool ignoreChanges = this.m_IgnoreChanges;
                     {
                         // Get state indicator from the first gauge
                         StateIndicator stateIndicator = this.m_MainForm.SelectedIndicators[0] as StateIndicator;
@@ -966,7 +968,7 @@ namespace Dundas.Gauges.Wizard
                             this.m_FontNameLabel.Text = stateIndicator.Font.Name + ", " + stateIndicator.Font.Size.ToString();
                             m_FontUnitCombo.SelectedIndex = (int)stateIndicator.FontUnit;
 
-                            this.m_IgnoreChanges = false;
+                            this.m_IgnoreChanges = ignoreChanges;
                         }
                     }
                 }
