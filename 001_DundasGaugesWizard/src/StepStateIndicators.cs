@@ -528,9 +528,9 @@ namespace Dundas.Gauges.Wizard
 						this.comboBoxStateIndicatorParent.SelectedIndex = 0;
 					else
 					{
-						// Matching uses the parent's type name, so the combo items from
-						// GetSortedIndexArray must be type names for this to select anything.
-						string parent = si.ParentObject.GetType().Name;
+						// Matching uses the parent name, which is the same text assigned from
+						// the combo items when the parent is changed.
+						string parent = si.Parent;
 						int index = this.comboBoxStateIndicatorParent.Items.IndexOf(parent);
 						// Index 0 is "(none)", so a real parent name is only selected at 1 or
 						// higher. If the name is not found, the previous selection stays.
