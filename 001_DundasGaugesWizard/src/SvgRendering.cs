@@ -459,7 +459,7 @@ namespace Dundas.Gauges.Wizard
             d += Demeanor.StringEncryptor.a(
                 "ᒉᒙᒕ") + flagA + Demeanor.StringEncryptor.a(
                 "ᒕᒚᒉ") + GetX(pt2.X - pt1.X) + Demeanor.StringEncryptor.a(
-                "ᒕ") + (pt2.Y - pt1.Y) + Demeanor.StringEncryptor.a(
+                "ᒕ") + GetY(pt2.Y - pt1.Y) + Demeanor.StringEncryptor.a(
                 "ᒉᓕ") + GetX(relPt2) + Demeanor.StringEncryptor.a(
                 "ᒕ") + GetY(relPt2);
             xmlWriter.WriteAttributeString(
@@ -614,14 +614,19 @@ namespace Dundas.Gauges.Wizard
 
                 foreach (PointF point in path.PathPoints)
                 {
+                    if (path.PathTypes[i] == 0 && iSbPth > 0)
+                    {
+                        DrawOpenFigure(subPath, iSbPth);
+                        iSbPth = 0;
+                    }
                     subPath[iSbPth] = point;
                     // 129 marks a closing point: the line type with the close-subpath bit set.
                     // Each such point ends a figure, and that figure is drawn as its own polyline.
                     if (path.PathTypes[i] == 129)
                     {
                         // Copies the points of this figure and adds the first point again at the
-                        // end, so the outline is visibly closed. Points after the last closing
-                        // marker are never drawn.
+                        // end, so the outline is visibly closed. Figures without a closing
+                        // marker are drawn as open polylines.
                         PointF[] subPath2 = new PointF[iSbPth + 2];
                         for (int ii = 0; ii <= iSbPth; ii++)
                             subPath2[ii] = subPath[ii];
@@ -637,8 +642,20 @@ namespace Dundas.Gauges.Wizard
                         iSbPth++;
                     i++;
                 }
+                if (iSbPth > 0)
+                    DrawOpenFigure(subPath, iSbPth);
             }
 
+        }
+
+        /// <summary>
+        /// Draws the first count points of a figure that has no closing marker as an open polyline.
+        /// </summary>
+        private void DrawOpenFigure(PointF[] points, int count)
+        {
+            PointF[] figure = new PointF[count];
+            Array.Copy(points, figure, count);
+            DrawLines(figure);
         }
 
         /// <summary>
@@ -787,10 +804,11 @@ namespace Dundas.Gauges.Wizard
         {
             CheckOpen();
 
-            // The bitmap is sized from destRect, but the fill uses destRect's own position. With a
-            // non-zero X or Y, part of the fill falls outside the bitmap.
+            // The bitmap is sized from destRect and moved to destRect's position, so the fill covers
+            // it with the texture placed as on the page.
             Image img = new Bitmap(textureBrush.Image, (int)destRect.Width, (int)destRect.Height);
             Graphics graphic = Graphics.FromImage(img);
+            graphic.TranslateTransform(-destRect.X, -destRect.Y);
             graphic.FillRectangle(textureBrush, destRect);
 
             xmlWriter.WriteStartElement(Demeanor.StringEncryptor.a(
@@ -1509,6 +1527,12 @@ namespace Dundas.Gauges.Wizard
         {
             if (selectionOpen)
             {
+                if (transformGroupOpen)
+                {
+                    xmlWriter.WriteEndElement();
+                    ResetSavedTransform();
+                    transformGroupOpen = false;
+                }
                 xmlWriter.WriteEndElement();
                 selectionOpen = false;
             }

@@ -908,6 +908,12 @@ namespace Dundas.Gauges.WinControl
         {
             if (this.hyperlinkOpen)
             {
+                if (this.transformGroupOpen)
+                {
+                    this.Writer.WriteEndElement();
+                    this.ResetTransform();
+                    this.transformGroupOpen = false;
+                }
                 this.Writer.WriteEndElement();
                 this.hyperlinkOpen = false;
             }
