@@ -175,6 +175,17 @@ namespace Dundas.Gauges.Wizard
                 dlg.RestoreDirectory = true;
                 if(dlg.ShowDialog() == DialogResult.OK)
             	{
+                    Image loaded;
+                    try
+                    {
+                        loaded = Image.FromFile( dlg.FileName );
+                    }
+                    catch(Exception ex)
+                    {
+                        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+
                     NamedImage image = new NamedImage();
                     // The image is added to the collection before its name is chosen, so the
                     // duplicate check below runs against the collection that already holds it.
@@ -186,7 +197,7 @@ namespace Dundas.Gauges.Wizard
                     if(m_Root.NamedImages.GetIndex(name) == -1)
                         image.Name = name;
 
-                    image.Image = Image.FromFile( dlg.FileName );
+                    image.Image = loaded;
 
                     m_ImageList.Images.Add(LoadThumbnail( image.Image ));
             
