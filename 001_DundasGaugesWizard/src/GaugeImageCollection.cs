@@ -158,9 +158,8 @@ namespace Dundas.Gauges.Wizard
 				}
 				return (GaugeImage)base.List[index];
 			}
-			// Setting by index inserts the image and shifts later items down rather than replacing
-			// the one already there.
-			set { base.List.Insert(index, value); }
+			// Setting by index replaces the image already there.
+			set { base.List[index] = value; }
 		}
 
 		/// <summary>

@@ -61,8 +61,8 @@ namespace Dundas.Gauges.Wizard
                 if (index == 0 && List.Count == 0) this.Add(new GaugeLabel());
 				return (GaugeLabel)List[index];
 			}
-			// Setting by index inserts rather than replaces, shifting later labels up one place.
-			set	{ List.Insert(index, value); }
+			// Setting by index replaces the label at that place.
+			set	{ List[index] = value; }
 		}
 		
 		/// <summary>

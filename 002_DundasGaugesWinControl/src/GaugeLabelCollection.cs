@@ -119,8 +119,8 @@ namespace Dundas.Gauges.WinControl
 			}
 			set
 			{
-				// Setting by int inserts rather than replaces, so the list grows by one and later
-				// items shift up.
+				// Setting by int replaces the item at that index; an index equal to the count
+				// appends.
 				if (obj is string)
 					SetByName((string)obj, value);
 				else if (obj is int)
@@ -153,8 +153,11 @@ namespace Dundas.Gauges.WinControl
 		/// <param name="newFont">New value for the <see cref="GaugeLabel"/>.</param>
 		private void SetByIndex(int index, GaugeLabel newFont) 
 		{
-			// Insert accepts index == Count, which appends; larger indexes throw.
-			this.List.Insert(index, newFont);
+			// index == Count appends; other valid indexes replace; larger indexes throw.
+			if (index == this.List.Count)
+				this.List.Insert(index, newFont);
+			else
+				this.List[index] = newFont;
 		}
 		#endregion
 
