@@ -130,8 +130,8 @@ namespace Dundas.Gauges.WinControl
 			}
 			set
 			{
-				// Switching format replaces the helper serializer. The four option flags are
-				// copied across so they survive the switch.
+				// Switching format replaces the helper serializer. The four option flags and the
+				// content filters are copied across so they survive the switch.
 				if(this.format != value)
 				{
 					this.format = value;
@@ -148,8 +148,10 @@ namespace Dundas.Gauges.WinControl
 					newSerializer.TemplateMode							= serializer.TemplateMode;
 					newSerializer.EmitDefaultValues						= serializer.EmitDefaultValues;
 					newSerializer.ResetWhenLoading						= serializer.ResetWhenLoading;
-					// IncludeFilter and ExcludeFilter are not copied, so a format change drops any
+					// IncludeFilter and ExcludeFilter are copied, so a format change keeps any
 					// filters set through Content or the two content properties.
+					newSerializer.IncludeFilter							= serializer.IncludeFilter;
+					newSerializer.ExcludeFilter							= serializer.ExcludeFilter;
 					serializer = newSerializer;
 				}
 			}
@@ -426,16 +428,21 @@ namespace Dundas.Gauges.WinControl
             }
 
 			// Deserialize the object
-			this.serializer.Deserialize(this.GetGaugeCore(), fileName);
+			try
+			{
+				this.serializer.Deserialize(this.GetGaugeCore(), fileName);
+			}
+			finally
+			{
+				// Resume collection designer
+                if (this.GetGaugeCore() != null)
+                {
+                    this.GetGaugeCore().SuppressCollectionDesigner = false;
+                }
 
-			// Resume collection designer
-            if (this.GetGaugeCore() != null)
-            {
-                this.GetGaugeCore().SuppressCollectionDesigner = false;
-            }
-
-			// EndInit is reached only if Deserialize returns normally.
-			this.GetGaugeCore().EndInit();
+				// EndInit is reached even if Deserialize throws.
+				this.GetGaugeCore().EndInit();
+			}
 		}
 
 		/// <summary>
@@ -458,17 +465,22 @@ namespace Dundas.Gauges.WinControl
             }
 
 			// Deserialize the object
-			this.serializer.Deserialize(this.GetGaugeCore(), stream);
-			
-			// Resume collection designer
-            if (this.GetGaugeCore() != null)
-            {
-                this.GetGaugeCore().SuppressCollectionDesigner = false;
-            }
+			try
+			{
+				this.serializer.Deserialize(this.GetGaugeCore(), stream);
+			}
+			finally
+			{
+				// Resume collection designer
+                if (this.GetGaugeCore() != null)
+                {
+                    this.GetGaugeCore().SuppressCollectionDesigner = false;
+                }
 
-			// EndInit closes the BeginInit at the start of this method and is skipped if
-			// Deserialize throws.
-			this.GetGaugeCore().EndInit();
+				// EndInit closes the BeginInit at the start of this method, even if
+				// Deserialize throws.
+				this.GetGaugeCore().EndInit();
+			}
 		}
 
 		/// <summary>
@@ -491,17 +503,22 @@ namespace Dundas.Gauges.WinControl
             }
 
 			// Deserialize the object
-			this.serializer.Deserialize(this.GetGaugeCore(), reader);
+			try
+			{
+				this.serializer.Deserialize(this.GetGaugeCore(), reader);
+			}
+			finally
+			{
+				// Resume collection designer
+                if (this.GetGaugeCore() != null )
+                {
+                    this.GetGaugeCore().SuppressCollectionDesigner = false;
+                }
 
-			// Resume collection designer
-            if (this.GetGaugeCore() != null )
-            {
-                this.GetGaugeCore().SuppressCollectionDesigner = false;
-            }
-
-			// EndInit closes the BeginInit at the start of this method and is skipped if
-			// Deserialize throws.
-			this.GetGaugeCore().EndInit();
+				// EndInit closes the BeginInit at the start of this method, even if
+				// Deserialize throws.
+				this.GetGaugeCore().EndInit();
+			}
 		}
 
 		/// <summary>
@@ -524,16 +541,21 @@ namespace Dundas.Gauges.WinControl
             }
 
 			// Deserialize the object
-			this.serializer.Deserialize(this.GetGaugeCore(), reader);
-
-			// Resume collection designer
-            if (this.GetGaugeCore() != null )
-            {
-                this.GetGaugeCore().SuppressCollectionDesigner = false;
-            }
-			// EndInit closes the BeginInit at the start of this method and is skipped if
-			// Deserialize throws.
-			this.GetGaugeCore().EndInit();
+			try
+			{
+				this.serializer.Deserialize(this.GetGaugeCore(), reader);
+			}
+			finally
+			{
+				// Resume collection designer
+                if (this.GetGaugeCore() != null )
+                {
+                    this.GetGaugeCore().SuppressCollectionDesigner = false;
+                }
+				// EndInit closes the BeginInit at the start of this method, even if
+				// Deserialize throws.
+				this.GetGaugeCore().EndInit();
+			}
 		}
 
 		#endregion
