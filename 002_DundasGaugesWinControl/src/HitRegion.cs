@@ -79,11 +79,10 @@ namespace Dundas.Gauges.WinControl
                 // paths array leaves them empty.
                 if (bounds == RectangleF.Empty && paths.Length > 0)
                 {
-                    // The paths are intersected rather than united, so the bounds cover only the
-                    // area shared by every path.
+                    // The paths are united, so the bounds cover the area of every path.
                     RectangleF result = paths[0].GetBounds();
                     for (int i = 1; i < paths.Length; i++)
-                        result.Intersect(paths[i].GetBounds());
+                        result = RectangleF.Union(result, paths[i].GetBounds());
                     // The computed rectangle is cached, so later changes to the paths are not
                     // reflected unless Bounds is reset to empty.
                     bounds = result;
@@ -228,9 +227,11 @@ namespace Dundas.Gauges.WinControl
         /// <returns></returns>
         public SizeF ToAbsoluteSize(SizeF size)
         {
-            // The size goes through the point transform, so the translation part of the matrix is
-            // also added to it.
-            return new SizeF(ToAbsolutePoint(size.ToPointF()));
+            // The size goes through the vector transform, so the translation part of the matrix is
+            // not added to it.
+            pointBuffer[0] = size.ToPointF();
+            absoluteTransform.TransformVectors(pointBuffer);
+            return new SizeF(pointBuffer[0]);
         }
 
         /// <summary>
@@ -240,7 +241,9 @@ namespace Dundas.Gauges.WinControl
         /// <returns></returns>
         internal SizeF ToRelativeSize(SizeF size)
         {
-            return new SizeF(ToRelativePoint(size.ToPointF()));
+            pointBuffer[0] = size.ToPointF();
+            relativeTransform.TransformVectors(pointBuffer);
+            return new SizeF(pointBuffer[0]);
         }
         #region IDisposable Members
         /// <summary>
