@@ -406,9 +406,9 @@ namespace Dundas.Gauges.Wizard
 			}
 			else if(tabControl.SelectedIndex==1)
 			{
-				// Drops the first tab's pattern. OK then returns empty until text is typed here,
-				// because only TextChanged refills fullFormat.
+				// Drops the first tab's pattern and takes the custom text shown on this tab.
 				fullFormat = StringLookup.DecodeString("");
+				UpdateExampleV();
 				textFormatEditVTextBox.Focus();
 			}
 		}

@@ -413,15 +413,15 @@ It is possible to use multiple string specifiers. The example below explains the
 			if(tabControl.SelectedIndex == 0)
 			{
 				enumFormatCategory.SelectedIndex = 0;
+				UpdateNonEnumResultField();
 				enumFormatCategory.Focus();
 				return;
 			}
 			
 			if(tabControl.SelectedIndex == 1)
 			{
-				// Clears the result so the custom tab returns an empty format until the user types
-				// one.
-				m_result = "";
+				// Takes the result from the custom text shown on this tab.
+				UpdateResultField();
 				resultForFloatField.Focus();
 			}
 		}
