@@ -1577,9 +1577,9 @@ namespace Dundas.Gauges.Wizard
 
             if (drawFill)
             {
-                // Winding fill mode maps to the rule given here. Alternate writes no rule and
+                // Alternate fill mode maps to the rule given here. Winding writes no rule and
                 // keeps the default.
-                if (FillMode == System.Drawing.Drawing2D.FillMode.Winding)
+                if (FillMode == System.Drawing.Drawing2D.FillMode.Alternate)
                     xmlWriter.WriteAttributeString(Demeanor.StringEncryptor.a(
                         "ᓏᓒᓕᓕᒖᓛᓞᓕᓎ"),
                         Demeanor.StringEncryptor.a(

@@ -232,8 +232,8 @@ namespace Dundas.Gauges.WinControl
             }
             string data = string.Empty;
             data = "M" + this.GetX(startPoint) + " " + this.GetY(startPoint);
-            data = data + "A" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f);
-            data = data + " 0 " + largeArc + " 0";
+            data = data + "a" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f);
+            data = data + " 0 " + largeArc + (sweepAngle >= 0f ? " 1 " : " 0 ");
             data = data + this.GetX(endPoint.X - startPoint.X) + " " + this.GetY(endPoint.Y - startPoint.Y);
             this.Writer.WriteAttributeString("d", data);
             this.WriteToolTip();
@@ -266,9 +266,9 @@ namespace Dundas.Gauges.WinControl
             string data = string.Empty;
             data = "M" + this.GetX(center) + " " + this.GetY(center);
             data = data + "l" + this.GetX(toStart) + " " + this.GetY(toStart);
-            data = data + "A" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f);
-            data = data + " 0 " + largeArc + " 0";
-            data = data + this.GetX(endPoint.X - startPoint.X) + " " + (endPoint.Y - startPoint.Y);
+            data = data + "a" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f);
+            data = data + " 0 " + largeArc + (sweepAngle >= 0f ? " 1 " : " 0 ");
+            data = data + this.GetX(endPoint.X - startPoint.X) + " " + this.GetY(endPoint.Y - startPoint.Y);
             data = data + "l" + this.GetX(toCenter) + " " + this.GetY(toCenter);
             this.Writer.WriteAttributeString("d", data);
             this.WriteToolTip();
@@ -299,9 +299,9 @@ namespace Dundas.Gauges.WinControl
             this.Writer.WriteStartElement("path");
             string data = string.Empty;
             data = "M" + this.GetX(point1) + " " + this.GetY(point1);
-            data = data + "L" + this.GetX(point2) + " " + this.GetY(point2);
-            data = data + "L" + this.GetX(point3) + " " + this.GetY(point3);
-            data = data + "L" + this.GetX(point4) + " " + this.GetY(point4);
+            data = data + "C" + this.GetX(point2) + " " + this.GetY(point2);
+            data = data + " " + this.GetX(point3) + " " + this.GetY(point3);
+            data = data + " " + this.GetX(point4) + " " + this.GetY(point4);
             this.Writer.WriteAttributeString("d", data);
             this.Writer.WriteEndElement();
             this.WriteToolTip();
@@ -354,6 +354,13 @@ namespace Dundas.Gauges.WinControl
             for (int j = 0; j < pathPoints.Length; j++)
             {
                 PointF point = pathPoints[j];
+                if (path.PathTypes[typeIndex] == 0 && pointIndex > 0)
+                {
+                    PointF[] openFigure = new PointF[pointIndex];
+                    System.Array.Copy(figurePoints, openFigure, pointIndex);
+                    this.DrawPolyline(openFigure);
+                    pointIndex = 0;
+                }
                 figurePoints[pointIndex] = point;
                 if (path.PathTypes[typeIndex] == 129)
                 {
@@ -372,6 +379,12 @@ namespace Dundas.Gauges.WinControl
                     pointIndex++;
                 }
                 typeIndex++;
+            }
+            if (pointIndex > 0)
+            {
+                PointF[] remainingFigure = new PointF[pointIndex];
+                System.Array.Copy(figurePoints, remainingFigure, pointIndex);
+                this.DrawPolyline(remainingFigure);
             }
         }
         public void DrawClosedCurve(System.Drawing.PointF[] points, float tension)
@@ -436,6 +449,7 @@ namespace Dundas.Gauges.WinControl
             this.ValidateState();
             System.Drawing.Image texture = new System.Drawing.Bitmap(brush.Image, (int)rect.Width, (int)rect.Height);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(texture);
+            graphics.TranslateTransform(-rect.X, -rect.Y);
             graphics.FillRectangle(brush, rect);
              
             this.Writer.WriteStartElement("image");
@@ -627,9 +641,9 @@ namespace Dundas.Gauges.WinControl
             this.Writer.WriteStartElement("path");
             string data = string.Empty;
             data = "M" + this.GetX(point1) + " " + this.GetY(point1);
-            data = data + "L" + this.GetX(point2) + " " + this.GetY(point2);
-            data = data + "L" + this.GetX(point3) + " " + this.GetY(point3);
-            data = data + "L" + this.GetX(point4) + " " + this.GetY(point4);
+            data = data + "C" + this.GetX(point2) + " " + this.GetY(point2);
+            data = data + " " + this.GetX(point3) + " " + this.GetY(point3);
+            data = data + " " + this.GetX(point4) + " " + this.GetY(point4);
             if (!point1.Equals(point2))
             {
                 data = data + "L" + this.GetX(point4) + " " + this.GetY(point4);
@@ -663,7 +677,7 @@ namespace Dundas.Gauges.WinControl
 				largeArc = 1;
 			}
 			string data = string.Empty;
-			data = "M" + this.GetX(startPoint) + " " + this.GetY(startPoint) + "A" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f) + " 0 " + largeArc + " 0" + this.GetX(endPoint.X - startPoint.X) + " " + this.GetY(endPoint.Y - startPoint.Y);
+			data = "M" + this.GetX(startPoint) + " " + this.GetY(startPoint) + "a" + this.GetX(rect.Width / 2f) + " " + this.GetY(rect.Height / 2f) + " 0 " + largeArc + (sweepAngle >= 0f ? " 1 " : " 0 ") + this.GetX(endPoint.X - startPoint.X) + " " + this.GetY(endPoint.Y - startPoint.Y);
 			if (!startPoint.Equals(endPoint))
 			{
 				data = data + "L" + this.GetX(startPoint) + " " + this.GetY(startPoint);
@@ -944,7 +958,7 @@ namespace Dundas.Gauges.WinControl
             }
             if (fill)
             {
-                if (this.FillMode == System.Drawing.Drawing2D.FillMode.Winding)
+                if (this.FillMode == System.Drawing.Drawing2D.FillMode.Alternate)
                 {
                     this.Writer.WriteAttributeString("fill-rule", "evenodd");
                 }
