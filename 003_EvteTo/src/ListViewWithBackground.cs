@@ -39,7 +39,7 @@ namespace EvteTo
 		{
 
 			public IntPtr hwndFrom;
-			public int idFrom;
+			public IntPtr idFrom;
 			public int code;
 		}
 
@@ -50,7 +50,7 @@ namespace EvteTo
 			public int dwDrawStage;
 			public IntPtr hdc;
 			public RECT rc;
-			public int dwItemSpec;
+			public IntPtr dwItemSpec;
 			public int uItemState;
 			public IntPtr lItemlParam;
 		}
@@ -66,7 +66,7 @@ namespace EvteTo
 
 		private const int WM_ERASEBKGND = 0x14;
 		private const int WM_NOTIFY = 0x4E;
-		private const int WM_REFLECTNOTIFY = 2000 + WM_NOTIFY;
+		private const int WM_REFLECTNOTIFY = 0x2000 + WM_NOTIFY;
 
 		// see http://msdn.microsoft.com/library/en-us/winui/winui/windowsuserinterface/windowing/listviews/aboutlistviewcontrols.asp
 		private const int NM_CUSTOMDRAW = -12;
