@@ -956,6 +956,7 @@ namespace EvteTo
             try
             {
                 m_LogStreamWriter.Close();
+                m_LogStreamWriter = null;
             }
             catch
             {

@@ -160,6 +160,7 @@ namespace EvteTo
 				// The close is wrapped because objLogFile may be null when logging to file was
 				// off.
 				objLogFile.Close();
+				objLogFile = null;
 			} catch (Exception) {
 			}
 
@@ -489,7 +490,7 @@ namespace EvteTo
 			if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
 				throw new ApplicationException("FTDI bytes waiting to be read Error - " + StringType.FromInteger(FTDI_FTD2XX.FT_Status));
 			// Event waiting only happens when the queue is short. Each wait lasts at most 10 ms
-			// before the queue is checked again, so a silent device loops here forever.
+			// before the queue is checked again, so a silent device loops here until cancelled.
 			if (FTDI_FTD2XX.FT_RxQ_Bytes < BytesToRead)
 				// Set Event Notification
 				do {
@@ -498,6 +499,9 @@ namespace EvteTo
 					FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetEventNotification(FTDI_FTD2XX.FT_Handle, iEventCounter, EventHandle);
 
 					FTDI_FTD2XX.WaitForSingleObject(EventHandle, 10);
+					Application.DoEvents();
+					if (m_bCancelled)
+						throw new ApplicationException("FTDI Read Timeout");
 					FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetQueueStatus(FTDI_FTD2XX.FT_Handle, ref FTDI_FTD2XX.FT_RxQ_Bytes);
 					if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
 						throw new ApplicationException("FTDI bytes waiting to be read Error - " + StringType.FromInteger(FTDI_FTD2XX.FT_Status));
@@ -586,6 +590,7 @@ namespace EvteTo
 				   
 					// WAIT FOR SUFFICIENT DATA FROM THE FTDI PORT OR TIMEOUT
 					do {
+						Application.DoEvents();
 						WriteLog("Response Get QueueStatus", frmDataLogger.LogType.Debug);
 						// NOTE: USB to SERIAL chips can still be open even if USB port lost; status = FT_OTHER_ERROR
 						FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetQueueStatus(FTDI_FTD2XX.FT_Handle, ref FTDI_FTD2XX.FT_RxQ_Bytes);

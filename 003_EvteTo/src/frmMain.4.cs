@@ -545,6 +545,9 @@ namespace EvteTo
             {
                 FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetEventNotification(FTDI_FTD2XX.FT_Handle, iEventMask, iEventHandle);
                 FTDI_FTD2XX.WaitForSingleObject(iEventHandle, 10);
+                Application.DoEvents();
+                if (m_bCancelled)
+                    throw new ApplicationException("FTDI Read Timeout");
                 FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetQueueStatus(FTDI_FTD2XX.FT_Handle, ref FTDI_FTD2XX.FT_RxQ_Bytes);
                 if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
                     throw new ApplicationException("FTDI bytes waiting to be read Error - " + StringType.FromInteger(FTDI_FTD2XX.FT_Status));
@@ -618,6 +621,7 @@ namespace EvteTo
                     IsTimeout(-1);
                     do
                     {
+                        Application.DoEvents();
                         WriteLog("Response Get QueueStatus", LogType.Debug);
                         FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetQueueStatus(FTDI_FTD2XX.FT_Handle, ref FTDI_FTD2XX.FT_RxQ_Bytes);
                         WriteLog("Response End QueueStatus RxBytes: " + StringType.FromInteger(FTDI_FTD2XX.FT_RxQ_Bytes), LogType.Debug);
