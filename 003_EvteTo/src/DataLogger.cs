@@ -1135,7 +1135,8 @@ namespace EvteTo
                         SendHex(ds.Signal);
                         WaitForResponse();
 
-                        dResult = Convert.ToDouble(Eval(ds.Eval));
+                        if (!double.TryParse(Eval(ds.Eval), out dResult))
+                            dResult = -999;
                         }
                         if (!m_Cancelled)
                         {

@@ -375,7 +375,8 @@ namespace EvteTo
 														WaitForResponse ();
 														//this is so we can return a value for the res variable. store in an integer for
 														//it to be subjected to the equation evaluator.
-														dblOutput = double.Parse (Eval (ListItem.SubItems [2].Text));
+														if (!double.TryParse (Eval (ListItem.SubItems [2].Text), out dblOutput))
+																dblOutput = -999;
 												}
 										}
 
@@ -453,7 +454,7 @@ namespace EvteTo
 						if (cmdLogToFile.Checked) {
 								//increment the log file line id
 								lCounter = lCounter + 1;
-								objLogFile.WriteLine (Convert.ToString(lCounter) + "," + sDate + "," + sTime + "," + sbLogEntry.ToString ());
+								objLogFile.WriteLine (Convert.ToString(lCounter) + "," + sDate + "," + sTime + ",," + sbLogEntry.ToString ());
 								// The log file is flushed after each line so that a crash loses at
 								// most the current sample.
 								objLogFile.Flush ();
