@@ -627,21 +627,22 @@ this.groupboxTemplatePreview.ResumeLayout(false);
 
         /// <summary>
         /// Gives each submenu radio-button behaviour: unchecks every sibling, then marks the
-        /// clicked item. Each linear and circular gauge is then rescaled to its checked item's
-        /// range.
+        /// clicked item, or leaves it cleared if it was the checked one. Each linear and circular
+        /// gauge is then rescaled to its checked item's range.
         /// </summary>
         private void CMenuClick(System.Object sender, System.EventArgs e)
         {
             // Get the MenuItem that was clicked.
             System.Windows.Forms.MenuItem mnu = (System.Windows.Forms.MenuItem) sender;
+            bool blnWasChecked = mnu.Checked;
             // Remove Check from each Parent's mItems
             foreach (System.Windows.Forms.MenuItem mnuItemView in mnu.Parent.MenuItems)
             {
                 mnuItemView.Checked = false;
             }
-            // The loop above has just unchecked mnu, so this branch always checks it. A selection
-            // can be moved to another item but not cleared.
-            if (mnu.Checked == true)
+            // The loop above has just unchecked mnu, so its state from before the click decides:
+            // a selection can be moved to another item or cleared.
+            if (blnWasChecked == true)
                 mnu.Checked = false;
             else
             {

@@ -463,13 +463,14 @@ namespace EvteTo
         private void CMenuClick(Object sender, System.EventArgs e)
         {
             var mnu = (System.Windows.Forms.MenuItem)sender;
+            bool blnWasChecked = mnu.Checked;
 
             // The clicked item is one of its own siblings, so it is cleared here too. This leaves
             // at most one data item checked under each pointer.
             foreach (MenuItem mnusibling in mnu.Parent.MenuItems)
                 mnusibling.Checked = false;
 
-            if (mnu.Checked)
+            if (blnWasChecked)
                 mnu.Checked = false;
             else
             {
