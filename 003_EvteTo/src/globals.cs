@@ -121,7 +121,7 @@ namespace EvteTo
 		[DllImport("user32", EntryPoint = "LockWindowUpdate", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 		public static extern bool LockWindowUpdate(IntPtr hWndLock);
 		[DllImport("kernel32.dll", EntryPoint = "GetLocaleInfoA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		static extern long GetLocaleInfo(long Locale, long LCType, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpLCData, long cchData);
+		static extern int GetLocaleInfo(int Locale, int LCType, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpLCData, int cchData);
 
 		// Structure for setting the ListView background image
 		private struct LVBKIMAGE
@@ -136,6 +136,9 @@ namespace EvteTo
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 		static extern bool SendMessage(IntPtr hWnd, int wMsg, int wParam, ref LVBKIMAGE lParam);
+
+		[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+		private static extern IntPtr SendMessage(IntPtr hWnd, int wMsg, int wParam, int lParam);
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 		public static extern long SendMessage(IntPtr hWnd, int wMsg, int wParam, object lParam);
@@ -154,12 +157,12 @@ namespace EvteTo
 		{
 			// Obtains user locale settings.
 			string lpLCData = default;
-			long wRet = GetLocaleInfo(Locale: 0L, LCType: infotype, lpLCData: ref lpLCData, cchData: 0L);
+			long wRet = GetLocaleInfo(Locale: 0, LCType: (int)infotype, lpLCData: ref lpLCData, cchData: 0);
 			string winlocaleinfoRet = default;
 			if (wRet != 0)
 			{
 				lpLCData = Strings.Space(checked((int)wRet));
-				wRet = GetLocaleInfo(Locale: 0L, LCType: infotype, lpLCData: ref lpLCData, cchData: Strings.Len(lpLCData));
+				wRet = GetLocaleInfo(Locale: 0, LCType: (int)infotype, lpLCData: ref lpLCData, cchData: Strings.Len(lpLCData));
 				if (wRet != 0)
 					winlocaleinfoRet = Strings.Left(lpLCData, checked((int)wRet));
 			}
