@@ -124,6 +124,9 @@ namespace Tests
             string appearance = SaveToString(gc);
             Assert.Contains("Name=\"Speed\"", appearance);
             Assert.DoesNotContain("Minimum=", appearance);
+            gc.Serializer.Format = SerializationFormat.Binary;
+            gc.Serializer.Format = SerializationFormat.Xml;
+            Assert.DoesNotContain("Minimum=", SaveToString(gc));
             gc.Serializer.SerializableContent = "CircularScale.";
             Assert.Throws<ArgumentException>(() => SaveToString(gc));
         }
@@ -140,6 +143,12 @@ namespace Tests
             var e = Assert.Throws<ArgumentException>(() => gc.Values[2.0]);
             Assert.False(string.IsNullOrEmpty(e.Message));
             Assert.Throws<ArgumentException>(() => ((System.Collections.IList)gc.CircularGauges[0].Scales).Add(new CircularPointer()));
+            // Setting by index replaces the element there.
+            gc.StateIndicators["Oil"].States[0] = new State();
+            gc.NumericIndicators[0] = new NumericIndicator();
+            gc.Labels[0] = new GaugeLabel();
+            gc.Images[0] = new GaugeImage();
+            Assert.Equal(new[] { 2, 1, 1, 1 }, new[] { gc.StateIndicators["Oil"].States.Count, gc.NumericIndicators.Count, gc.Labels.Count, gc.Images.Count });
         }
 
         [Fact]
