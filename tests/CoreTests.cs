@@ -91,6 +91,9 @@ namespace Tests
             Assert.Equal(40, loaded.ShadowIntensity);
             Assert.Equal(new Size(2, 2), loaded.NamedImages["Logo"].Image.Size);
             Assert.Equal("Low", loaded.StateIndicators[0].GetCurrentState().Name);
+            // A file that fails to load does not leave the container in its load.
+            Assert.ThrowsAny<Exception>(() => loaded.Serializer.Load(new MemoryStream(new byte[] { 1, 2, 3 })));
+            Assert.False(loaded.gaugeCore.IsInitializing);
         }
 
         [Fact]
