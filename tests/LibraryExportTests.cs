@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -84,6 +86,39 @@ namespace Tests
             Assert.Contains("fill=\"#FFA500\"", svg.OuterXml);   // the needle, as on screen
             Assert.Single(svg.GetElementsByTagName("image"));
             Assert.Throws<NotSupportedException>(() => gc.SaveAsImage(new MemoryStream(), GaugeImageFormat.Flash));
+        }
+
+        // The SVG writer's shapes as GDI+ draws them: a bezier as a cubic curve, a pie's arc to its
+        // end point, each open figure of a path as a polyline, evenodd only for Alternate filling.
+        [Fact]
+        public void SvgWriterDrawsCurvesFiguresAndFillRulesAsOnScreen()
+        {
+            var buffer = new MemoryStream();
+            var svg = new SvgWriter();
+            svg.Begin(new XmlTextWriter(buffer, new UTF8Encoding(false)), new Size(100, 100));
+            svg.DrawBezier(new PointF(0, 50), new PointF(20, 0), new PointF(80, 100), new PointF(100, 50));
+            svg.FillPie(new RectangleF(0, 0, 100, 100), 0, 90);
+            var path = new GraphicsPath();
+            path.AddLine(0, 0, 40, 0);
+            path.StartFigure();
+            path.AddRectangle(new RectangleF(50, 50, 10, 10));
+            path.StartFigure();
+            path.AddLine(0, 90, 40, 90);
+            svg.DrawPath(path);
+            svg.FillMode = FillMode.Winding;
+            svg.FillRectangle(new RectangleF(0, 0, 10, 10));
+            svg.FillMode = FillMode.Alternate;
+            svg.FillRectangle(new RectangleF(0, 0, 10, 10));
+            svg.EndDocument();
+            var doc = new XmlDocument();
+            doc.LoadXml(Encoding.UTF8.GetString(buffer.ToArray()));
+            var paths = doc.GetElementsByTagName("path");
+            Assert.Equal("M0 50C20 0 80 100 100 50", paths[0].Attributes["d"].Value);
+            Assert.Equal("M50 50l50 0a50 50 0 0 1 -50 50l0 -50", paths[1].Attributes["d"].Value);
+            Assert.Equal(new[] { "0 0, 40 0, ", "50 50, 60 50, 60 60, 50 60, 50 50, ", "0 90, 40 90, " },
+                doc.GetElementsByTagName("polyline").Cast<XmlElement>().Select(e => e.GetAttribute("points")));
+            Assert.Equal(new[] { "", "evenodd" },
+                doc.GetElementsByTagName("rect").Cast<XmlElement>().Select(e => ((XmlElement)e.ParentNode).GetAttribute("fill-rule")));
         }
 
         [Fact]
