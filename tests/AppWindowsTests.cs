@@ -74,15 +74,20 @@ namespace Tests
             frmMain f = App.NewMain();
             string[] listed = null;
             double[] scale = null;
+            bool cleared = false;
             AddWidget(f, d =>
             {
                 listed = d.cboTemplates.Items.Cast<string>().Concat(new[] { d.cboTemplates.Text }).ToArray();
                 CircularScale s = d.GaugeContainer1.CircularGauges["BlueData"].Scales[0];
                 scale = new[] { s.Minimum, s.Maximum };
+                MenuItem needle = Item(d.ContextMenu1, "Gauge: BlueData / Pointer: Needle");
+                Item(needle, "Engine Speed").PerformClick(); // a click on the checked item clears it
+                cleared = !needle.MenuItems.Cast<MenuItem>().Any(m => m.Checked);
             });
             Assert.Contains("BlueData", listed.Take(listed.Length - 1));
             Assert.Equal("BlueData", listed.Last());
             Assert.Equal(new[] { 0d, 8000d }, scale);
+            Assert.True(cleared);
         }
 
         [Fact]
@@ -212,6 +217,8 @@ namespace Tests
             CircularScale scale = g.GaugeContainer1.CircularGauges["BlueData"].Scales[0];
             Assert.Equal(new[] { 0d, 160d }, new[] { scale.Minimum, scale.Maximum });
             Assert.Equal(new[] { -40d, 260d }, new[] { bound[1].Min, bound[1].Max });
+            Item(needle, "Vehicle Speed").PerformClick(); // a click on the checked item unbinds the pointer
+            Assert.DoesNotContain(g.DataRequestItems.Cast<EvteTo.Globals.GaugeDataItem>(), d => d.GaugePointerName == "Needle");
         }
     }
 }
