@@ -193,6 +193,15 @@ namespace Tests
             Assert.Equal("LogID,LogEntryDate,LogEntryTime,Notes,Coolant,RPM,Custom", string.Join(",", played.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
             Assert.Equal(new object[] { 50.0, 3000.0 }, new[] { played.Rows[0]["Coolant"], played.Rows[0]["RPM"] });
             Assert.Contains("Oxygen Sensor\r\nIntake temperature sensor\r\nIgnition circuit", logger.RefreshDTC());
+
+            // A second session without the file: a note finds no open file, and an item whose formula the evaluator
+            // cannot compute (an uppercase X stays unresolved) is left empty while the others log on.
+            logger.LogToFile = false;
+            logger.WriteLogMain("", ",second session");
+            logger.AddLogItem("TPS", "Throttle Position", "17", "X/2", "%", "Y");
+            int before = EvteTo.Globals.dsLogData.Tables[0].Rows.Count;
+            logger.Start("EFI");
+            Assert.Equal(3000.0, EvteTo.Globals.dsLogData.Tables[0].Rows[before]["RPM"]);
         }
     }
 }
