@@ -128,8 +128,8 @@ namespace Tests
             }
         }
 
-        // On the gauge, numeric indicator and state indicator pages, pressing the element in the
-        // preview and moving the mouse drags it.
+        // On the gauge, label, numeric indicator and state indicator pages, pressing the element
+        // in the preview and moving the mouse drags it.
         [Fact]
         public void PressAndMoveInThePreviewDragsTheElementOfThePage()
         {
@@ -139,11 +139,14 @@ namespace Tests
                 CircularGauge gauge = preview.CircularGauges[0];
                 NumericIndicator digits = preview.NumericIndicators.Add("Digits");
                 StateIndicator lamp = preview.StateIndicators.Add("Lamp");
-                digits.Location.X = lamp.Location.Y = 2;
+                GaugeLabel title = preview.Labels.Add("Title");
+                digits.Location.X = lamp.Location.Y = title.Location.X = 2;
+                title.Location.Y = 80;
                 digits.Location.Y = 30;
                 lamp.Location.X = 80;
                 var pages = new (string page, NamedElement element, GaugeLocation at)[] {
-                    ("StepGauges", gauge, gauge.Location), ("StepNumericIndicators", digits, digits.Location),
+                    ("StepGauges", gauge, gauge.Location), ("StepLabels", title, title.Location),
+                    ("StepNumericIndicators", digits, digits.Location),
                     ("StepStateIndicators", lamp, lamp.Location) };
                 MethodInfo[] mouse = { typeof(Control).GetMethod("OnMouseDown", Private),
                     typeof(Control).GetMethod("OnMouseMove", Private), typeof(Control).GetMethod("OnMouseUp", Private) };
@@ -162,6 +165,47 @@ namespace Tests
                     mouse[2].Invoke(preview, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x + 20, y, 0) });
                     Assert.True(p.at.X > before, p.page);
                 }
+            }
+        }
+
+        // A scale with its own interval shows it after a scale in automatic mode was shown.
+        [Fact]
+        public void ScalePageShowsACustomInterval()
+        {
+            using (var f = Open(null))
+            {
+                Call(f, "NavigateGaugeWizard", true);
+                ScaleBase custom = Preview(f).CircularGauges[0].Scales.Add("Custom");
+                custom.Interval = 20;
+                f.SelectItems(new ArrayList { custom });
+                Assert.Equal(20, ((SpinTextBox)Get(Page(f), "linearInterval")).Value);
+            }
+        }
+
+        // The states page shows the selected indicator's own fill, and showing a state with a
+        // hatch after one with a gradient keeps its hatch; the indicator page shows the parent.
+        [Fact]
+        public void StateIndicatorPagesShowTheirValuesAndKeepThem()
+        {
+            using (var f = Open(null))
+            {
+                StateIndicator lamp = Preview(f).StateIndicators.Add("Lamp");
+                StateIndicator oil = Preview(f).StateIndicators.Add("Oil");
+                lamp.Parent = "CircularGauges.Default";
+                lamp.FillGradientType = GradientType.Center;
+                oil.FillGradientType = GradientType.TopBottom;
+                lamp.States.Add("Warm").FillGradientType = GradientType.LeftRight;
+                State hot = lamp.States.Add("Hot");
+                hot.FillHatchStyle = GaugeHatchStyle.Cross;
+                Call(f, "TabSelected_MouseDown", Get(f, "_button7"), EventArgs.Empty);
+                Assert.Equal("CircularGauges.Default", ((ComboBox)Get(Page(f), "comboBoxStateIndicatorParent")).SelectedItem);
+                Call(f, "TabSelected_Click", ((Button3D[])Get(f, "_substepButtons"))[1], EventArgs.Empty);
+                ListView states = (ListView)Get(Page(f), "m_StateIndicatorListView");
+                states.Items[1].Selected = true;
+                states.Items[2].Selected = true;
+                Assert.Equal(GaugeHatchStyle.Cross, hot.FillHatchStyle);
+                f.SelectItems(new ArrayList { oil });
+                Assert.Equal((int)GradientType.TopBottom, ((ComboBox)Get(Page(f), "m_GradientTypeCombo")).SelectedIndex);
             }
         }
 
