@@ -376,6 +376,36 @@ namespace Tests
             grid.FindForm().Close();
         }
 
+        // A file that is no image, added in the images dialog, is refused with a message and adds nothing.
+        [Fact]
+        public void ImagesDialogRefusesAFileThatIsNoImage()
+        {
+            // No extension: the dialog names the image after the file, and a name may hold no '.'.
+            string bad = Path.Combine(Path.GetTempPath(), "evteto-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(bad, "no image");
+            var gc = new GaugeContainer();
+            var grid = Grid(gc);
+            string shown = null;
+            OnModal(images =>
+            {
+                OnModal(open =>
+                {
+                    OnModal(message => { shown = message.Text; message.Close(); });
+                    // Mono's dialog opens on the folder it last showed, which may be gone; My Computer is always there.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find(open, c => c.Text == "My Computer"), new object[] { EventArgs.Empty });
+                    Find(open, c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = bad;
+                    ((Button)Find(open, c => c.Text == "Open")).PerformClick();
+                });
+                ((Button)Find(images, c => c.Text == "Add...")).PerformClick();
+                images.Close();
+            });
+            Edit(grid, Item(grid, "TopImage"));
+            File.Delete(bad);
+            Assert.Equal("Edit Images", shown);
+            Assert.Empty(gc.NamedImages);
+            grid.FindForm().Close();
+        }
+
         [Fact]
         public void ConvertersNamedByThePropertiesListAndConvertInTheGrid()
         {
