@@ -89,14 +89,6 @@ namespace Dundas.Gauges.Wizard
 			}
 		}
 
-		internal ArrayList bei
-		{
-			get
-			{
-				return _selectableElements;
-			}
-		}
-
 		internal ArrayList m_selectedPointers
 		{
 			get

@@ -548,15 +548,15 @@ namespace Dundas.Gauges.Wizard
 			initializing = true;
 
 			// Check for the selected Input Value
-			if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+			if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 			{
 				// Enable controls
 				this.Enabled = true;
 
-				// The first element of bei is taken as the selected input value;
+				// The first element of SelectedElements is taken as the selected input value;
 				// RequireElementSelection asks the wizard for an InputValue before this step
 				// opens.
-				InputValue inputValue = wizardForm.bei[0] as InputValue;
+				InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 				if(inputValue != null)
 				{
 					// Fill all numeric fields ranges and increment
@@ -715,9 +715,9 @@ namespace Dundas.Gauges.Wizard
 		private void buttonRename_Click(object sender, EventArgs e)
 		{
 			// Check for the selected Input Value
-			if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+			if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 			{
-				InputValue inputValue = wizardForm.bei[0] as InputValue;
+				InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 				if(inputValue != null && listViewCalculatedValues.SelectedItems != null && listViewCalculatedValues.SelectedItems.Count > 0)
 				{
 					listViewCalculatedValues.SelectedItems[0].BeginEdit();
@@ -743,9 +743,9 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void buttonDelete_Click(object sender, EventArgs e)
 		{
-			if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+			if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 			{
-				InputValue inputValue = wizardForm.bei[0] as InputValue;
+				InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 				// The selected list index is also the index into CalculatedValues, because the
 				// list is filled in collection order. This check skips the placeholder, whose
 				// index 0 is out of range when the collection is empty.
@@ -784,9 +784,9 @@ namespace Dundas.Gauges.Wizard
 		private void listViewCalculatedValues_AfterLabelEdit(object sender, LabelEditEventArgs e)
 		{
 			// Check for the selected Input Value
-			if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+			if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 			{
-				InputValue inputValue = wizardForm.bei[0] as InputValue;
+				InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 				// The selected index doubles as the collection index, as it does in the delete
 				// handler.
 				if(inputValue != null && listViewCalculatedValues.SelectedIndices[0] >= 0 
@@ -821,9 +821,9 @@ namespace Dundas.Gauges.Wizard
 		private void listViewCalculatedValues_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Check for the selected Input Value
-			if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+			if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 			{
-				InputValue inputValue = wizardForm.bei[0] as InputValue;
+				InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 				if(inputValue != null && listViewCalculatedValues.SelectedIndices.Count > 0 && listViewCalculatedValues.SelectedIndices[0] >= 0 
 					&& listViewCalculatedValues.SelectedIndices[0] < inputValue.CalculatedValues.Count)
 				{
@@ -858,9 +858,9 @@ namespace Dundas.Gauges.Wizard
 				&& listBoxFormulaSelector.SelectedIndex >= 0)
 			{
 				// Check for the selected Input Value
-				if(wizardForm.bei != null && wizardForm.bei.Count > 0)
+				if(wizardForm.SelectedElements != null && wizardForm.SelectedElements.Count > 0)
 				{
-					InputValue inputValue = wizardForm.bei[0] as InputValue;
+					InputValue inputValue = wizardForm.SelectedElements[0] as InputValue;
 					if(inputValue != null)
 					{
 						// Create new CalculatedValue object

@@ -553,7 +553,7 @@ namespace Dundas.Gauges.Wizard
 			// The set value actions do not have to affect selected elements.
 			this.blnSettingValues = true;
 			// Check if any element is selected.
-			if (this.mainForm.bei != null && this.mainForm.bei.Count > 0)
+			if (this.mainForm.SelectedElements != null && this.mainForm.SelectedElements.Count > 0)
 			{
 				// The step is enabled only while at least one element is selected. With an empty
 				// or null selection the whole control is disabled and nothing is loaded.
@@ -561,7 +561,7 @@ namespace Dundas.Gauges.Wizard
 				
 				// Only the first selected element is read to fill the controls. Any other selected
 				// pointers show its values until an edit writes one value to all of them.
-				PointerBase curPointer = this.mainForm.bei[0] as PointerBase;
+				PointerBase curPointer = this.mainForm.SelectedElements[0] as PointerBase;
 				// Knob is excluded here, so a knob selection leaves the controls with whatever
 				// values they held before.
 				if ( curPointer != null && !(curPointer is Knob))
@@ -760,11 +760,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void nudThermometerBulbOffset_ValueChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null && curUIElement is LinearPointer )
 						{
@@ -785,11 +785,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void nudThermometerBulbSize_ValueChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null && curUIElement is LinearPointer )
 						{
@@ -808,19 +808,19 @@ namespace Dundas.Gauges.Wizard
 		private void cbxPointerShape_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{														
-					if ( this.mainForm.bei.Count > 0 )
+					if ( this.mainForm.SelectedElements.Count > 0 )
 					{						
 						// The style list and panels are rebuilt from the new shape before the
 						// style index is set. Setting that index fires
 						// cbxStyle_SelectedIndexChanged while the flag is false, so the first
 						// pointer's style is written to every selected pointer.
-						this.LoadPointerStyles(this.mainForm.bei[0] as PointerBase);
+						this.LoadPointerStyles(this.mainForm.SelectedElements[0] as PointerBase);
 						
-						PointerBase firstPointer = (PointerBase)this.mainForm.bei[0];
+						PointerBase firstPointer = (PointerBase)this.mainForm.SelectedElements[0];
 						if ((string)this.cbxPointerShape.SelectedItem == "Needle")
 							this.cbxStyle.SelectedIndex = (int)((CircularPointer)firstPointer).NeedleStyle;
 						else if ((string)this.cbxPointerShape.SelectedItem == "Bar")
@@ -842,7 +842,7 @@ namespace Dundas.Gauges.Wizard
 					// The shape index is cast to the pointer's own type enum, so circular and
 					// linear pointers in one selection each get the value at that position in
 					// their own enum.
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -869,11 +869,11 @@ namespace Dundas.Gauges.Wizard
 		private void cbxStyle_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{					
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -904,13 +904,13 @@ namespace Dundas.Gauges.Wizard
 		private void chkShowCap_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				// Besides setting CapVisible, this enables or greys out the cap size, on-top and
 				// reflection controls to match the checkbox.
 				if ( this.blnSettingValues == false )
 				{					
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						// Handle circular pointers only.
 						if ( curUIElement != null && curUIElement is CircularPointer )
@@ -936,11 +936,11 @@ namespace Dundas.Gauges.Wizard
 		private void chkShowCapOnTop_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						// Handle circular pointers only.
 						if ( curUIElement != null && curUIElement is CircularPointer )
@@ -960,11 +960,11 @@ namespace Dundas.Gauges.Wizard
 		private void chkCapReflection_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						// Handle circular pointers only.
 						if ( curUIElement != null && curUIElement is CircularPointer )
@@ -984,11 +984,11 @@ namespace Dundas.Gauges.Wizard
 		private void nudCapSize_ValueChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						// Handle circular pointers only.
 						if ( curUIElement != null && curUIElement is CircularPointer )
@@ -1008,11 +1008,11 @@ namespace Dundas.Gauges.Wizard
 		private void cbxBarStart_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Check if the selection is initialized.
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						// Handle chart elements.
 						if ( curUIElement != null )
@@ -1033,11 +1033,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void nudMarkerLength_ValueChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -1055,11 +1055,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void nudWidth_ValueChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -1076,11 +1076,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void cbxScaleName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -1097,11 +1097,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void cbxPlacement_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
@@ -1126,11 +1126,11 @@ namespace Dundas.Gauges.Wizard
 		/// </summary>
 		private void nudDistance_ValueChanged(object sender, System.EventArgs e)
 		{
-			if ( this.mainForm.bei != null )
+			if ( this.mainForm.SelectedElements != null )
 			{
 				if ( this.blnSettingValues == false )
 				{
-					foreach ( PointerBase curUIElement in this.mainForm.bei )
+					foreach ( PointerBase curUIElement in this.mainForm.SelectedElements )
 					{
 						if ( curUIElement != null )
 						{
