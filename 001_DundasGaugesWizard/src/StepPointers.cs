@@ -584,7 +584,7 @@ namespace Dundas.Gauges.Wizard
 					if ((string)this.cbxPointerShape.SelectedItem == "Needle")
 						this.cbxStyle.SelectedIndex = (int)((CircularPointer)curPointer).NeedleStyle;
 					else if ((string)this.cbxPointerShape.SelectedItem == "Bar")
-						this.cbxStyle.SelectedIndex = (int)curPointer.a();
+						this.cbxStyle.SelectedIndex = (int)curPointer.GetBarStyle();
 					else if ((string)this.cbxPointerShape.SelectedItem == "Marker")
 						this.cbxStyle.SelectedIndex = (int)curPointer.MarkerStyle;
 					else if ((string)this.cbxPointerShape.SelectedItem == "Thermometer")
@@ -824,7 +824,7 @@ namespace Dundas.Gauges.Wizard
 						if ((string)this.cbxPointerShape.SelectedItem == "Needle")
 							this.cbxStyle.SelectedIndex = (int)((CircularPointer)firstPointer).NeedleStyle;
 						else if ((string)this.cbxPointerShape.SelectedItem == "Bar")
-							this.cbxStyle.SelectedIndex = (int)firstPointer.a();
+							this.cbxStyle.SelectedIndex = (int)firstPointer.GetBarStyle();
 						else if ((string)this.cbxPointerShape.SelectedItem == "Marker")
 							this.cbxStyle.SelectedIndex = (int)firstPointer.MarkerStyle;
 						else if ((string)this.cbxPointerShape.SelectedItem == "Thermometer")
@@ -885,7 +885,7 @@ namespace Dundas.Gauges.Wizard
 								((CircularPointer)curUIElement).NeedleStyle = (NeedleStyle)this.cbxStyle.SelectedIndex;
 							// Set pointer's bar style from combobox's value.
 							else if ( (string)this.cbxPointerShape.SelectedItem == "Bar" )
-								curUIElement.a((BarStyle)this.cbxStyle.SelectedIndex);
+								curUIElement.SetBarStyle((BarStyle)this.cbxStyle.SelectedIndex);
 							// Set pointer's marker's style from combobox's value.
 							else if ( (string)this.cbxPointerShape.SelectedItem == "Marker" )
 								curUIElement.MarkerStyle = (MarkerStyle)this.cbxStyle.SelectedIndex;

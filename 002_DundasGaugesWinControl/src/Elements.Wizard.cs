@@ -129,12 +129,12 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// The style of a bar pointer.
 		/// </summary>
-		internal BarStyle a()
+		internal BarStyle GetBarStyle()
 		{
 			return barStyle;
 		}
 
-		internal void a(BarStyle value)
+		internal void SetBarStyle(BarStyle value)
 		{
 			barStyle = value;
 			Invalidate();
