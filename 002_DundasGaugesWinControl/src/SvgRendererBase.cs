@@ -30,12 +30,12 @@ namespace Dundas.Gauges.WinControl
 
 		internal string GetX(float x)
 		{
-			return this.a(x * this.Scale.Width);
+			return this.ToUSString(x * this.Scale.Width);
 		}
 
 		internal string GetY(float y)
 		{
-			return this.a(y * this.Scale.Height);
+			return this.ToUSString(y * this.Scale.Height);
 		}
 
 		internal string GetX(PointF point)
@@ -71,12 +71,12 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// Formats a number with a point as the decimal separator.
 		/// </summary>
-		internal string a(float value)
+		internal string ToUSString(float value)
 		{
 			return value.ToString("0.###", CultureInfo.InvariantCulture);
 		}
 
-		internal string a(double value)
+		internal string ToUSString(double value)
 		{
 			return value.ToString("0.###", CultureInfo.InvariantCulture);
 		}
@@ -84,7 +84,7 @@ namespace Dundas.Gauges.WinControl
 		/// <summary>
 		/// Breaks text into the lines that fit the width of rect in the current font.
 		/// </summary>
-		internal void a(string text, RectangleF rect, out string[] lines)
+		internal void WrapString(string text, RectangleF rect, out string[] lines)
 		{
 			ArrayList result = new ArrayList();
 			using (Bitmap bitmap = new Bitmap(1, 1))

@@ -468,7 +468,7 @@ namespace Dundas.Gauges.WinControl
 			string[] lines;
 			try
 			{
-				this.a(text, rect, out lines);
+				this.WrapString(text, rect, out lines);
 			}
 			catch
 			{
@@ -520,11 +520,11 @@ namespace Dundas.Gauges.WinControl
 						alignOffset += rect.Height;
 					}
 					this.Writer.WriteStartElement("text");
-					this.Writer.WriteAttributeString("x", base.a(textX));
-					this.Writer.WriteAttributeString("y", base.a(textY + alignOffset + lineOffset));
+					this.Writer.WriteAttributeString("x", base.ToUSString(textX));
+					this.Writer.WriteAttributeString("y", base.ToUSString(textY + alignOffset + lineOffset));
 					this.WriteTextAlignment(this.StringFormat);
 					this.Writer.WriteAttributeString("font-family", this.Font.FontFamily.Name);
-					this.Writer.WriteAttributeString("font-size", base.a(this.Font.SizeInPoints) + "pt");
+					this.Writer.WriteAttributeString("font-size", base.ToUSString(this.Font.SizeInPoints) + "pt");
 					this.Writer.WriteAttributeString("fill-opacity", this.FormatOpacity(this.TextColor));
 					if (this.Font.Italic)
 					{
@@ -559,11 +559,11 @@ namespace Dundas.Gauges.WinControl
 		{
 			this.BeginTransform();
 			this.Writer.WriteStartElement("text");
-			this.Writer.WriteAttributeString("x", base.a(location.X));
-			this.Writer.WriteAttributeString("y", base.a(location.Y));
+			this.Writer.WriteAttributeString("x", base.ToUSString(location.X));
+			this.Writer.WriteAttributeString("y", base.ToUSString(location.Y));
 			this.WriteTextAlignment(this.StringFormat);
 			this.Writer.WriteAttributeString("font-family", this.Font.FontFamily.Name);
-			this.Writer.WriteAttributeString("font-size", base.a(this.Font.SizeInPoints) + "pt");
+			this.Writer.WriteAttributeString("font-size", base.ToUSString(this.Font.SizeInPoints) + "pt");
 			if (this.Font.Italic)
 			{
 				this.Writer.WriteAttributeString("font-style", "italic");
@@ -813,7 +813,7 @@ namespace Dundas.Gauges.WinControl
         internal string FormatOpacity(System.Drawing.Color color)
         {
             double opacity = (double)color.A / 255.0;
-            return base.a(opacity);
+            return base.ToUSString(opacity);
         }
         internal string ToHexColor(System.Drawing.Color color)
         {
@@ -877,7 +877,7 @@ namespace Dundas.Gauges.WinControl
                 {
                     this.transformElements[i] = this.Transform.Elements[i];
                 }
-                result = result + base.a(matrix.Elements[i]) + " ";
+                result = result + base.ToUSString(matrix.Elements[i]) + " ";
             }
             return result;
         }
@@ -980,7 +980,7 @@ namespace Dundas.Gauges.WinControl
             {
                 this.Writer.WriteAttributeString("stroke-opacity", this.FormatOpacity(this.PenColor));
                 this.Writer.WriteAttributeString("stroke", this.ToHexColor(this.PenColor));
-                this.Writer.WriteAttributeString("stroke-width", base.a(this.PenWidth));
+                this.Writer.WriteAttributeString("stroke-width", base.ToUSString(this.PenWidth));
 
                 if (this.GetDashArray(this.DashStyle).Length != 0)
                 {
