@@ -5,11 +5,11 @@ namespace Dundas.Gauges.Wizard
 {
 	internal class StateConverter: CollectionItemTypeConverter
 	{
-		public StateConverter() => a = typeof(State);
+		public StateConverter() => m_type = typeof(State);
 	}
 	public class StateCollection: NamedCollection
 	{
-		internal StateCollection(NamedElement parent, CommonElements common): base(parent, common) => ax = typeof(State);
+		internal StateCollection(NamedElement parent, CommonElements common): base(parent, common) => elementType = typeof(State);
 		public State Add(string name)
 		{
 			State nstate = new State();
@@ -42,11 +42,11 @@ namespace Dundas.Gauges.Wizard
 		}
 		State Item(string name)
 		{
-			return (State)base.a(name);
+			return (State)base.GetByName(name);
 		}
 		void Item(string name, State value)
 		{
-			bgj(name, value);
+			SetByName(name, value);
 		}
 		/// <summary>
 		/// Only string and int keys work; any other type, even long, throws ArgumentException.
