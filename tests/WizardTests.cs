@@ -63,7 +63,7 @@ namespace Tests
             }
         }
 
-        // The step Tags StepPage1..10 open the pages in the order; each page's tabs open
+        // The step Tags StepPage1..10 open the pages in step order; each page's tabs open
         // the other pages of its step.
         [Fact]
         public void NextWalksTheTenStepsAndTabsOpenTheStepsPages()
