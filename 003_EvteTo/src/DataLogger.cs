@@ -330,7 +330,7 @@ namespace EvteTo
 
             //Get Device Serial Number
             Buffer2 = Strings.Space(16);
-            FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString((int)DevNum, ref Buffer2, 0x40000001);
+            FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString(DevNum, ref Buffer2, 0x40000001);
             if (FTDI_FTD2XX.FT_Status != 0)
             {
                 throw new System.InvalidOperationException("USB Cable Device Not Responding");
@@ -340,7 +340,7 @@ namespace EvteTo
             FTDI_FTD2XX.FT_Serial_Number = Strings.Left(Buffer2, Strings.InStr(1, Buffer2, "\0") - 1);
 
             Buffer2 = Strings.Space(64);
-            FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString((int)DevNum, ref Buffer2, 0x40000002);
+            FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString(DevNum, ref Buffer2, 0x40000002);
             if (FTDI_FTD2XX.FT_Status != 0)
             {
                 throw new System.ApplicationException("FTDI Device Description Not Found");
@@ -1212,13 +1212,13 @@ namespace EvteTo
                                 // The buffer is scanned from the end so the newest packet is found
                                 // first. A packet starts at a byte with bit 0 set and needs three
                                 // bytes after it, so i + 3 must be within the buffer.
-                                for (int i = Information.UBound((System.Array)m_WidebandInputByte, 1); i >= 0; i--)
+                                for (int i = Information.UBound(m_WidebandInputByte, 1); i >= 0; i--)
                                 {
                                     //look for the check byte (bit 0 is set) to locate the start of a full packet
                                     if ((m_WidebandInputByte[i] & 1) != 0)
                                     {
                                         //Check that the whole packet is there
-                                        if (Information.UBound((System.Array)m_WidebandInputByte, 1) - i >= 3)
+                                        if (Information.UBound(m_WidebandInputByte, 1) - i >= 3)
                                         {
                                             // Clearing the buffer after a packet is decoded means
                                             // later iterations see a null buffer. That throws,
@@ -1244,10 +1244,10 @@ namespace EvteTo
 
                                 // A Zeitronix packet is found by the byte sequence 0,1,2. The byte
                                 // that follows is the ratio in tenths, so 147 becomes 14.7.
-                                for (int i = Information.UBound((System.Array)m_WidebandInputByte, 1); i >= 0; i--)
+                                for (int i = Information.UBound(m_WidebandInputByte, 1); i >= 0; i--)
                                 {
                                     //look for the 0 byte followed by 1 followed by 2 to locate the start of a full packet and calculate AFR
-                                    if (m_WidebandInputByte[i] == 0 & i + 3 <= Information.UBound((System.Array)m_WidebandInputByte, 1))
+                                    if (m_WidebandInputByte[i] == 0 & i + 3 <= Information.UBound(m_WidebandInputByte, 1))
                                         if ((m_WidebandInputByte[i + 1] == 1 & (m_WidebandInputByte[i + 2] == 2)))
                                         {
                                             dResult = Convert.ToDouble(m_WidebandInputByte[i + 3]) / 10.0;

@@ -34,7 +34,7 @@ namespace EvteTo
 
             oDataXML.Load(dataFilePath);
 
-            var xmlNodes = (System.Xml.XmlNodeList)oDataXML.SelectNodes(@"/EvteToDataLogger/vehicle/ecu/Mode2/DataListItem");
+            var xmlNodes = oDataXML.SelectNodes(@"/EvteToDataLogger/vehicle/ecu/Mode2/DataListItem");
 
             // The CSV header and the dtLog columns are built side by side. The five fixed fields
             // come first, then one field per matching data item, in XML order.

@@ -198,7 +198,7 @@ namespace EvteTo
 
 		public void LogDataItems(bool IsWideBandOnly = false)
 		{
-			this.lCounter = (long)0;
+			this.lCounter = 0;
 			DateTime Now = DateAndTime.Now;
 			DateTime entryShouldOccur = new DateTime();
 			DateTime entryOccursAt = new DateTime();
@@ -639,7 +639,7 @@ namespace EvteTo
 				if (this.cmdLogToFile.Checked)
 				{
 					// The counter advances only when writing to file, so LogID stays 0 otherwise.
-					this.lCounter = checked(this.lCounter + (long)1);
+					this.lCounter = checked(this.lCounter + 1);
 					StreamWriter streamWriter = this.objLogFile;
 					string[] logLine = new string[9];
 					logLine[0] = StringType.FromLong(this.lCounter);
@@ -710,10 +710,10 @@ namespace EvteTo
 		/// </summary>
 		public double CalcLM1AFRatio(byte byt1, byte byt2, byte byt3, byte byt4)
 		{
-			double dblAirFuelRatio = checked((double)((int)((byt1 & 1)) * 128 + (byt2 & 127)));
+			double dblAirFuelRatio = checked((byt1 & 1) * 128 + (byt2 & 127));
 			// Example: byt1 0x81 and byt2 0x13 give a factor of 147; byt3 0x03 and byt4 0x74 give
 			// 500. The result is (500 + 500) * 147 / 10000 = 14.7.
-			return Convert.ToDouble((double)checked((float)((byt3 & 63)) * 128f + (byt4 & 127)) + 500) * dblAirFuelRatio / Convert.ToDouble(10000);
+			return Convert.ToDouble((double)checked((byt3 & 63) * 128f + (byt4 & 127)) + 500) * dblAirFuelRatio / Convert.ToDouble(10000);
 		}
 
 		public void EndFTDIDataLogging(string sLogText = "")
