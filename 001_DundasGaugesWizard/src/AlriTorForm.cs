@@ -1458,7 +1458,7 @@ namespace Dundas.Gauges.Wizard
 			_sharedStream = new MemoryStream();
 
 			// 24/3 = 8 pixels of rounding.
-			float wu = ((Control)this._prevButton).Height/3f;
+			float wu = this._prevButton.Height/3f;
 			this._prevButton.buttonRadius = new float[]{0,0,0, 0,0,wu,wu, 0,0};
 			this._nextButton.buttonRadius = new float[]{0,0,0, wu,wu,0,0, 0,0};
 			float[] rightb = new float[]{0,0,0, wu,wu,wu,wu, 0,0};

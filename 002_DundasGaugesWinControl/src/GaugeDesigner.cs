@@ -38,7 +38,7 @@ namespace Dundas.Gauges.WinControl
 			// Get component change service
 			if (component.Site != null)
 			{
-				this.componentChangeService = (IComponentChangeService)((IServiceProvider)component.Site).GetService(typeof(IComponentChangeService));
+				this.componentChangeService = (IComponentChangeService)component.Site.GetService(typeof(IComponentChangeService));
 			}
 
 			// Attach events

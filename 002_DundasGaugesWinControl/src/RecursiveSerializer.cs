@@ -512,7 +512,7 @@ namespace Dundas.Gauges.WinControl
 
 			// Try to get property in the Items collection
 			wasNewObjektCreated = false;
-			PropertyInfo	pInfo = ((object)collection).GetType().GetProperty("Item");
+			PropertyInfo	pInfo = collection.GetType().GetProperty("Item");
 			ConstructorInfo		constr = null;
 			if(pInfo != null)
 			{
