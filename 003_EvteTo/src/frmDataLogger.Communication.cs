@@ -462,8 +462,7 @@ namespace EvteTo
 			FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_ClrDtr(FTDI_FTD2XX.FT_Handle);
 			FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetDtr(FTDI_FTD2XX.FT_Handle);
 
-			object ToggleDTRLine = default;
-			return ToggleDTRLine;
+			return null;
 		}
 
 		private void GetResponseBB(int BytesToRead)
