@@ -278,10 +278,10 @@ namespace EvteTo
 
                 m_bIsMetric = mnuMetric.Checked;
 
-                RegisterGlobalHotKey(Keys.Space, 2, "STARTSTOP");
-                RegisterGlobalHotKey(Keys.F1, 6, "SHOWHIDEEVTETO");
-                RegisterGlobalHotKey(Keys.F2, 6, "SHOWHIDEGAUGES");
-                RegisterGlobalHotKey(Keys.F3, 6, "SHOWHIDEGRAPHS");
+                RegisterGlobalHotKey(Keys.Space, MOD_CONTROL, "STARTSTOP");
+                RegisterGlobalHotKey(Keys.F1, MOD_CONTROL | MOD_SHIFT, "SHOWHIDEEVTETO");
+                RegisterGlobalHotKey(Keys.F2, MOD_CONTROL | MOD_SHIFT, "SHOWHIDEGAUGES");
+                RegisterGlobalHotKey(Keys.F3, MOD_CONTROL | MOD_SHIFT, "SHOWHIDEGRAPHS");
             }
             catch (Exception exc)
             {
