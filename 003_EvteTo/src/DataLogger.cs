@@ -323,7 +323,7 @@ namespace EvteTo
 
             //Open Device
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetNumberOfDevices(ref DevCount, ref Buffer, int.MinValue);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("No FTDI Devices Found");
             }
@@ -331,7 +331,7 @@ namespace EvteTo
             //Get Device Serial Number
             Buffer2 = Strings.Space(16);
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString(DevNum, ref Buffer2, 0x40000001);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.InvalidOperationException("USB Cable Device Not Responding");
             }
@@ -341,7 +341,7 @@ namespace EvteTo
 
             Buffer2 = Strings.Space(64);
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetDeviceString(DevNum, ref Buffer2, 0x40000002);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Description Not Found");
             }
@@ -349,39 +349,39 @@ namespace EvteTo
 
             //Open it by description
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_OpenByDescription(ref FTDI_FTD2XX.FT_Description, 2, ref FTDI_FTD2XX.FT_Handle);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found but Failed to open.");
             }
 
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_ResetDevice(FTDI_FTD2XX.FT_Handle);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found but failed to reset");
             }
 
             //Purge RX and TX
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_Purge(FTDI_FTD2XX.FT_Handle, 3);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found but failed to purge");
             }
 
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetBaudRate(FTDI_FTD2XX.FT_Handle, (int)m_DataBaudRate);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to set baudrate - " + m_DataBaudRate.ToString());
             }
 
             //8 data bits, 1 stop bit, no parity
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetDataCharacteristics(FTDI_FTD2XX.FT_Handle, 8, 0, 0);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to set Data Characteristics");
             }
 
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetFlowControl(FTDI_FTD2XX.FT_Handle, 256, 0, 0);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to set Flow Control");
             }
@@ -389,21 +389,21 @@ namespace EvteTo
             // Read and write timeouts both use m_Timeout in milliseconds. A read that gets fewer
             // bytes than requested is treated as a timeout.
             FTDI_FTD2XX.FT_Status = (int)FTDI_FTD2XX.FT_SetTimeouts(FTDI_FTD2XX.FT_Handle, (int)m_Timeout, (int)m_Timeout);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to set Timeouts");
             }
 
             //this one is important, you should set the latency timer at 1 for prompt comms transactions
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_GetLatencyTimer(FTDI_FTD2XX.FT_Handle, ref Latency);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to get latency timer");
             }
 
             // A 1 ms latency timer makes short reply packets arrive without buffering delay.
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_SetLatencyTimer(FTDI_FTD2XX.FT_Handle, 1);
-            if (FTDI_FTD2XX.FT_Status != 0)
+            if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
             {
                 throw new System.ApplicationException("FTDI Device Found, but failed to set latency timer");
             }
@@ -427,7 +427,7 @@ namespace EvteTo
             {
                 string sChar = Microsoft.VisualBasic.Strings.Chr(HexToDec(sHexString)).ToString();
                 FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_Write_String((int)FTDI_FTD2XX.FT_Handle, ref sChar, 1, ref BytesWritten);
-                if (FTDI_FTD2XX.FT_Status != 0)
+                if (FTDI_FTD2XX.FT_Status != FTDI_FTD2XX.FT_OK)
                 {
                     throw new System.ApplicationException("Write command error. FT_Status = " + FTDI_FTD2XX.FT_Status.ToString());
                 }
@@ -615,7 +615,7 @@ namespace EvteTo
             int BytesReceived = 0;
             byte[] ByteBuffer = new byte[256];
             FTDI_FTD2XX.FT_Status = FTDI_FTD2XX.FT_Read_Bytes((int)FTDI_FTD2XX.FT_Handle, ref ByteBuffer[0], BytesToRead, ref BytesReceived);
-            if (FTDI_FTD2XX.FT_Status == 0)
+            if (FTDI_FTD2XX.FT_Status == FTDI_FTD2XX.FT_OK)
             {
                 if (BytesReceived == BytesToRead)
                 {
