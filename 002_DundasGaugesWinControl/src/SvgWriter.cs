@@ -356,9 +356,7 @@ namespace Dundas.Gauges.WinControl
                 PointF point = pathPoints[j];
                 if (path.PathTypes[typeIndex] == 0 && pointIndex > 0)
                 {
-                    PointF[] openFigure = new PointF[pointIndex];
-                    System.Array.Copy(figurePoints, openFigure, pointIndex);
-                    this.DrawPolyline(openFigure);
+                    this.DrawOpenFigure(figurePoints, pointIndex);
                     pointIndex = 0;
                 }
                 figurePoints[pointIndex] = point;
@@ -381,11 +379,14 @@ namespace Dundas.Gauges.WinControl
                 typeIndex++;
             }
             if (pointIndex > 0)
-            {
-                PointF[] remainingFigure = new PointF[pointIndex];
-                System.Array.Copy(figurePoints, remainingFigure, pointIndex);
-                this.DrawPolyline(remainingFigure);
-            }
+                this.DrawOpenFigure(figurePoints, pointIndex);
+        }
+        // Draws the first count points of a figure that has no closing marker as an open polyline.
+        private void DrawOpenFigure(PointF[] points, int count)
+        {
+            PointF[] figure = new PointF[count];
+            System.Array.Copy(points, figure, count);
+            this.DrawPolyline(figure);
         }
         public void DrawClosedCurve(System.Drawing.PointF[] points, float tension)
         {
