@@ -123,9 +123,9 @@ namespace Dundas.Gauges.Wizard
 						segmentPath.Transform(translateMatrix);
 						translateMatrix.Reset();
 						// Positive Y is down in GDI+. The X shift puts the outer face on the cell
-						// edge, and the Y shift of size/4 - offset/4 centres the bar in one half,
-						// e.g. (26.49, 22.79) for size 100.
-						translateMatrix.Translate(labelSize.Width / 2 - offset / 2, labelSize.Height / 4 - offset / 4);
+						// edge, and the Y shift of -(size/4 - offset/4) centres the bar in the upper half,
+						// e.g. (26.49, -22.79) for size 100.
+						translateMatrix.Translate(labelSize.Width / 2 - offset / 2, -labelSize.Height / 4 + offset / 4);
 						segmentPath.Transform(translateMatrix);
 						break;
 					case LEDSegment7.SE:
@@ -154,7 +154,7 @@ namespace Dundas.Gauges.Wizard
 						translateMatrix.RotateAt(90, pointAbsolute);
 						segmentPath.Transform(translateMatrix);
 						translateMatrix.Reset();
-						translateMatrix.Translate(labelSize.Width / 2 - offset / 2, -labelSize.Height / 4 + offset / 4);
+						translateMatrix.Translate(labelSize.Width / 2 - offset / 2, labelSize.Height / 4 - offset / 4);
 						segmentPath.Transform(translateMatrix);
 						break;
 					// decimal point
