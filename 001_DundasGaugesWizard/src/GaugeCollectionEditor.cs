@@ -312,23 +312,28 @@ namespace Dundas.Gauges.Wizard
                     // keeps the default scales, pointers and ranges from CreateInstance instead of
                     // copying the source's children.
                     serializer.NonSerializableContent = typeName + ":elements";
-                    // The stream position is left at the end after writing; Deserialize reads from
-                    // this same stream, so it is expected to handle rewinding itself.
+                    // Writing leaves the stream at its end, so it is rewound before Deserialize
+                    // reads it back.
                     serializer.Serialize(sourceObject, memStream);
+                    memStream.Position = 0;
 
                     // Restore element (destination)
+                    CommonElements	realCommon = destinationObject.Common;
                     try
                     {
-                        CommonElements	realCommon = destinationObject.Common;
                         destinationObject.Common = null;
                         // Common is detached while deserializing so the copied values are not
-                        // applied through the live container, then put back so the clone stays
-                        // attached.
+                        // applied through the live container, then put back, also after a
+                        // failure, so the clone stays attached.
                         serializer.Deserialize(destinationObject, memStream);
-                        destinationObject.Common = realCommon;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
+                    }
+                    finally
+                    {
+                        destinationObject.Common = realCommon;
                     }
                 }
             }

@@ -320,12 +320,12 @@ namespace Dundas.Gauges.WinControl
                 // deserialized into the new element, so the new element gets the selected
                 // element's values.
                 serializer.Serialize(elementCopy, serializationBuffer);
+                // Temporary remove common object
+                CommonElements common = element.Common;
                 try 
                 { 
-                    // Temporary remove common object
-                    CommonElements common = element.Common;
-                    // Common is detached while deserializing and put back afterwards. Errors
-                    // during deserialization are swallowed.
+                    // Common is detached while deserializing and put back afterwards, also
+                    // after a failure, which is shown.
                     element.Common = null;
                     serializationBuffer.Position = 0;
                     serializer.Deserialize(element, serializationBuffer);
@@ -333,7 +333,8 @@ namespace Dundas.Gauges.WinControl
                     // The copy has the selected element's values under a name of its own.
                     element.Name = ((NamedCollection)_form.EditValue).GenerateUniqueName(element);
                 }
-                catch {}
+                catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
+                finally { element.Common = common; }
 
 
             }
