@@ -220,10 +220,11 @@ namespace Dundas.Gauges.Wizard
 				CheckBounds();
 			}
 
-			// update view and check bounds.
-			if(e.Type == System.Windows.Forms.ScrollEventType.SmallIncrement)
+			// update view and check bounds. The upper arrow of a vertical scroll bar sends
+			// SmallDecrement and raises the value; the lower one sends SmallIncrement.
+			if(e.Type == System.Windows.Forms.ScrollEventType.SmallDecrement)
 				m_value += m_increment;
-			else if(e.Type == System.Windows.Forms.ScrollEventType.SmallDecrement)
+			else if(e.Type == System.Windows.Forms.ScrollEventType.SmallIncrement)
 				m_value -= m_increment;
 
 			// Only small increments and decrements change the value, but every scroll event still
