@@ -402,6 +402,14 @@ namespace Dundas.Gauges.Wizard
 					// Placement
 					this.comboBoxPlacement.SelectedIndex = (int)range.Placement;
 
+					// The value limits are widened from the designer's (start value 0..100, end
+					// value -1000000..1000000) before the values are assigned, so a range's own
+					// start and end values are shown as they are.
+					this.textEditStartValue.Minimum = -10000000;
+					this.textEditStartValue.Maximum = 10000000;
+					this.textEditEndValue.Minimum = -10000000;
+					this.textEditEndValue.Maximum = 10000000;
+
 					// Start value
 					this.textEditStartValue.Value = range.StartValue;
 
@@ -413,14 +421,6 @@ namespace Dundas.Gauges.Wizard
 
 					// End width
 					this.textEditEndWidth.Value = range.EndWidth;		
-
-					// The value limits are widened only after loading, so the values assigned
-					// above were set while the designer limits were still in force. Start value
-					// was limited to 0..100 then, and end value to -1000000..1000000.
-					this.textEditStartValue.Minimum = -10000000;
-					this.textEditStartValue.Maximum = 10000000;
-					this.textEditEndValue.Minimum = -10000000;
-					this.textEditEndValue.Maximum = 10000000;
 				}
 			}
 			else
