@@ -318,13 +318,13 @@ It is possible to use multiple string specifiers. The example below explains the
 		{
 			// Indexes match the order of the combo box items, so a new item needs an entry in both
 			// arrays at the same position.
-			string[] descriptions = new string[] { "Automatic Format", "N", "E", "C", "P", "F" };
+			string[] descriptions = new string[] { "Automatic Format", "G", "E", "C", "P", "N" };
 			string[] constants = { "Selects automatic format of the value depending on the value. If the value is an integer the format will be 'D', if the value is float number the format will be 'F2'.", 
-									 "Number format. Shows a number with a four digits after the decimal point, with a thousand separator. This format is done by using the 'F4' Format Specifier.", 
+									 "General format. Shows a number in the more compact of fixed-point or scientific notation. This format is done by using the 'G' Format Specifier.", 
 									 "Scientific (Exponential) format. Shows a number with six digits after the decimal point, with an 'e' character before the power number. This format is done by using the 'E6' Format Specifier.",
 									 "Currency format. Shows a number with a currency symbol before the number, with thousand separator, rounded for monetary values. This format is done by using the 'C' Format Specifier.",
 									 "Percentage format. Shows a number with a percent symbol after the number, with two digits after the decimal point. This format is done by using the 'P2' Format Specifier."
-									 ,"Custom format allows you to set custom values.\r\nCustom format string can include several String Format Specifiers:\r\n'0' - Zero Placeholder - Pads with zeros if excess place holders. \r\n'9' - Digit Placeholder - Displays nothing if digit is equal to zero. \r\n'х' - Decimal Point - Determines the location of the decimal separator. \r\n',' - Thousand Separator - Display the value rounded to the thousands near by symbol separates integer values from decimals. \r\n'ь' - Date Separator - Separates day, month, and year. \r\n'ъ' - Date Separator - Separates day, month, and year. \r\n'-' - Negative number symbol"};
+									 ,"Number format. Shows a number with a four digits after the decimal point, with a thousand separator. This format is done by using the 'N4' Format Specifier."};
 
 			m_enumPreffix = descriptions[enumFormatCategory.SelectedIndex];
 			exampleLabel_0.Text = constants[enumFormatCategory.SelectedIndex];
