@@ -1061,7 +1061,6 @@ namespace Dundas.Gauges.Wizard
 						{
 							coll.RemoveAt( index );
 							found = true;
-							break;
 						}
 					}
 				}
@@ -1080,6 +1079,11 @@ namespace Dundas.Gauges.Wizard
 				{
 					// Select some node, if this node will be last in the collection
 					TreeNode deletedNode = elementTreeView.SelectedNode;
+					// A group's elements are deleted with it, so their nodes go too
+					if( deletedNode.Tag is ArrayList )
+						foreach( TreeNode node in new ArrayList(deletedNode.Parent.Nodes) )
+							if( ((ArrayList)deletedNode.Tag).Contains(node.Tag) )
+								node.Remove();
                     if( deletedNode.PrevNode != null)
                     {
                         if( deletedNode.PrevNode.Tag != null && 
