@@ -187,7 +187,7 @@ namespace Dundas.Gauges.Wizard
             this.buttonSave.ParentBackColor = System.Drawing.Color.SlateGray;
             this.buttonSave.Size = new System.Drawing.Size(96, 25);
             this.buttonSave.TabIndex = 17;
-            this.buttonSave.Text = "Save";
+            this.buttonSave.Text = "Cancel";
             // 
             // label1
             // 
@@ -550,9 +550,9 @@ namespace Dundas.Gauges.Wizard
                 string path = templateFolderTB.Text;
                 string templateFilePath = path.TrimEnd('\\') + "\\" + templateFileNameTB.Text;
                 templateFilePath = templateFilePath.Trim();
-                // Case-insensitive: "gauge.DGTZ" is kept, and "gauge" becomes "gauge.dgtx". The
-                // extension does not depend on the format buttons.
-                if( !templateFilePath.ToUpper().EndsWith(".DGTZ") )
+                // Case-insensitive: "gauge.DGTZ" and "gauge.dgtx" are kept, and "gauge" becomes
+                // "gauge.dgtx". The extension does not depend on the format buttons.
+                if( !templateFilePath.ToUpper().EndsWith(".DGTZ") && !templateFilePath.ToUpper().EndsWith(".DGTX") )
                     templateFilePath = templateFilePath + ".dgtx";
 
                 FileStream fs = null;
@@ -612,8 +612,11 @@ namespace Dundas.Gauges.Wizard
                             }
                         }
                     }
-                    catch
+                    catch (Exception es)
                     {
+                        // The dialog stays open, so the template can be saved again.
+                        MessageBox.Show(this, "Template " + templateFilePath + " was not saved.\r\n" + (es.InnerException ?? es).Message, "Gauge Designer");
+                        this.DialogResult = DialogResult.None;
                     }
                     finally
                     {
