@@ -666,15 +666,15 @@ namespace EvteTo
 			{
 				RegistryKey objRegistrySubKey = null;
 				try {
-						//HKEY_LOCAL_MACHINE\SOFTWARE
-						objRegistrySubKey = Registry.LocalMachine.OpenSubKey ("SOFTWARE", true);
+						//HKEY_CURRENT_USER\SOFTWARE
+						objRegistrySubKey = Registry.CurrentUser.OpenSubKey ("SOFTWARE", true);
 
 						//Create the EvteTo subkey
 						objRegistrySubKey.CreateSubKey ("EvteTo");
 						objRegistrySubKey.Close ();
 
 						//Open the EvteTo Subkey
-						objRegistrySubKey = Registry.LocalMachine.OpenSubKey ("Software\\EvteTo", true);
+						objRegistrySubKey = Registry.CurrentUser.OpenSubKey ("Software\\EvteTo", true);
 
 						//Set the Key value 
 						objRegistrySubKey.SetValue (Item, Value);
@@ -692,12 +692,12 @@ namespace EvteTo
 				RegistryKey objRegistrySubKey = null;
 				try {
 					//Create the EvteTo subkey
-						objRegistrySubKey = Registry.LocalMachine.OpenSubKey ("SOFTWARE", true);
+						objRegistrySubKey = Registry.CurrentUser.OpenSubKey ("SOFTWARE", true);
 						objRegistrySubKey.CreateSubKey ("EvteTo");
 						objRegistrySubKey.Close ();
 
 						//Open the Key
-						objRegistrySubKey = Registry.LocalMachine.OpenSubKey ("Software\\EvteTo", true);
+						objRegistrySubKey = Registry.CurrentUser.OpenSubKey ("Software\\EvteTo", true);
 
 						//Retrieve the Key value
 						GetRegKey = Conversions.ToString (objRegistrySubKey.GetValue (Item, DefaultValue));

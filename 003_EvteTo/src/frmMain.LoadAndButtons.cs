@@ -152,13 +152,13 @@ namespace EvteTo
             RegistryKey regKey = null;
             try
             {
-                // Opening HKLM\SOFTWARE for writing needs rights to that key. Any failure is
-                // swallowed and the value is not saved.
-                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true);
+                // The options are the user's own, under HKCU\Software\EvteTo, which the user may
+                // write without administrator rights.
+                regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE", true);
                 regKey.CreateSubKey("EvteTo");
                 regKey.Close();
 
-                regKey = Registry.LocalMachine.OpenSubKey(@"Software\EvteTo", true);
+                regKey = Registry.CurrentUser.OpenSubKey(@"Software\EvteTo", true);
                 regKey.SetValue(Item, Value);
             }
             catch (Exception exc)
@@ -180,11 +180,11 @@ namespace EvteTo
             {
                 // If the key cannot be opened, the method returns null rather than DefaultValue.
                 // Callers comparing the result to "True" then treat the option as off.
-                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE", true);
+                regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE", true);
                 regKey.CreateSubKey("EvteTo");
                 regKey.Close();
 
-                regKey = Registry.LocalMachine.OpenSubKey(@"Software\EvteTo", true);
+                regKey = Registry.CurrentUser.OpenSubKey(@"Software\EvteTo", true);
                 returnValue = Convert.ToString(regKey.GetValue(Item, DefaultValue));
             }
             catch (Exception exc)
