@@ -158,6 +158,8 @@ namespace Tests
             frmMain f = App.NewMain();
             f.cmdLogDataToScreen.PerformClick();
             Assert.Equal("False", f.GetRegKey("LogDataToScreen", "True"));
+            // The options are the user's own, so a user without administrator rights keeps them too.
+            Assert.Equal("False", Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\EvteTo").GetValue("LogDataToScreen"));
             f.cmdLogDataToScreen.PerformClick();
             Assert.Equal("True", f.GetRegKey("LogDataToScreen", "False"));
 

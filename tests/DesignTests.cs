@@ -18,6 +18,9 @@ namespace Tests
     [CollectionDefinition("Design", DisableParallelization = true)]
     public class DesignCollection { }
 
+    // A gauge control whose gauge cannot be read, so a template save fails.
+    public class BrokenGaugeControl { public object Gauge => throw new IOException("The disk is full."); }
+
     // The design-time parts driven on the framework's own design host, a DesignSurface, as a forms designer drives them.
     [Collection("Design")]
     public class DesignTests : IDisposable
@@ -261,6 +264,26 @@ namespace Tests
             loaded.Serializer.Load(Path.Combine(folder, "speed.DGTZ"));
             Assert.Equal(240, loaded.CircularGauges["Speed"].Scales["Main"].Maximum);
 
+            // A save that fails is reported and the dialog stays open; its visible Cancel closes it.
+            string caption = null;
+            bool stayedOpen = false;
+            save = new Dundas.Gauges.Wizard.TemplateSaveForm();
+            save.SetGaugeControl(new BrokenGaugeControl(), null);
+            OnModal(f =>
+            {
+                Find(f, c => c.Name == "templateFolderTB").Text = folder;
+                Find(f, c => c.Name == "templateFileNameTB").Text = "broken";
+                OnModal(m => { caption = m.Text; m.Close(); });
+                ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
+                stayedOpen = f.DialogResult == DialogResult.None;
+                Button cancel = (Button)Find(f, c => c.Name == "buttonSave");
+                Assert.Equal("Cancel", cancel.Text);
+                cancel.PerformClick();
+            });
+            Assert.Equal(DialogResult.Cancel, save.ShowDialog());
+            Assert.Equal("Gauge Designer", caption);
+            Assert.True(stayedOpen);
+
             var reset = new Dundas.Gauges.Wizard.GaugeResetForm();
             bool appearanceFirst = false;
             OnModal(f =>
@@ -274,7 +297,8 @@ namespace Tests
             Assert.False(reset.ResetAppearanceOnly);
         }
 
-        // The XML choice writes the container's gauge as XML that loads back as the binary one does.
+        // The XML choice writes the container's gauge as XML that loads back as the binary one does;
+        // a name that ends in .dgtx keeps it.
         [Fact]
         public void TemplateFormSavesAsXml()
         {
@@ -288,11 +312,13 @@ namespace Tests
             OnModal(f =>
             {
                 Find(f, c => c.Name == "templateFolderTB").Text = Path.GetDirectoryName(file);
-                Find(f, c => c.Name == "templateFileNameTB").Text = "speed";
+                Find(f, c => c.Name == "templateFileNameTB").Text = "speed.dgtx";
                 ((RadioButton)Find(f, c => c.Name == "xml")).Checked = true;
                 ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
             });
+            File.Delete(file + ".dgtx");
             save.ShowDialog();
+            Assert.False(File.Exists(file + ".dgtx"));
             var loaded = new GaugeContainer();
             loaded.Serializer.Load(file);
             Assert.Equal(240, loaded.CircularGauges["Speed"].Scales["Main"].Maximum);

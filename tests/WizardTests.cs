@@ -106,9 +106,39 @@ namespace Tests
             {
                 Call(f, "NavigateGaugeWizard", true);
                 ScaleBase scale = (ScaleBase)f._selectableElements[0];
-                ((SpinTextBox)Get(Page(f), "linearMaximum")).Value = 180;
+                SpinTextBox maximum = (SpinTextBox)Get(Page(f), "linearMaximum");
+                maximum.Value = 180;
                 Assert.Same(Preview(f).CircularGauges["Default"].Scales["Default"], scale);
                 Assert.Equal(180, scale.Maximum);
+
+                // The upper arrow of the spin box raises the value, the lower one lowers it.
+                Control arrows = (Control)Get(maximum, "vScrollBarSpin");
+                Application.DoEvents();
+                MethodInfo down = typeof(Control).GetMethod("OnMouseDown", Private), up = typeof(Control).GetMethod("OnMouseUp", Private);
+                foreach (int y in new[] { 2, arrows.Height - 2 })
+                {
+                    down.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
+                    up.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
+                    Assert.Equal(y == 2 ? 190 : 180, scale.Maximum);
+                }
+            }
+        }
+
+        // The range page shows the range's own start value, also one above 100.
+        [Fact]
+        public void RangePageShowsTheRangesOwnStartValue()
+        {
+            GaugeContainer host = Host(300);
+            LinearRange high = host.LinearGauges["Tank"].Ranges.Add("High");
+            high.ScaleName = "Main";
+            high.StartValue = 150;
+            high.EndValue = 250;
+            using (var f = Open(host))
+            {
+                while (!(Page(f) is StepRanges))
+                    Call(f, "NavigateGaugeWizard", true);
+                Assert.Equal(150, ((SpinTextBox)Get(Page(f), "textEditStartValue")).Value);
+                Assert.Equal(150, Preview(f).LinearGauges["Tank"].Ranges["High"].StartValue);
             }
         }
 
@@ -227,6 +257,27 @@ namespace Tests
                 Call(browser, "elementTreeView_AfterLabelEdit", tree, new NodeLabelEditEventArgs(tree.SelectedNode, "Boost"));
                 Assert.Equal("Boost", added.Name);
                 Assert.Same(added, Assert.Single(f._selectableElements));
+            }
+        }
+
+        // Delete on the "each of them" node removes every element of the group, and their nodes.
+        [Fact]
+        public void BrowserDeletesEveryElementOfAGroup()
+        {
+            using (var f = Open(null))
+            {
+                Call(f, "NavigateGaugeWizard", true);
+                CircularGauge gauge = Preview(f).CircularGauges[0];
+                gauge.Scales.Add("Second");
+                object browser = Get(f, "elemBrowser");
+                TreeView tree = (TreeView)Get(browser, "elementTreeView");
+                browser.GetType().GetMethod("ShowBrowser").Invoke(browser, new object[] { Preview(f), typeof(ScaleBase), null });
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                Assert.IsType<ArrayList>(tree.SelectedNode.Tag);
+                DesignTests.OnModal(m => ((Button)DesignTests.Find(m, c => c.Text == "Yes")).PerformClick());
+                Call(browser, "linkLabelDelete_LinkClicked", null, null);
+                Assert.Empty(gauge.Scales);
+                Assert.Empty(tree.Nodes[0].Nodes[0].Nodes);
             }
         }
 
