@@ -259,6 +259,7 @@ namespace Tests
                 ((Button)Find(f, c => c.Name == "ButtonOK")).PerformClick();
             });
             save.ShowDialog();
+            save.Dispose();
             var loaded = new GaugeContainer();
             loaded.Serializer.Format = SerializationFormat.Binary;
             loaded.Serializer.Load(Path.Combine(folder, "speed.DGTZ"));
@@ -281,6 +282,7 @@ namespace Tests
                 cancel.PerformClick();
             });
             Assert.Equal(DialogResult.Cancel, save.ShowDialog());
+            save.Dispose();
             Assert.Equal("Gauge Designer", caption);
             Assert.True(stayedOpen);
 
@@ -318,6 +320,7 @@ namespace Tests
             });
             File.Delete(file + ".dgtx");
             save.ShowDialog();
+            save.Dispose();
             Assert.False(File.Exists(file + ".dgtx"));
             var loaded = new GaugeContainer();
             loaded.Serializer.Load(file);

@@ -114,11 +114,11 @@ namespace Tests
                 // The upper arrow of the spin box raises the value, the lower one lowers it.
                 Control arrows = (Control)Get(maximum, "vScrollBarSpin");
                 Application.DoEvents();
-                MethodInfo down = typeof(Control).GetMethod("OnMouseDown", Private), up = typeof(Control).GetMethod("OnMouseUp", Private);
+                MethodInfo press = typeof(Control).GetMethod("OnMouseDown", Private), release = typeof(Control).GetMethod("OnMouseUp", Private);
                 foreach (int y in new[] { 2, arrows.Height - 2 })
                 {
-                    down.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
-                    up.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
+                    press.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
+                    release.Invoke(arrows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrows.Width / 2, y, 0) });
                     Assert.Equal(y == 2 ? 190 : 180, scale.Maximum);
                 }
             }
